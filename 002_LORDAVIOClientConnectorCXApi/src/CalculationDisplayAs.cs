@@ -1,0 +1,21 @@
+namespace LORDAVIO.Client.Connector.CXApi
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name = "CalculationDisplayAs", Namespace = "http://schemas.datacontract.org/2004/07/LORDAVIO.Core.Document.Configs.UserField.Objects.Com" +
+        "mon")]
+    public enum CalculationDisplayAs : int
+    {
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Number = 1,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Currency = 2,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Percentage = 3,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DateCalculation = 4,
+    }
+}

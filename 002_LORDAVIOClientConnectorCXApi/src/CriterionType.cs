@@ -1,0 +1,65 @@
+namespace LORDAVIO.Client.Connector.CXApi
+{
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name = "CriterionType", Namespace = "http://schemas.datacontract.org/2004/07/LORDAVIO.Api.DataContract.Doc")]
+    public enum CriterionType : int
+    {
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        pcr_regtype = 1,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        pcr_timestamp = 2,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        pcr_author = 3,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        pcr_status = 4,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        pcr_reference = 5,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        pcr_attention1 = 6,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        pcr_copy = 7,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        pcr_before = 8,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        pcr_after = 9,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        pcr_due_before = 10,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        pcr_due_after = 11,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        pcr_modified_before = 12,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        pcr_modified_after = 13,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        pcr_text = 14,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        pcr_scope = 15,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        pcr_maxnum = 16,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        pcr_fld = 17,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        pcr_sort = 18,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        pcr_earliertimestamp = 19,
+    }
+}

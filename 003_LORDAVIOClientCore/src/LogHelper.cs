@@ -1,0 +1,15 @@
+using System;
+
+namespace LORDAVIO.Client.Core
+{
+    /// <summary>
+    /// Error can be called on any object; the object itself is never used.
+    /// </summary>
+    public static class LogHelper
+    {
+        public static void Error(this object obj, Exception ex, object[] methodParameters, string message = null)
+        {
+            CxExceptionRaiser.Current.RaiseCxException(ex, methodParameters, message);
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using LORDAVIO.Client.Core.DB.Table;
+using SQLite;
+using LORDAVIO.Client.Database;
+
+namespace LORDAVIO.Client.Core.DB.Script
+{
+    /// <summary>
+    /// Declares the TblUsr_PrjCompany_Security table, which links a company and a user with an
+    /// IsViewable flag. It has no migration steps.
+    /// </summary>
+    public class TblUsr_PrjCompany_Security_Script : TableScript<TblUsr_PrjCompany_Security>
+    {
+        public TblUsr_PrjCompany_Security_Script() : base()
+        {
+            
+            Schema();
+        }
+
+        private void Schema()
+        {
+            SchemaItems.Add(new TableScriptItem()
+            {
+            Version = 1.00,
+            Script = @"CREATE TABLE TblUsr_PrjCompany_Security ( [Id] INTEGER,[PrjCompanyId] INTEGER,[PrjUserId] INTEGER,[IsViewable] BIT, PRIMARY KEY(Id));",
+            Type = ScriptItemType.TableScript,
+            Name = "TblUsr_PrjCompany_Security"
+            });
+        }
+
+    }
+}

@@ -1,0 +1,7 @@
+namespace Lordavio.Client.Core.MarkUp.ShapeCommand;
+/// <summary>
+/// Does not derive from ShapeCommander.
+/// </summary>
+public class LineCommander
+{
+}

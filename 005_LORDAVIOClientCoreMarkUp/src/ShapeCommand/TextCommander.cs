@@ -1,0 +1,25 @@
+using Lordavio.Client.Core.MarkUp.ActionCommand;
+
+namespace Lordavio.Client.Core.MarkUp.ShapeCommand;
+/// <summary>
+/// Pairs a text definition with its draw and move commands.
+/// </summary>
+public class TextCommander : ShapeCommander
+{
+    public TextCommander(ICxLayer cxLayer) : base(cxLayer)
+    {
+    }
+
+    public override CommandBase Draw()
+    {
+        return new DrawText(_cxLayer, ShapeDefinition);
+    }
+
+    /// <summary>
+    /// Each call builds a new command that holds the from and to points.
+    /// </summary>
+    public override CommandBase Move(Position moveFrom, Position moveTo)
+    {
+        return new MoveText(_cxLayer, ShapeDefinition) { MoveFrom = moveFrom, MoveTo = moveTo };
+    }
+}

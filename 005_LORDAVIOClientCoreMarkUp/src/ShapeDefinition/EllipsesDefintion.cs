@@ -1,0 +1,7 @@
+namespace Lordavio.Client.Core.MarkUp.ShapeDefinition;
+/// <summary>
+/// Adds nothing to the base; size comes from Width and Height.
+/// </summary>
+public class EllipsesDefintion : ShapeDefinitionBase
+{
+}

@@ -1,0 +1,15 @@
+namespace LORDAVIO.Client.Database
+{
+    /// <summary>
+    /// Sql type
+    /// </summary>
+    public enum DbOperationType
+    {
+        /// <summary>
+        /// Distinguishes reading from writing database work.
+        /// </summary>
+        Read,
+        Write
+    }
+
+}

@@ -1,0 +1,17 @@
+namespace LORDAVIO.Client.Database
+{
+    /// <summary>
+    /// Sqlite Work mode
+    /// </summary>
+    public enum SqliteWorkMode
+    {
+        /// <summary>
+        /// Single data reader every time
+        /// </summary>
+        SingleDataReader,
+        /// <summary>
+        /// New instance of data reader every time
+        /// </summary>
+        MultiDataReader
+    }
+}

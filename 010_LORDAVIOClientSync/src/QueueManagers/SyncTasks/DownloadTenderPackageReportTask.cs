@@ -1,0 +1,20 @@
+using LORDAVIO.Client.QueueManager;
+using LORDAVIO.Client.Sync.SyncHelpers;
+
+namespace LORDAVIO.Client.Sync.QueueManagers.SyncTasks
+{
+	/// <summary>
+	/// Downloads the tender package report for the current request; this task uses no queued items.
+	/// </summary>
+	public class DownloadTenderPackageReportTask : AccessibleTask
+    {
+        public override string TaskName => "Download Tender PackageReport";
+        public override int TaskPriority => 11;
+
+        public override SyncResultItem DoSync()
+        {
+            var helper = new TenderSyncHelper(QueueManagerHelper.GetRequestItem(RequestSplitter));
+            return helper.DownloadPackageReport();
+        }
+    }
+}

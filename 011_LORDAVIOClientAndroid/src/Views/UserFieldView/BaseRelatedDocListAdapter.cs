@@ -1,0 +1,25 @@
+using AndroidX.Annotations;
+using LORDAVIO.Client.Connector.CXApi;
+
+namespace LORDAVIO.Client.Android.Views.UserFieldView
+{
+    /// <summary>
+    /// Shared base for both related-document adapters; GetItem returns the position and every item
+    /// id is 0.
+    /// </summary>
+    abstract class BaseRelatedDocListAdapter : BaseAdapter
+    {
+        protected int itemCount;
+        protected IList<CxDocument> relatedDocuments = new List<CxDocument>();
+        // 获取某个item
+        public override Java.Lang.Object GetItem(int position)
+        {
+            return position;
+        }
+
+        public override long GetItemId(int position)
+        {
+            return 0;
+        }
+    }
+}
