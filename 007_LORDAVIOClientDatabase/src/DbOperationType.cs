@@ -9,7 +9,15 @@ namespace LORDAVIO.Client.Database
         /// Distinguishes reading from writing database work.
         /// </summary>
         Read,
-        Write
+        Write,
+        /// <summary>
+        /// Names the pool's read-only connection.
+        /// </summary>
+        ReadOnly = Read,
+        /// <summary>
+        /// Names the pool's write connection, which always works inside a transaction.
+        /// </summary>
+        Transaction = Write
     }
 
 }

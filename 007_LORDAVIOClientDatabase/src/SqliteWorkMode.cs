@@ -12,6 +12,11 @@ namespace LORDAVIO.Client.Database
         /// <summary>
         /// New instance of data reader every time
         /// </summary>
-        MultiDataReader
+        MultiDataReader,
+        /// <summary>
+        /// The app's working mode (the default single data reader), in which queries also load
+        /// the HasMany lists.
+        /// </summary>
+        NetworkMode = SingleDataReader
     }
 }

@@ -58,8 +58,12 @@ namespace LORDAVIO.Client.Database
         /// <param name="defaultValue">The default value.</param>
         /// <returns>ColumnDefinition</returns>
         protected ColumnDefinition AddColumn(string columnName, CXColumnType columnType, bool isAlterTable = false,
-            bool isPrimaryKey = false, bool isIdentity=false, bool? allowNulls=null, string defaultValue=null)
+            bool isPrimaryKey = false, bool isIdentity=false, bool? allowNulls=null, string defaultValue=null,
+            bool is_PK = false, bool isAutoIncrement = false, bool? is_NN = null, object default_value = null, string default_sql_value = null)
         {
+            // The names 004's tables use for the same settings: is_NN is "not null"; default_value is the
+            // value on the object side, default_sql_value the one the script takes.
+            isPrimaryKey |= is_PK; isIdentity |= isAutoIncrement; allowNulls ??= !is_NN; defaultValue ??= default_sql_value;
             // Every added column is appended in call order, and that order becomes the column
             // order of the CREATE TABLE script.
             var col = new ColumnDefinition(this)

@@ -151,13 +151,13 @@ namespace LORDAVIO.Client.Database
         /// <param name="tableName">Name of the table.</param>
         /// <param name="columnName">Name of the column.</param>
         /// <param name="columnType">Type of the column.</param>
-        /// <param name="allowNulls">if set to <c>true</c> [allow nulls].</param>
+        /// <param name="isNullable">if set to <c>true</c> [allow nulls].</param>
         /// <param name="defaultValue">The default value.</param>
         /// <returns>Columnname type,default value</returns>
-        protected string AddColumnIfNotExists(string tableName, string columnName, CXColumnType columnType, bool allowNulls = true, string defaultValue = null)
+        protected string AddColumnIfNotExists(string tableName, string columnName, CXColumnType columnType, bool isNullable = true, string defaultValue = null)
         {
-            // With allowNulls false no constraint is emitted, leaving the database default.
-            var nulalbe = allowNulls ? "NULL" : "";
+            // With isNullable false no constraint is emitted, leaving the database default.
+            var nulalbe = isNullable ? "NULL" : "";
             var defaultValueStr = (defaultValue != null) ? "DEFAULT " + defaultValue : "";
 
             // Returns an empty script when the column exists, so callers must tolerate empty

@@ -2,7 +2,6 @@ using Microsoft.Data.Sqlite;
 using System;
 using System.Collections.Generic;
 using System.Text;
-using LORDAVIO.Client.Database.Base;
 
 namespace LORDAVIO.Client.Database.Sqlite.OperationHelpers;
 
