@@ -1,6 +1,4 @@
 namespace LORDAVIO.Client.Connector.CXApi {
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class CXApiClient : System.ServiceModel.ClientBase<ICXApi>, LORDAVIO.Client.Connector.CXApi.ISynchronisationService, System.IDisposable, ICXApi {
         public void SyncNotificationsAsync(RequestItem requestItem, ToDoItemType todoItemType, ToDoListStyle todoListStyle, System.Collections.Generic.List<long> tickOffNotificationIds, object userState) {
             if ((this.onBeginSyncNotificationsDelegate == null)) {

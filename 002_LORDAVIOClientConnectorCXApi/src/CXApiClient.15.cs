@@ -1,8 +1,6 @@
 namespace LORDAVIO.Client.Connector.CXApi {
     
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class CXApiClient : System.ServiceModel.ClientBase<ICXApi>, ISynchronisationService, System.IDisposable, ICXApi {
         public void GetSupportedPrjDocSettingIdsAsync(RequestItem requestItem, int currentFolderId, System.Collections.Generic.List<string> docTypes, object userState) {
 				if ((this.onBeginGetSupportedPrjDocSettingIdsDelegate == null)) {

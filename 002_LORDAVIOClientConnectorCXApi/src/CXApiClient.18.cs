@@ -1,11 +1,9 @@
 namespace LORDAVIO.Client.Connector.CXApi {
     using System;
 
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class CXApiClient : System.ServiceModel.ClientBase<LORDAVIO.Client.Connector.CXApi.ICXApi>, LORDAVIO.Client.Connector.CXApi.ISynchronisationService {
 
-        private class CXApiClientChannel : System.ServiceModel.ClientBase<ICXApi>.ChannelBase<ICXApi>, ICXApi {
+        private partial class CXApiClientChannel : System.ServiceModel.ClientBase<ICXApi>.ChannelBase<ICXApi>, ICXApi {
             public int EndSaveUserFieldsByUploadAttached(System.IAsyncResult result) {
                 object[] _args = new object[0];
                 int _result = ((int)(base.EndInvoke("SaveUserFieldsByUploadAttached", _args, result)));

@@ -1,8 +1,6 @@
 namespace LORDAVIO.Client.Connector.CXApi {
     using System;
 
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class CXApiClient : System.ServiceModel.ClientBase<ICXApi>, ISynchronisationService, System.IDisposable, ICXApi {
         
         private partial class CXApiClientChannel : System.ServiceModel.ClientBase<ICXApi>.ChannelBase<ICXApi>, ICXApi {

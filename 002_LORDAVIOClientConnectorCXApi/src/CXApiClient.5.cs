@@ -1,14 +1,10 @@
 using System;
 using System.ComponentModel;
-using System.Diagnostics;
-using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.ServiceModel;
 
 namespace LORDAVIO.Client.Connector.CXApi
 {
-	[System.Diagnostics.DebuggerStepThroughAttribute()]
-	[System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
 	public partial class CXApiClient : ClientBase<LORDAVIO.Client.Connector.CXApi.ICXApi>, LORDAVIO.Client.Connector.CXApi.ISynchronisationService, LORDAVIO.Client.Connector.CXApi.ICXApi
 	{
 		private void OnCheckIsFirstViewDocCompleted(object state)

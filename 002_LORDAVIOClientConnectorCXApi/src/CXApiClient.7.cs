@@ -2,8 +2,6 @@ namespace LORDAVIO.Client.Connector.CXApi {
     
     
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class CXApiClient : System.ServiceModel.ClientBase<ICXApi>, ISynchronisationService, System.IDisposable, ICXApi {
         
         private object[] OnEndGetPlanRevisionIds(System.IAsyncResult result) {

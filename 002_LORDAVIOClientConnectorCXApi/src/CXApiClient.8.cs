@@ -1,6 +1,4 @@
 namespace LORDAVIO.Client.Connector.CXApi {
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class CXApiClient : System.ServiceModel.ClientBase<ICXApi>, ISynchronisationService, System.IDisposable, ICXApi {
         
         private void OnGetAllPinRevisionIdsCompleted(object state) {

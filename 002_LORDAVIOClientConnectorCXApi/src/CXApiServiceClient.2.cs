@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using LORDAVIO.Client.Connector.ServerSide;
+using ServerSide;
 
 namespace LORDAVIO.Client.Connector.CXApi
 {

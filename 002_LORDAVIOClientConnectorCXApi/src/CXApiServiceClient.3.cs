@@ -1,13 +1,6 @@
-using LORDAVIO.Client.Engine.Infrastructure;
-using LORDAVIO.Client.Helpers;
-using LORDAVIO.Client.Messages;
-using global::CXApi;
-using global::CXApi.Client;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.ServiceModel;
-using ClientMessageCache;
 
 namespace LORDAVIO.Client.Connector.CXApi
 {

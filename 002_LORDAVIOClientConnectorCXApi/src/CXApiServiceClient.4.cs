@@ -1,11 +1,6 @@
-using LORDAVIO.Client.Connector.CXApi;
-using LORDAVIO.Client.Connector.Utility;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Expressions;
-using System.ServiceModel;
-using System.ServiceModel.Channels;
 
 namespace LORDAVIO.Client.Connector.CXApi
 {

@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net.Http;
-using System.ServiceModel;
-using System.ServiceModel.Channels;
-using LORDAVIO.Client.Connector.CXApi.Ext;
-using Connector.Extension;
 
 namespace LORDAVIO.Client.Connector.CXApi
 {

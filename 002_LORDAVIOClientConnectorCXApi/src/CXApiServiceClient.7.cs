@@ -1,14 +1,8 @@
 namespace LORDAVIO.Client.Connector.CXApi;
 
-using LORDAVIO.Client.Connector.Gateway;
-using LORDAVIO.Client.Connector.ServerSide;
-using Domain;
-using Domain.Enums;
 using ServerSide;
 using System;
 using System.Collections.Generic;
-using System.ServiceModel;
-using System.ServiceModel.Channels;
 
 public partial class CXApiServiceClient: IProjectCentre
 {

@@ -1,15 +1,9 @@
-using LORDAVIO.Client.Commons.Constant;
-using LORDAVIO.Client.Common.Interfaces;
-using LORDAVIO.Client.Connector.CXApi;
 using System.Collections.Generic;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System;
 using System.Net.Http.Headers;
 using System.Net;
-using LORDAVIO.Client.Connector.Sync;
-using LORDAVIO.Client.Commons.Utils;
-using LORDAVIO.Client.Commons.Messenger;
 
 namespace LORDAVIO.Client.Connector.CXApi
 {

@@ -1,10 +1,7 @@
-using LORDAVIO.Android.Connector;
-using LORDAVIO.Client.Commands.Entities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
-using ProjectBase = LORDAVIO.Client.Commands.Entities.ProjectBase;
 
 namespace LORDAVIO.Client.Connector.CXApi
 {
@@ -12,7 +9,7 @@ namespace LORDAVIO.Client.Connector.CXApi
     /// Implements ServerSide.IProjectCentre by opening a new CXApiClient for every call, so calls
     /// share no proxy; each method blocks until Requester.Invoke yields its completed event args.
     /// </summary>
-    public class CXApiServiceClient : ServerSide.IProjectCentre
+    public partial class CXApiServiceClient : ServerSide.IProjectCentre
     {
         /// <summary>
         /// Binding and endpoint are set once in the constructor and reused for every client this

@@ -17,5 +17,14 @@ namespace LORDAVIO.Client.Connector.CXApi
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
         DateCalculation = 4,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Tenure = 5,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CalendarDate = 6,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Decimal = 7,
     }
 }

@@ -11,5 +11,8 @@ namespace LORDAVIO.Client.Connector.CXApi
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Normal = 2,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UserField = Userfield,
     }
 }

@@ -14,5 +14,14 @@ namespace LORDAVIO.Client.Connector.CXApi
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
         PerRow = 3,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        TopInput = 4,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        BottomInput = 5,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        BottomLabel = 6,
     }
 }

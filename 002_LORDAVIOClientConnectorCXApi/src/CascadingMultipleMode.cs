@@ -14,5 +14,32 @@ namespace LORDAVIO.Client.Connector.CXApi
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
         None = 2,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NoMultipleMode = None,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Default = 3,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MultipleFullSelection = 4,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MultipleLeafSelection = 5,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Recursive = 6,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Both = 7,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MultipleMainAndClassification = 8,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MultipleAllAndProcessInfluence = 9,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Level = 10,
     }
 }

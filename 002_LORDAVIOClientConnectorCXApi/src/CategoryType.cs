@@ -19,5 +19,11 @@ namespace LORDAVIO.Client.Connector.CXApi
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
         WithdrawnOrCancelled = 5,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        GoodClose = Closed,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        BadClose = WithdrawnOrCancelled,
     }
 }

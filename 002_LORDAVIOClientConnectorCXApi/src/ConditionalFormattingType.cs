@@ -14,5 +14,8 @@ namespace LORDAVIO.Client.Connector.CXApi
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
         LabelAndResult = 2,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DisplaySetColorAndLabel = 3,
     }
 }

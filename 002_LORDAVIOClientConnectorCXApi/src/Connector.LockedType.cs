@@ -20,5 +20,11 @@ namespace LORDAVIO.Client.Connector.CXApi
 
         [EnumMemberAttribute()]
         LockedByWorkFlow = 2,
+        
+        [EnumMemberAttribute()]
+        Never = Unlocked,
+        
+        [EnumMemberAttribute()]
+        OnCQLFileDownload = 3,
     }
 }

@@ -34,5 +34,14 @@ namespace LORDAVIO.Client.Connector.CXApi
 
         [EnumMemberAttribute()]
         LateForYourActionAndInformation = 7,
+        
+        [EnumMemberAttribute()]
+        IsLate = Late,
+        
+        [EnumMemberAttribute()]
+        IsActionItem = ForYourAction,
+        
+        [EnumMemberAttribute()]
+        IsInformationItem = ForYourInformation,
     }
 }

@@ -139,5 +139,32 @@ namespace LORDAVIO.Client.Connector.CXApi
 
         [EnumMemberAttribute()]
         All = 43,
+        
+        [EnumMemberAttribute()]
+        Contains = Contain,
+        
+        [EnumMemberAttribute()]
+        NotContains = NotContain,
+        
+        [EnumMemberAttribute()]
+        LEq = LessOrEqual,
+        
+        [EnumMemberAttribute()]
+        GtEq = GreaterOrEqual,
+        
+        [EnumMemberAttribute()]
+        AuthorUser = Author,
+        
+        [EnumMemberAttribute()]
+        Users = ToUsers,
+        
+        [EnumMemberAttribute()]
+        BasedOnCombo = 44,
+        
+        [EnumMemberAttribute()]
+        BasedOnUserfield = 45,
+        
+        [EnumMemberAttribute()]
+        UserMultiple = 46,
     }
 }

@@ -82,5 +82,8 @@ namespace LORDAVIO.Client.Connector.CXApi
         /// </summary>
         [EnumMemberAttribute()]
         None = 99,
+        
+        [EnumMemberAttribute()]
+        UserGroup = Group,
     }
 }

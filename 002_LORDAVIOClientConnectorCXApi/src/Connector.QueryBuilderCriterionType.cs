@@ -28,5 +28,14 @@ namespace LORDAVIO.Client.Connector.CXApi
         /// </summary>
         [EnumMemberAttribute()]
         UserFieldCode = 3,
+        
+        [EnumMemberAttribute()]
+        Option = 4,
+        
+        [EnumMemberAttribute()]
+        Fixed = 5,
+        
+        [EnumMemberAttribute()]
+        Value = 6,
     }
 }

@@ -22,5 +22,14 @@ namespace LORDAVIO.Client.Connector.CXApi
 
         [EnumMemberAttribute()]
         CumstomLevel = 2,
+        
+        [EnumMemberAttribute()]
+        All = AllLevel,
+        
+        [EnumMemberAttribute()]
+        Level = CumstomLevel,
+        
+        [EnumMemberAttribute()]
+        Count = 3,
     }
 }

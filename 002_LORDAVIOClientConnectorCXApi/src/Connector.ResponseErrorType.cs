@@ -19,5 +19,11 @@ namespace LORDAVIO.Client.Connector.CXApi
 
         [EnumMemberAttribute()]
         None = 3,
+        
+        [EnumMemberAttribute()]
+        ObjectConflict = Conflict,
+        
+        [EnumMemberAttribute()]
+        PreCheck = 4,
     }
 }

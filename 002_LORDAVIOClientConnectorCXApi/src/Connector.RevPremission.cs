@@ -22,5 +22,20 @@ namespace LORDAVIO.Client.Connector.CXApi
 
         [EnumMemberAttribute()]
         Distributed = 3,
+        
+        [EnumMemberAttribute()]
+        PlanRevision = 4,
+        
+        [EnumMemberAttribute()]
+        ApprovedRevision = 5,
+        
+        [EnumMemberAttribute()]
+        Markup = 6,
+        
+        [EnumMemberAttribute()]
+        Hidden = 7,
+        
+        [EnumMemberAttribute()]
+        Protected = 8,
     }
 }

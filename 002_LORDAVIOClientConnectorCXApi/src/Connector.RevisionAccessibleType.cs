@@ -15,5 +15,11 @@ namespace LORDAVIO.Client.Connector.CXApi
         LatestAccessible = 1,
 
         NotAccessible = 2,
+
+        NotAccessibleOrNotExist = NotAccessible,
+
+        LatestRevisionIsSourceRevision = 3,
+
+        LatestRevisionAndSourceRevision = 4,
     }
 }

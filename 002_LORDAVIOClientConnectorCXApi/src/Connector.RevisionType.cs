@@ -25,5 +25,17 @@ namespace LORDAVIO.Client.Connector.CXApi
 
         [EnumMemberAttribute()]
         Temp = 5,
+        
+        [EnumMemberAttribute()]
+        Source = 6,
+        
+        [EnumMemberAttribute()]
+        Compare = 7,
+        
+        [EnumMemberAttribute()]
+        Issued = 8,
+        
+        [EnumMemberAttribute()]
+        IssuedNoComment = 9,
     }
 }

@@ -19,5 +19,38 @@ namespace LORDAVIO.Client.Connector.CXApi
 
         [EnumMemberAttribute()]
         Proposed = 3,
+        
+        [EnumMemberAttribute()]
+        Active = Normal,
+        
+        [EnumMemberAttribute()]
+        ACTIVE = Normal,
+        
+        [EnumMemberAttribute()]
+        Live = Normal,
+        
+        [EnumMemberAttribute()]
+        Enabled = Normal,
+        
+        [EnumMemberAttribute()]
+        Default = Normal,
+        
+        [EnumMemberAttribute()]
+        Saved = Normal,
+        
+        [EnumMemberAttribute()]
+        Added = Normal,
+        
+        [EnumMemberAttribute()]
+        New = Normal,
+        
+        [EnumMemberAttribute()]
+        Insert = Normal,
+        
+        [EnumMemberAttribute()]
+        Delete = Deleted,
+        
+        [EnumMemberAttribute()]
+        Removed = Deleted,
     }
 }

@@ -18,5 +18,17 @@ namespace LORDAVIO.Client.Connector.CXApi
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Both = 3,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ContactCode = UserId,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CodeAndContact = Both,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CodeAndName = Both,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Normal = Name,
     }
 }

@@ -61,5 +61,59 @@ namespace LORDAVIO.Client.Connector.CXApi
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
         pcr_earliertimestamp = 19,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        PROJECTDOCUMENTSETTINGID = 20,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        PROJECTDOCUMENTSTATUS = 21,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DOCUMENTSTATUS = 22,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        PRJDOCCODE = 23,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ProjectDocSettingId = 24,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        SortFolder = 25,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        SearchString = 26,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MultiState = 27,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        WorkflowState = 28,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        LogicState = 29,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Code = 30,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        WorkflowDefinition = 31,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        LogicDefinition = 32,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DOCUMENT_SETTING_ID = 33,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CUSTOM = 34,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        PCR = 35,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        START_DATE = 36,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        END_DATE = 37,
     }
 }

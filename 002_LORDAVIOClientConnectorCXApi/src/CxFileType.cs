@@ -13,5 +13,8 @@ namespace LORDAVIO.Client.Connector.CXApi
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Other = 9,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Document = 10,
     }
 }

@@ -13,5 +13,8 @@ namespace LORDAVIO.Client.Connector.CXApi
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Both = 3,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ReleaseReport = 4,
     }
 }

@@ -1,5 +1,4 @@
 namespace LORDAVIO.Client.Connector.CXApi {
-    using LORDAVIO.Client.Contract;
     using System;
 
     [System.Diagnostics.DebuggerStepThroughAttribute()]

@@ -1,12 +1,6 @@
 using System;
-using Android.Runtime;
 using System.Collections.Generic;
-using System.ServiceModel;
-using System.Net.Http;
-using System.Runtime.Serialization;
 
-using LORDAVIO.Client.Connector;
-using LORDAVIO.Client.Connector.CXApi;
 namespace LORDAVIO.Client.Connector.CXApi
 {
 	[System.Diagnostics.DebuggerStepThroughAttribute()]

@@ -1,5 +1,4 @@
 namespace LORDAVIO.Client.Connector.CXApi {
-    using System.Runtime.Serialization;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

@@ -113,5 +113,20 @@ namespace LORDAVIO.Client.Connector.CXApi {
         /// </summary>
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Custom = 99,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Correspondence = 18,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DocumentOnly = 19,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Universal = 20,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        TaskList = 21,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        PublishDistributionList = 22,
     }
 }

@@ -18,5 +18,8 @@ namespace LORDAVIO.Client.Connector.CXApi {
         /// </summary>
         [System.Runtime.Serialization.EnumMemberAttribute()]
         InitialsSignature = 2,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Standard = FullSignature,
     }
 }

@@ -81,5 +81,35 @@ namespace LORDAVIO.Client.Connector.CXApi {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Lavender = 25,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Gray = Grey,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Turquoise = Turq,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Blue = 26,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DarkBlue = 27,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Red = 28,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DarkRed = 29,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DarkOrange = 30,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DarkGreen = 31,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DarkTurq = 32,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Gray3 = 33,
     }
 }

@@ -23,5 +23,11 @@ namespace LORDAVIO.Client.Connector.CXApi {
         /// </summary>
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Both = 3,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        InBox = NewToDo,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        All = Both,
     }
 }

@@ -24,5 +24,8 @@ namespace LORDAVIO.Client.Connector.CXApi {
         /// </summary>
         [System.Runtime.Serialization.EnumMemberAttribute()]
         ListAll = 3,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ToDoList = 4,
     }
 }

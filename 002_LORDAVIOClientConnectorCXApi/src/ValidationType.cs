@@ -65,5 +65,26 @@ namespace LORDAVIO.Client.Connector.CXApi {
         /// </summary>
         [System.Runtime.Serialization.EnumMemberAttribute()]
         SSOEnable = 9,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotInPCMobile = NotEnableInPcMobile,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        LockDeleted = LockedOrDeleted,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UserNotEnabled = NotEnable,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        InvalidSingleSignOn = InvalidOrMissingToken,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        None = 10,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NoNetwork = 11,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotMatchUserProjectPassword = 12,
     }
 }

@@ -3,9 +3,7 @@
 namespace LORDAVIO.Client.Connector.CXApi {
     using System;
     using System.Collections.Generic;
-    using System.Diagnostics;
     using System.Linq;
-    using System.Xml.Serialization;
     using System.Data;
     
     

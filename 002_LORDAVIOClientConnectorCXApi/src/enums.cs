@@ -1,6 +1,5 @@
 namespace LORDAVIO.Client.Connector.CXApi
 {
-    using System.Runtime.Serialization;
     using System;
     
     
@@ -28,6 +27,9 @@ namespace LORDAVIO.Client.Connector.CXApi
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Dynamic = 2,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UniqueValueDisabled = 3,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -176,6 +178,24 @@ namespace LORDAVIO.Client.Connector.CXApi
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Links = 28,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ReceivedNoFwdIn = 29,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ReceivedWithFwdIn = 30,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        InitialSettingTypeForDocumentComposing = 31,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DocumentDraftSaved = 32,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DocumentCreated = 33,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DocumentNoteOnly = 34,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -211,6 +231,54 @@ namespace LORDAVIO.Client.Connector.CXApi
         DownloadALLFile = 3,
         
         DownloadOriginalFile = 4,
+        
+        Not = None,
+        
+        NotAvailable = None,
+        
+        Thumb = DownloadThumbFile,
+        
+        ThumbFile = DownloadThumbFile,
+        
+        Thumbnail = DownloadThumbFile,
+        
+        Offline_Thumbnail = DownloadThumbFile,
+        
+        All = DownloadALLFile,
+        
+        Whole = DownloadALLFile,
+        
+        Both = DownloadALLFile,
+        
+        ThumbAndFile = DownloadALLFile,
+        
+        FullyCached = DownloadALLFile,
+        
+        Completed = DownloadALLFile,
+        
+        IsDownloaded = DownloadALLFile,
+        
+        IsCached = DownloadALLFile,
+        
+        Offline = DownloadALLFile,
+        
+        File = DownloadOriginalFile,
+        
+        NonPdfFile = DownloadSourceFile,
+        
+        Watermarked = 5,
+        
+        Outdated = 6,
+        
+        Partial = 7,
+        
+        Queued = 8,
+        
+        Downloading = 9,
+        
+        Ignored = 10,
+        
+        SelectedOnly = 11,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -268,6 +336,39 @@ namespace LORDAVIO.Client.Connector.CXApi
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Cumulative = 2,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Always = AlwaysEditable,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        EditableOnce = LockAfterFirstSet,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AddOnly = Cumulative,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NotAllowed = 4,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        SameContactContinueException = 5,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        EditableAndReplicate = 6,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        EditableByOriginatorOnly = 7,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        New = 8,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NonDraftStatus = 9,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ReadOnly = 10,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ReadWrite = 11,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -478,6 +579,12 @@ namespace LORDAVIO.Client.Connector.CXApi
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Range = 12,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Equal = Equals,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Between = Range,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -494,6 +601,24 @@ namespace LORDAVIO.Client.Connector.CXApi
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Error = 3,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Successful = Success,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Ok = Success,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        File = Success,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Exception = Error,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DownloadFileMismatch = 4,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NewVersion = 5,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -622,6 +747,39 @@ namespace LORDAVIO.Client.Connector.CXApi
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         QRCode = 11,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UserField = Userfield,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Empty = Placeholder,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        None = Placeholder,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Divider = SpacerRow,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        PlainText = Label,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FormList = List,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ListView = List,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ListBox = Table,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        SingleView = Standard,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        TwoView = 12,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UspublishedNotes = 13,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -635,6 +793,24 @@ namespace LORDAVIO.Client.Connector.CXApi
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Modern = 1,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        V1 = Classic,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Version1 = Classic,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Legacy = Classic,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        New = Modern,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Phone = 2,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Version = 3,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -648,6 +824,12 @@ namespace LORDAVIO.Client.Connector.CXApi
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Polygon = 2,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Map = 3,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DisplayAndUpdate = 4,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

@@ -1,5 +1,4 @@
 using System;
-using System.Net.Http;
 using System.ServiceModel;
 using LORDAVIO.Client.Connector.CXApi;
 using ServerSide;
@@ -7,21 +6,18 @@ using ServerSide;
 namespace LORDAVIO.Client.Connector
 {
     /// <summary>
-    /// Always returns a fresh ProjectCentreProxy and never reads a URL, so every caller gets its
-    /// own proxy instance.
+    /// Always returns a fresh CXApiServiceClient, so every caller gets its own proxy instance.
+    /// Create() talks to the default server; Create(appurl) to the given one.
     /// </summary>
     public class WinsSingleProxyInitializer : IProxyInitializer
     {
         public IProjectCentre Create()
         {
-            return new ProjectCentreProxy();
+            return Create("https://au.sitelink.example/api/24.12/CXApi.svc");
         }
-        /// <summary>
-        /// The appurl argument is ignored, so this overload gives the same result as Create().
-        /// </summary>
         public IProjectCentre Create(string appurl)
         {
-            return new ProjectCentreProxy();
+            return new WinsMutiRequestProxyInitializer(appurl).Create();
         }
     }
 

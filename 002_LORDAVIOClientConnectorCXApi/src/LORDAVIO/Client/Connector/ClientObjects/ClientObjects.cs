@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.ServiceModel;
-using System.Net.Http;
 using LORDAVIO.Client.Connector.CXApi;
 using System.Runtime.Serialization;
 

@@ -1,0 +1,80 @@
+namespace LORDAVIO.Client.Connector.CXApi {
+    
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="TenderDatabase", Namespace="http://schemas.datacontract.org/2004/07/LORDAVIO.Core.Tender.Objects")]
+    [System.SerializableAttribute()]
+    public partial class TenderDatabase : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
+        
+        [System.NonSerializedAttribute()]
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private LORDAVIO.Client.Connector.CXApi.GlobalCompany GlobalCompanyField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private int GlobalCompanyIdField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private int IdField;
+        
+        [global::System.ComponentModel.BrowsableAttribute(false)]
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public LORDAVIO.Client.Connector.CXApi.GlobalCompany GlobalCompany {
+            get {
+                return this.GlobalCompanyField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.GlobalCompanyField, value) != true)) {
+                    this.GlobalCompanyField = value;
+                    this.RaisePropertyChanged("GlobalCompany");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int GlobalCompanyId {
+            get {
+                return this.GlobalCompanyIdField;
+            }
+            set {
+                if ((this.GlobalCompanyIdField.Equals(value) != true)) {
+                    this.GlobalCompanyIdField = value;
+                    this.RaisePropertyChanged("GlobalCompanyId");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int Id {
+            get {
+                return this.IdField;
+            }
+            set {
+                if ((this.IdField.Equals(value) != true)) {
+                    this.IdField = value;
+                    this.RaisePropertyChanged("Id");
+                }
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+}

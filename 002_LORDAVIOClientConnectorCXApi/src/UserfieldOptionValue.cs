@@ -1,0 +1,112 @@
+namespace LORDAVIO.Client.Connector.CXApi {
+    
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="UserfieldOptionValue", Namespace="http://schemas.datacontract.org/2004/07/LORDAVIO.Core.Document.Objects")]
+    [System.SerializableAttribute()]
+    public partial class UserfieldOptionValue : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
+        
+        [System.NonSerializedAttribute()]
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private int IdField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private LORDAVIO.Client.Connector.CXApi.UserFieldOption UserfieldOptionField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string UserfieldOptionCodeField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private int UserfieldOptionIdField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private int UserfieldValueIdField;
+        
+        [global::System.ComponentModel.BrowsableAttribute(false)]
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int Id {
+            get {
+                return this.IdField;
+            }
+            set {
+                if ((this.IdField.Equals(value) != true)) {
+                    this.IdField = value;
+                    this.RaisePropertyChanged("Id");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public LORDAVIO.Client.Connector.CXApi.UserFieldOption UserfieldOption {
+            get {
+                return this.UserfieldOptionField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.UserfieldOptionField, value) != true)) {
+                    this.UserfieldOptionField = value;
+                    this.RaisePropertyChanged("UserfieldOption");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string UserfieldOptionCode {
+            get {
+                return this.UserfieldOptionCodeField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.UserfieldOptionCodeField, value) != true)) {
+                    this.UserfieldOptionCodeField = value;
+                    this.RaisePropertyChanged("UserfieldOptionCode");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int UserfieldOptionId {
+            get {
+                return this.UserfieldOptionIdField;
+            }
+            set {
+                if ((this.UserfieldOptionIdField.Equals(value) != true)) {
+                    this.UserfieldOptionIdField = value;
+                    this.RaisePropertyChanged("UserfieldOptionId");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int UserfieldValueId {
+            get {
+                return this.UserfieldValueIdField;
+            }
+            set {
+                if ((this.UserfieldValueIdField.Equals(value) != true)) {
+                    this.UserfieldValueIdField = value;
+                    this.RaisePropertyChanged("UserfieldValueId");
+                }
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+}
