@@ -81,6 +81,6 @@ namespace LORDAVIO.Client.Connector.CXApi
     {
         public bool isValid { get; set; }
 
-        public string Message { get; set; }
+        public System.Text.StringBuilder Message { get; set; } = new System.Text.StringBuilder();
     }
 }

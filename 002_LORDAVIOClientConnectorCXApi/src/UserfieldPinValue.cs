@@ -14,10 +14,10 @@ namespace LORDAVIO.Client.Connector.CXApi {
         private int IdField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private decimal LatitudeField;
+        private double LatitudeField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private decimal LongitudeField;
+        private double LongitudeField;
         
         [global::System.ComponentModel.BrowsableAttribute(false)]
         public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
@@ -43,7 +43,7 @@ namespace LORDAVIO.Client.Connector.CXApi {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public decimal Latitude {
+        public double Latitude {
             get {
                 return this.LatitudeField;
             }
@@ -56,7 +56,7 @@ namespace LORDAVIO.Client.Connector.CXApi {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public decimal Longitude {
+        public double Longitude {
             get {
                 return this.LongitudeField;
             }

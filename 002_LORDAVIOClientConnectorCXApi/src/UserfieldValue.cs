@@ -23,7 +23,7 @@ namespace LORDAVIO.Client.Connector.CXApi {
         private LORDAVIO.Client.Connector.CXApi.ContactTenderBidder ContactTenderBidderField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private System.DateTime DateTimeValueField;
+        private System.DateTime? DateTimeValueField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private long DocumentIdField;
@@ -44,7 +44,7 @@ namespace LORDAVIO.Client.Connector.CXApi {
         private decimal LongitudeField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private decimal NumberValueField;
+        private decimal? NumberValueField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private LORDAVIO.Client.Connector.CXApi.PrjDocSettingUserField PrjDocSettingUserFieldField;
@@ -157,7 +157,7 @@ namespace LORDAVIO.Client.Connector.CXApi {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.DateTime DateTimeValue {
+        public System.DateTime? DateTimeValue {
             get {
                 return this.DateTimeValueField;
             }
@@ -248,7 +248,7 @@ namespace LORDAVIO.Client.Connector.CXApi {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public decimal NumberValue {
+        public decimal? NumberValue {
             get {
                 return this.NumberValueField;
             }

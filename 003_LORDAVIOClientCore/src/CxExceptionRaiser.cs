@@ -9,6 +9,8 @@ using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+// Both Connector and Database hold a Utilities class with SafeRaise; the Connector one is meant here.
+using Utilities = LORDAVIO.Client.Connector.Utilities;
 
 namespace LORDAVIO.Client.Core
 {

@@ -11,5 +11,11 @@ namespace LORDAVIO.Client.Core
         {
             CxExceptionRaiser.Current.RaiseCxException(ex, methodParameters, message);
         }
+
+        // The form the repositories and sync code call: Error(this, ex), Error(this, ex, a) or Error(this, ex, a, b).
+        public static void Error(this object obj, Exception ex, params object[] methodParameters)
+        {
+            CxExceptionRaiser.Current.RaiseCxException(ex, methodParameters);
+        }
     }
 }

@@ -44,7 +44,7 @@ public class SingleGlobalInstance : IDisposable {
         securitySettings.AddAccessRule(allowEveryoneRule);
     }
 
-    public SingleGlobalInstance(int millisecondsTimeout, int versionId=0,string instanceName="") {
+    public SingleGlobalInstance(int millisecondsTimeout, int versionId=0,string singleInstanceName="") {
     }
 
 

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using LORDAVIO.Client.Connector.ClientObjects;
 using LORDAVIO.Client.Connector.CXApi;
-using LORDAVIO.Client.Connector.Data;
-using LORDAVIO.Client.Connector.Logging;
 
 
 namespace LORDAVIO.Client.Core.Document

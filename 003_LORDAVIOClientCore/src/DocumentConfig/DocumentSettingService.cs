@@ -1,9 +1,6 @@
 using System.Collections.Generic;
-using LORDAVIO.Client.Connector.CacheManager;
 using LORDAVIO.Client.Connector.ClientObjects;
 using LORDAVIO.Client.Connector.CXApi;
-using LORDAVIO.Client.Connector.Linq;
-using LORDAVIO.Client.Connector.RestApiService;
 using PrjDocSetting = LORDAVIO.Client.Connector.CXApi.PrjDocSetting;
 using PrjDocSettingDocStatusApprover = LORDAVIO.Client.Connector.CXApi.PrjDocSettingDocStatusApprover;
 using PrjDocSettingSecurity = LORDAVIO.Client.Connector.CXApi.PrjDocSettingSecurity;

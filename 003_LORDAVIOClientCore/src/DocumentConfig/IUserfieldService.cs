@@ -66,7 +66,7 @@ namespace LORDAVIO.Client.Core.DocumentConfig
         /// A null onlyPin does not filter on pins; a value limits the delete to pin or non-pin
         /// annotations.
         /// </summary>
-        void DeleteAnnonationsByCondition(int revisionId, AnnotationCreatedType deleteType, bool? onlyPin);
+        void DeleteAnnonationsByCondition(int revisionId, AnnotationCreatedType deleteType = AnnotationCreatedType.Local, bool? onlyPin = null);
 
         void DeletePinAnnotations(List<CxAnnotation> pinAnnotations);
 

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
-using LORDAVIO.Client.Connector.Caching;
-using LORDAVIO.Client.Connector.CacheManager;
 using LORDAVIO.Client.Connector.ClientObjects;
 using LORDAVIO.Client.Connector.CXApi;
-using LORDAVIO.Client.Connector.RestApiService;
 
 namespace LORDAVIO.Client.Core.DocumentConfig
 {

@@ -34,11 +34,11 @@ public interface IFileService
     /// </summary>
     void MoveAttachments(IList<CxAttachment> attachments, int prjUserId, long fromDocId, long toDocId);
 
-    string GetAttachmentPath(int prjUserId, long documentId, string attachmentName, bool isThumbnail);
+    string GetAttachmentPath(int prjUserId, long documentId, string attachmentName, bool isThumbnail = false);
 
     bool FileExists(string filePath);
 
-    byte[] GetAttachment(int prjUserId, long documentId, string attachmentName, bool isThumbnail);
+    byte[] GetAttachment(int prjUserId, long documentId, string attachmentName, bool isThumbnail = false);
 
     /// <summary>
     /// isFirstDownload is passed through by both save methods to set how a first download is
@@ -46,7 +46,7 @@ public interface IFileService
     /// </summary>
     bool SaveAttachment(CxAttachment attach, byte[] content, bool isThumbNail, bool isFirstDownload);
 
-    void SaveDownloadFile(string fullPath, byte[] content, bool isFirstDownload);
+    void SaveDownloadFile(string fullPath, byte[] content, bool isFirstDownload = true);
 
     /// <summary>
     ///     Return localPath
@@ -70,7 +70,7 @@ public interface IFileService
     /// <summary>
     /// pageNumber defaults to 1 for single-page revisions.
     /// </summary>
-    string GetRevisionPath(string path, Revision revision, bool isThumbnail, int pageNumber = 1);
+    string GetRevisionPath(string path, Revision revision, bool isThumbnail = false, int pageNumber = 1);
 
     byte[] GetRevisionFileData(string folderPath, Revision revision);
 

@@ -83,7 +83,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             MigrationItems.Add(new TableScriptItem()
             {
                 Version = 2304.2,
-                Script = AddColumnIfNotExists(TableName, nameof(TblDs_CalculationUF.DisplayAs), dataTypeFactory.Int32(), true),
+                Script = AddColumnIfNotExists(TableName, "DisplayAs", dataTypeFactory.Int32(), true),
                 Type = ScriptItemType.Upgrade,
                 Name = TableName
             });
@@ -91,7 +91,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             MigrationItems.Add(new TableScriptItem()
             {
                 Version = 2304.2,
-                Script = AddColumnIfNotExists(TableName, nameof(TblDs_CalculationUF.LocationType), dataTypeFactory.Int32(), true),
+                Script = AddColumnIfNotExists(TableName, "LocationType", dataTypeFactory.Int32(), true),
                 Type = ScriptItemType.Upgrade,
                 Name = TableName
             });
@@ -99,7 +99,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             MigrationItems.Add(new TableScriptItem()
             {
                 Version = 2304.2,
-                Script = AddColumnIfNotExists(TableName, nameof(TblDs_CalculationUF.IsSeparatorUsed), dataTypeFactory.Int32(), true),
+                Script = AddColumnIfNotExists(TableName, "IsSeparatorUsed", dataTypeFactory.Int32(), true),
                 Type = ScriptItemType.Upgrade,
                 Name = TableName
             });
@@ -107,7 +107,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             MigrationItems.Add(new TableScriptItem()
             {
                 Version = 2304.2,
-                Script = AddColumnIfNotExists(TableName, nameof(TblDs_CalculationUF.DecimalPlaces), dataTypeFactory.Int32(), true),
+                Script = AddColumnIfNotExists(TableName, "DecimalPlaces", dataTypeFactory.Int32(), true),
                 Type = ScriptItemType.Upgrade,
                 Name = TableName
             });
@@ -117,7 +117,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             MigrationItems.Add(new TableScriptItem
             {
                 Version = 2404.5,
-                Script = AddColumnIfNotExists(TableName, nameof(TblDs_CalculationUF.ConditionalFormattingType), dataTypeFactory.Int32(), true),
+                Script = AddColumnIfNotExists(TableName, "ConditionalFormattingType", dataTypeFactory.Int32(), true),
                 Type = ScriptItemType.Upgrade,
                 Name = TableName
             });
@@ -125,7 +125,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             MigrationItems.Add(new TableScriptItem
             {
                 Version = 2404.6,
-                Script = AddColumnIfNotExists(TableName, nameof(TblDs_CalculationUF.DateFactorUserfieldId), dataTypeFactory.Int32(), true),
+                Script = AddColumnIfNotExists(TableName, "DateFactorUserfieldId", dataTypeFactory.Int32(), true),
                 Type = ScriptItemType.Upgrade,
                 Name = TableName
             });

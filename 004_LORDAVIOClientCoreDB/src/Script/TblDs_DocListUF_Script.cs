@@ -24,7 +24,7 @@ namespace LORDAVIO.Client.Core.DB.Script
                 // 2023.08.2
                 Version = 2308.2,
                 Script = AddColumnIfNotExists(
-                    TableName, nameof(TblDs_DocListUF.DocListMode),
+                    TableName, "DocListMode",
                     dataTypeFactory.Int32(), true),
                 Type = ScriptItemType.Upgrade,
                 Name = TableName
@@ -35,7 +35,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             {
                 Version = 2312.4,
                 Script = AddColumnIfNotExists(
-                    TableName, nameof(TblDs_DocListUF.RestrictPrjDocSettingIdStr),
+                    TableName, "RestrictPrjDocSettingIdStr",
                     dataTypeFactory.String(), true),
                 Type = ScriptItemType.Upgrade,
                 Name = TableName

@@ -53,7 +53,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             MigrationItems.Add(new TableScriptItem()
             {
                 Version = 5.19,
-                Script = AddColumnIfNotExists(nameof(TblDs_DocumentSetting), nameof(TblDs_DocumentSetting.Version), factory.Int32(), isNullable: false, defaultValue: "0"),
+                Script = AddColumnIfNotExists(nameof(TblDs_DocumentSetting), "Version", factory.Int32(), isNullable: false, defaultValue: "0"),
                 Type = ScriptItemType.Table,
                 Name = this.TableName
             });

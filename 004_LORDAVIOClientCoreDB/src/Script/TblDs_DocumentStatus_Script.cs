@@ -36,7 +36,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             MigrationItems.Add(new TableScriptItem()
             {
                 Version = 5.29,
-                Script = AddColumnIfNotExists(nameof(TblDs_DocumentStatus), nameof(TblDs_DocumentStatus.DocumentStatusGroupId), factory.Int64(), isNullable : false, defaultValue : "0"),
+                Script = AddColumnIfNotExists(nameof(TblDs_DocumentStatus), "DocumentStatusGroupId", factory.Int64(), isNullable : false, defaultValue : "0"),
                 Type = ScriptItemType.Table,
                 Name = this.TableName
             });
@@ -44,7 +44,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             MigrationItems.Add(new TableScriptItem()
             {
                 Version = 5.29,
-                Script = AddColumnIfNotExists(nameof(TblDs_DocumentStatus), nameof(TblDs_DocumentStatus.IsLockResponse), factory.Boolean(), isNullable: false, defaultValue: "0"),
+                Script = AddColumnIfNotExists(nameof(TblDs_DocumentStatus), "IsLockResponse", factory.Boolean(), isNullable: false, defaultValue: "0"),
                 Type = ScriptItemType.Table,
                 Name = this.TableName
             });
@@ -54,7 +54,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             MigrationItems.Add(new TableScriptItem()
             {
                 Version = 5.31,
-                Script = $"UPDATE {nameof(TblDs_DocumentStatus)} SET {nameof(TblDs_DocumentStatus.IsLockResponse)} = 0 WHERE {nameof(TblDs_DocumentStatus.IsLockResponse)} IS NULL",
+                Script = $"UPDATE {nameof(TblDs_DocumentStatus)} SET {"IsLockResponse"} = 0 WHERE {"IsLockResponse"} IS NULL",
                 Type = ScriptItemType.Table,
                 Name = this.TableName
             });
@@ -64,7 +64,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             MigrationItems.Add(new TableScriptItem()
             {
                 Version = 2304.2,
-                Script = AlterColumnDefault(nameof(TblDs_DocumentStatus), nameof(TblDs_DocumentStatus.IsLockResponse), "0"),
+                Script = AlterColumnDefault(nameof(TblDs_DocumentStatus), "IsLockResponse", "0"),
                 Type = ScriptItemType.Table,
                 Name = this.TableName
             });
@@ -74,7 +74,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             MigrationItems.Add(new TableScriptItem()
             {
                 Version = 2304.2,
-                Script = AlterColumnNullable(nameof(TblDs_DocumentStatus), nameof(TblDs_DocumentStatus.IsLockResponse), factory.Boolean(), false),
+                Script = AlterColumnNullable(nameof(TblDs_DocumentStatus), "IsLockResponse", factory.Boolean(), false),
                 Type = ScriptItemType.Table,
                 Name = this.TableName
             });
@@ -84,7 +84,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             MigrationItems.Add(new TableScriptItem()
             {
                 Version = 2304.2,
-                Script = $"UPDATE {nameof(TblDs_DocumentStatus)} SET {nameof(TblDs_DocumentStatus.DocumentStatusGroupId)} = 0 WHERE {nameof(TblDs_DocumentStatus.DocumentStatusGroupId)} IS NULL",
+                Script = $"UPDATE {nameof(TblDs_DocumentStatus)} SET {"DocumentStatusGroupId"} = 0 WHERE {"DocumentStatusGroupId"} IS NULL",
                 Type = ScriptItemType.Table,
                 Name = this.TableName
             });
@@ -93,7 +93,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             MigrationItems.Add(new TableScriptItem()
             {
                 Version = 2304.2,
-                Script = AlterColumnNullable(nameof(TblDs_DocumentStatus), nameof(TblDs_DocumentStatus.DocumentStatusGroupId), factory.Int64(), false),
+                Script = AlterColumnNullable(nameof(TblDs_DocumentStatus), "DocumentStatusGroupId", factory.Int64(), false),
                 Type = ScriptItemType.Table,
                 Name = this.TableName
             });
@@ -101,7 +101,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             MigrationItems.Add(new TableScriptItem()
             {
                 Version = 2304.2,
-                Script = AlterColumnDefault(nameof(TblDs_DocumentStatus), nameof(TblDs_DocumentStatus.DocumentStatusGroupId), "0"),
+                Script = AlterColumnDefault(nameof(TblDs_DocumentStatus), "DocumentStatusGroupId", "0"),
                 Type = ScriptItemType.Table,
                 Name = this.TableName
             });

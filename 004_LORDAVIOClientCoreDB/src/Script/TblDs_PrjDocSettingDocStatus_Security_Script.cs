@@ -36,7 +36,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             MigrationItems.Add(new TableScriptItem()
             {
                 Version = 5.41,
-                Script = AddColumnIfNotExists(nameof(TblDs_PrjDocSettingDocStatus_Security), nameof(TblDs_PrjDocSettingDocStatus_Security.CanViewAuthor), factory.Boolean(), false, "0"),
+                Script = AddColumnIfNotExists(nameof(TblDs_PrjDocSettingDocStatus_Security), "CanViewAuthor", factory.Boolean(), false, "0"),
                 Type = ScriptItemType.Table,
                 Name = this.TableName
             });
@@ -45,7 +45,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             MigrationItems.Add(new TableScriptItem()
             {
                 Version = 5.41,
-                Script = AddColumnIfNotExists(nameof(TblDs_PrjDocSettingDocStatus_Security), nameof(TblDs_PrjDocSettingDocStatus_Security.CanViewNotAuthor), factory.Boolean(), false, "0"),
+                Script = AddColumnIfNotExists(nameof(TblDs_PrjDocSettingDocStatus_Security), "CanViewNotAuthor", factory.Boolean(), false, "0"),
                 Type = ScriptItemType.Table,
                 Name = this.TableName
             });

@@ -53,7 +53,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             MigrationItems.Add(new TableScriptItem()
             {
                 Version = 2408.3,
-                Script = AddColumnIfNotExists(this.TableName, nameof(TblDs_PrjDocSettingUF.IsRequired), factory.Boolean(), isNullable: true, defaultValue: null),
+                Script = AddColumnIfNotExists(this.TableName, "IsRequired", factory.Boolean(), isNullable: true, defaultValue: null),
                 Type = ScriptItemType.Table,
                 Name = this.TableName
             });

@@ -46,7 +46,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             MigrationItems.Add(new TableScriptItem()
             {
                 Version = 5.41,
-                Script = AddColumnIfNotExists(nameof(TblDs_PrjDocSettingUF_Security), nameof(TblDs_PrjDocSettingUF_Security.CanViewAuthor), factory.Boolean(), false, "0"),
+                Script = AddColumnIfNotExists(nameof(TblDs_PrjDocSettingUF_Security), "CanViewAuthor", factory.Boolean(), false, "0"),
                 Type = ScriptItemType.Table,
                 Name = this.TableName
             });
@@ -54,7 +54,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             MigrationItems.Add(new TableScriptItem()
             {
                 Version = 5.41,
-                Script = AddColumnIfNotExists(nameof(TblDs_PrjDocSettingUF_Security), nameof(TblDs_PrjDocSettingUF_Security.CanViewNotAuthor), factory.Boolean(), false, "0"),
+                Script = AddColumnIfNotExists(nameof(TblDs_PrjDocSettingUF_Security), "CanViewNotAuthor", factory.Boolean(), false, "0"),
                 Type = ScriptItemType.Table,
                 Name = this.TableName
             });
@@ -62,7 +62,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             MigrationItems.Add(new TableScriptItem()
             {
                 Version = 5.41,
-                Script = AddColumnIfNotExists(nameof(TblDs_PrjDocSettingUF_Security), nameof(TblDs_PrjDocSettingUF_Security.CanEditAuthor), factory.Boolean(), false, "0"),
+                Script = AddColumnIfNotExists(nameof(TblDs_PrjDocSettingUF_Security), "CanEditAuthor", factory.Boolean(), false, "0"),
                 Type = ScriptItemType.Table,
                 Name = this.TableName
             });
@@ -70,7 +70,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             MigrationItems.Add(new TableScriptItem()
             {
                 Version = 5.41,
-                Script = AddColumnIfNotExists(nameof(TblDs_PrjDocSettingUF_Security), nameof(TblDs_PrjDocSettingUF_Security.CanEditNotAuthor), factory.Boolean(), false, "0"),
+                Script = AddColumnIfNotExists(nameof(TblDs_PrjDocSettingUF_Security), "CanEditNotAuthor", factory.Boolean(), false, "0"),
                 Type = ScriptItemType.Table,
                 Name = this.TableName
             });

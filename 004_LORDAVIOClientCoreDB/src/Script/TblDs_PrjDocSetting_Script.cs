@@ -111,7 +111,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             MigrationItems.Add(new TableScriptItem()
             {
                 Version = 5.53,
-                Script = AddColumnIfNotExists(this.TableName, nameof(TblDs_PrjDocSetting.PrjDocSettingDocListSplitIdStr), factory.String(), isNullable: true, defaultValue: null),
+                Script = AddColumnIfNotExists(this.TableName, "PrjDocSettingDocListSplitIdStr", factory.String(), isNullable: true, defaultValue: null),
                 Type = ScriptItemType.Table,
                 Name = this.TableName
             });

@@ -109,7 +109,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             {
                 // 2016-05-03
                 Version = 5.41,
-                Script = AddColumnIfNotExists(TableName, nameof(TblDs_StatusAction.FormWorkflowId), dataTypeFactory.Int32(),
+                Script = AddColumnIfNotExists(TableName, "FormWorkflowId", dataTypeFactory.Int32(),
                     false, "0"),
                 Type = ScriptItemType.Upgrade,
                 Name = TableName

@@ -23,7 +23,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             {
                 // 2016-05-03
                 Version = 5.41,
-                Script = AddColumnIfNotExists(TableName, nameof(TblDs_StatusAction_Security.CanViewAuthor), dataTypeFactory.Boolean(),
+                Script = AddColumnIfNotExists(TableName, "CanViewAuthor", dataTypeFactory.Boolean(),
                     false, "0"),
                 Type = ScriptItemType.Upgrade,
                 Name = TableName
@@ -33,7 +33,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             {
                 // 2016-05-03
                 Version = 5.41,
-                Script = AddColumnIfNotExists(TableName, nameof(TblDs_StatusAction_Security.CanViewNotAuthor), dataTypeFactory.Boolean(),
+                Script = AddColumnIfNotExists(TableName, "CanViewNotAuthor", dataTypeFactory.Boolean(),
                     false, "0"),
                 Type = ScriptItemType.Upgrade,
                 Name = TableName

@@ -1,7 +1,5 @@
 using LORDAVIO.Client.Core.DB.Table;
-using SQLite;
 using LORDAVIO.Client.Database;
-using LORDAVIO.Client.Core.IBackplane.Sync;
 
 namespace LORDAVIO.Client.Core.DB.Script
 {

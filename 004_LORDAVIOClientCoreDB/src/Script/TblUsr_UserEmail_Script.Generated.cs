@@ -1,5 +1,4 @@
 using LORDAVIO.Client.Core.DB.Table;
-using SQLite;
 using LORDAVIO.Client.Database;
 
 namespace LORDAVIO.Client.Core.DB.Script

@@ -1,6 +1,5 @@
 using System;
 using LORDAVIO.Client.Database;
-using LORDAVIO.Client.Core.Data;
 
 namespace LORDAVIO.Client.Core.DB.Table
 {

@@ -1,7 +1,5 @@
 using System;
 using LORDAVIO.Client.Database;
-using LORDAVIO.Client.Core.Data;
-using LORDAVIO.Client.Core.Model;
 
 namespace LORDAVIO.Client.Core.DB.Table
 {
