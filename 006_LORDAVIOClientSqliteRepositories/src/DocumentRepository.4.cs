@@ -6,7 +6,6 @@ using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Connector.ClientObjects;
 
 using LORDAVIO.Client.Core;
-using LORDAVIO.Client.Connector.SearchObjects;
 using LORDAVIO.Client.Core.Document;
 using LORDAVIO.Client.Database.Sqlite;
 using LORDAVIO.Client.Database.Sqlite.Mapping;

@@ -2,7 +2,6 @@ using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Core.Document;
 using System.Collections.Generic;
 using LORDAVIO.Client.Core.File;
-using LORDAVIO.Client.Core.Ioc;
 using LORDAVIO.Client.Core.ToDo;
 using LORDAVIO.Client.Database.Sqlite;
 using LORDAVIO.Client.Database.Sqlite.Mapping;

@@ -53,6 +53,124 @@ namespace LORDAVIO.Client.Sqlite.Repositories
             }
             return result;
         }
+
+        /// <summary>
+        /// Location filter: the chosen location addresses are kept in the criterion's DisplayText, joined with "|".
+        /// </summary>
+        private void FilterLocation(ClientObjects.Favourite fav, QueryPart<CxDocument> queryPart)
+        {
+            var tblDocument = queryPart.FromClassMapTable.Table as TblDoc_Document;
+            foreach (var cri in fav.Criterions.Where(x => x.FilterType == FilterType.MyUserFieldLocation))
+            {
+                var locations = SplitCriterionValue(cri.DisplayText, '|');
+                if (locations.Any())
+                    queryPart.Where(InValuesCondition(tblDocument.ColLocationAddress, locations));
+            }
+        }
+
+        /// <summary>
+        /// Status filter: a comma list of status names; "-1" stands for Outstanding (not closed) and "-2" for Overdue
+        /// (not closed and past the due date). A document matches any one of them.
+        /// </summary>
+        private void FilterStatus(ClientObjects.Favourite fav, QueryPart<CxDocument> queryPart)
+        {
+            var tblDocument = queryPart.FromClassMapTable.Table as TblDoc_Document;
+            var tblStatus = queryPart.GetClassMapTable().First(x => x.ClassMap.CXObjectType == typeof(DocumentStatus)).Table as TblDs_DocumentStatus;
+            foreach (var cri in fav.Criterions.Where(x => x.FilterType == FilterType.Status || x.FilterType == FilterType.Multivalue))
+            {
+                var statuses = SplitCriterionValue(cri.Value, ',');
+                if (!statuses.Any())
+                    continue;
+                var conditionWrapper = new ConditionWrapper("OR");
+                var names = statuses.Where(x => x != "-1" && x != "-2").Select(x => x.ToUpper()).ToList();
+                if (names.Any())
+                    conditionWrapper.Add(InValuesCondition(tblStatus.ColName, names, "UPPER({0})"));
+                if (statuses.Contains("-1"))
+                    conditionWrapper.Add(SimpleCondition.Equal(tblStatus.ColIsClose, false));
+                if (statuses.Contains("-2"))
+                {
+                    var overdue = new ConditionWrapper("AND");
+                    overdue.Add(SimpleCondition.Equal(tblStatus.ColIsClose, false));
+                    overdue.Add(SimpleCondition.LessThan(tblDocument.ColDueDate, DateTime.UtcNow));
+                    overdue.Add(SimpleCondition.GreatThan(tblDocument.ColDueDate, DateTime.MinValue));
+                    conditionWrapper.Add(overdue);
+                }
+                queryPart.Where(conditionWrapper);
+            }
+        }
+
+        /// <summary>
+        /// Contact filter: a comma list of user codes; the document must have one of them as an addressee.
+        /// </summary>
+        private void FilterContact(ClientObjects.Favourite fav, QueryPart<CxDocument> queryPart)
+        {
+            foreach (var cri in fav.Criterions.Where(x => x.FilterType == FilterType.Contact || x.FilterType == FilterType.Address))
+            {
+                var userCodes = SplitCriterionValue(cri.Value, ',');
+                if (!userCodes.Any())
+                    continue;
+                var addressees = queryPart.Exists<CxAddressee>();
+                var tblAddressee = addressees.FromClassMapTable.Table as TblDoc_Addressee;
+                addressees.Where(InValuesCondition(tblAddressee.ColPrjUserCode, userCodes));
+            }
+        }
+
+        /// <summary>
+        /// User field filter: the document must hold a value for the criterion's user field that contains the criterion
+        /// value, ignoring case; a comma list matches any one of its items.
+        /// </summary>
+        private void FilterUserfield(ClientObjects.Favourite fav, QueryPart<CxDocument> queryPart)
+        {
+            var criterions = fav.Criterions.Where(x => x.FilterType == FilterType.UserField ||
+                x.FilterType == FilterType.UserFieldDropDown || x.FilterType == FilterType.QrCodeDropDown ||
+                x.FilterType == FilterType.UserFieldDropomenuItem || x.FilterType == FilterType.UserFieldLabel ||
+                x.FilterType == FilterType.UserFieldCascading || x.FilterType == FilterType.UserFieldTextNum);
+            foreach (var cri in criterions)
+            {
+                var values = SplitCriterionValue(cri.Value, ',');
+                if (!values.Any())
+                    continue;
+                var userfieldValues = queryPart.Exists<UserfieldValue>();
+                var tblUserfieldValue = userfieldValues.FromClassMapTable.Table as TblDoc_UserfieldValue;
+                var conditionWrapper = new ConditionWrapper("OR");
+                foreach (var value in values)
+                {
+                    conditionWrapper.Add(new LikeCondition(tblUserfieldValue.ColUFValue, "", "%" + value));
+                }
+                userfieldValues.Where(SimpleCondition.Equal(tblUserfieldValue.ColPrjDocSettingUserFieldId, cri.PrjDocSettingUfId), conditionWrapper);
+            }
+        }
+
+        /// <summary>
+        /// Reference filter: the document reference must contain the criterion value, ignoring case.
+        /// </summary>
+        private void FilterReference(ClientObjects.Favourite fav, QueryPart<CxDocument> queryPart)
+        {
+            var tblDocument = queryPart.FromClassMapTable.Table as TblDoc_Document;
+            foreach (var cri in fav.Criterions.Where(x => x.FilterType == FilterType.Reference || x.FilterType == FilterType.ReferenceSearch || x.FilterType == FilterType.MyReference))
+            {
+                if (!string.IsNullOrWhiteSpace(cri.Value))
+                    queryPart.Where(new LikeCondition(tblDocument.ColReference, "", "%" + cri.Value.Trim()));
+            }
+        }
+
+        /// <summary>
+        /// The non-empty, trimmed items of a criterion value; "a, b,,c" gives a, b and c.
+        /// </summary>
+        private static List<string> SplitCriterionValue(string value, char separator)
+        {
+            return (value ?? string.Empty).Split(separator).Select(x => x.Trim()).Where(x => x.Length > 0).ToList();
+        }
+
+        /// <summary>
+        /// "{column} IN (@p_0, @p_1, ...)" with each value as a parameter; columnExpression may wrap the column,
+        /// for example "UPPER({0})".
+        /// </summary>
+        private static CustomCondition InValuesCondition(LORDAVIO.Client.Database.ColumnDefinition column, IList<string> values, string columnExpression = "{0}")
+        {
+            var names = string.Join(", ", values.Select((x, i) => "{" + (i + 1) + "}"));
+            return new CustomCondition(column, "", columnExpression + " IN (" + names + ")", values.Cast<object>().ToArray());
+        }
         #endregion
 
         #region Public
@@ -79,7 +197,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
             }
 
             var queryDocSecurity = SqliteSession.CreateQuery<DocumentSecurity>()
-                                           .LoadOther<DocumentSecurity>(x =>
+                                           .LoadOther(x =>
                                            {
                                                x.CreateQueryPart(m => m.Document)
                                                                 .LoadOther(y =>
@@ -329,7 +447,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
         public CxDocument GetDocumentForGeocodeLocation()
         {
             var docSecurityQuery = SqliteSession.CreateQuery<DocumentSecurity>()
-                                           .LoadOther<DocumentSecurity>(x =>
+                                           .LoadOther(x =>
                                            {
                                                x.CreateQueryPart(m => m.Document)
                                                                 .LoadOther(y =>

@@ -5,7 +5,6 @@ using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Connector.ClientObjects;
 using LORDAVIO.Client.Core;
 using System.Text;
-using LORDAVIO.Client.Connector.Impl;
 using LORDAVIO.Client.Core.Document;
 using LORDAVIO.Client.Database.Sqlite;
 using LORDAVIO.Client.Database.Sqlite.Mapping;

@@ -2,13 +2,11 @@ using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Connector.ClientObjects;
 using LORDAVIO.Client.Core;
-using LORDAVIO.Client.Core.ClientModel;
 using LORDAVIO.Client.Core.DB.Table;
 using LORDAVIO.Client.Core.Document;
 using LORDAVIO.Client.Core.File;
 using LORDAVIO.Client.Database.Sqlite;
 using LORDAVIO.Client.Database.Sqlite.Mapping;
-using LORDAVIO.Client.Database.Sqlite.Mapping.Base;
 using LORDAVIO.Client.Database.Sqlite.OperationHelpers;
 using System;
 using System.Collections.Generic;
@@ -25,7 +23,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
         /// Any failure is logged and swallowed, so callers are never told whether the save worked,
         /// and the deletes done before the failure stay done.
         /// </summary>
-        public void SaveDocument(CxDocument document, int prjUserId, bool isSaveLocal)
+        public void SaveDocument(CxDocument document, int prjUserId, bool isSaveLocal = false)
         {
             try
             {

@@ -82,7 +82,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
         }
         public IList<Folder> GetRegisterDocFolders(int projectId, int prjUserId)
         {
-            return SqliteSession.Query<Folder>(x => x.FolderType == FolderTypes.RegisterDocumentFolder).ToList();
+            return SqliteSession.Query<Folder>(x => x.FolderType == FolderType.RegisterDoc).ToList();
         }
         public string GetTransmittalPath(int projectId, int prjUserId)
         {

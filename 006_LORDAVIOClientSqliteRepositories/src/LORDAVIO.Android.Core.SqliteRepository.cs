@@ -4,7 +4,6 @@ using System.Linq;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Connector.ClientObjects;
 using LORDAVIO.Client.Database.Sqlite.Mapping;
-using UI = LORDAVIO.Client.Core.UI;
 using LORDAVIO.Client.Core.Contact;
 using LORDAVIO.Client.Core;
 using LORDAVIO.Client.Core.Document;

@@ -107,7 +107,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
             {
                 // Only ACTIVE status passes this filter, so any other state counts as retired
                 // here.
-                qry = qry.Where(x => x.Status == TblUsrMappedUserState.ACTIVE);
+                qry = qry.Where(x => x.Status == RowStatusType.Active);
             }
             return SqliteSession.Query(qry).ToList();
         }

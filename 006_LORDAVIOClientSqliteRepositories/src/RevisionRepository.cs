@@ -26,7 +26,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
         {
             try
             {
-                revision.SaveOrUpdate();
+                SqliteSession.SaveOrUpdate(revision);
             }
             catch(Exception ex)
             {
@@ -44,7 +44,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
             {
                 if (revision.FileInfo != null)
                 {
-                    revision.FileInfo.SaveOrUpdate();
+                    SqliteSession.SaveOrUpdate(revision.FileInfo);
                 }
             }
             catch (Exception ex)
@@ -56,7 +56,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
             {
                 if (revision.Status != null)
                 {
-                    revision.Status.SaveOrUpdate();
+                    SqliteSession.SaveOrUpdate(revision.Status);
                 }
             }
             catch (Exception ex)
@@ -108,7 +108,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
         {
             try
             {
-                security.SaveOrUpdateByConditions(x => x.PrjUserId == security.PrjUserId && x.RevisionId == security.RevisionId);
+                SqliteSession.SaveOrUpdateByConditions(security, x => x.PrjUserId == security.PrjUserId && x.RevisionId == security.RevisionId);
             }
             catch (Exception ex)
             {
@@ -263,7 +263,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
             // returns null and .Value is then read from it. The value is a comma-separated list of
             // folder ids, for example "12,15" gives ["12","15"].
             List<string> selectedFolders = fav.Criterions.Where(x => x.Name == "Folder").FirstOrDefault().Value.Split(',').ToList();
-            var qry = SqliteSession.CreateQuery<FolderSecurity>().LoadOther(x => x.CreateQueryPart(y => y.Folder)).Where(y => y.Folder.ProjectId == (CXApplication.Current.Session == null ? 0 : CXApplication.Current.Session.ProjectId) && y.PrjUserId == prjUserId && y.IsViewable == true && y.Folder.Status == Core.Common.Entities.Folder.FolderStatus.Active);
+            var qry = SqliteSession.CreateQuery<FolderSecurity>().LoadOther(x => x.CreateQueryPart(y => y.Folder)).Where(y => y.Folder.ProjectId == (CXApplication.Current.Session == null ? 0 : CXApplication.Current.Session.ProjectId) && y.PrjUserId == prjUserId && y.IsViewable == true && y.Folder.Status == RowStatusType.Active);
             var ta = CXMappings.Get<FolderSecurity>().Table as TblDir_Folder_Security;
             // The ids stay strings here and are used as IN-list values against the folder id
             // column of the folder security table.
@@ -532,7 +532,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
         /// </summary>
         private int GetRootFolderId(int prjUserId)
         {
-            return SqliteSession.Query<FolderSecurity>(SqliteSession.CreateQuery<FolderSecurity>().LoadOther(x => x.CreateQueryPart(y => y.Folder)).Where(y => y.Folder.ProjectId == (CXApplication.Current.Session == null ? 0 : CXApplication.Current.Session.ProjectId) && y.PrjUserId == prjUserId && y.IsViewable == true && y.Folder.FullPath == "/PUBDIR/" && y.Folder.Status == Core.Common.Entities.Folder.FolderStatus.Active)).Select(x => x.Folder.Id).FirstOrDefault();
+            return SqliteSession.Query<FolderSecurity>(SqliteSession.CreateQuery<FolderSecurity>().LoadOther(x => x.CreateQueryPart(y => y.Folder)).Where(y => y.Folder.ProjectId == (CXApplication.Current.Session == null ? 0 : CXApplication.Current.Session.ProjectId) && y.PrjUserId == prjUserId && y.IsViewable == true && y.Folder.FullPath == "/PUBDIR/" && y.Folder.Status == RowStatusType.Active)).Select(x => x.Folder.Id).FirstOrDefault();
         }
 
         public IList<Revision> GetRevisions(int parentId, int prjUserId = 0)
@@ -662,7 +662,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
         {
             try
             {
-                status.SaveOrUpdate();
+                SqliteSession.SaveOrUpdate(status);
             }
             catch (Exception ex)
             {
@@ -675,7 +675,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
         {
             try
             {
-                docRevisionType.SaveOrUpdate();
+                SqliteSession.SaveOrUpdate(docRevisionType);
             }
             catch (Exception ex)
             {
@@ -687,7 +687,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
         {
             try
             {
-                discipline.SaveOrUpdate();
+                SqliteSession.SaveOrUpdate(discipline);
             }
             catch (Exception ex)
             {
@@ -699,7 +699,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
         {
             return SqliteSession.Query<DocRevisionType>(
                 SqliteSession.CreateQuery<DocRevisionType>()
-                    .Where(y => y.ProjectId == projectId && y.Status == Connector.CXApi.ConfigurationStatus.Active && y.Enabled == true)).ToList();
+                    .Where(y => y.ProjectId == projectId && y.Status == RowStatusType.Active && y.Enabled == 1)).ToList();
         }
 
         public IList<RevisionStatus> GetRevisionStatus(int projectId)
@@ -707,14 +707,14 @@ namespace LORDAVIO.Client.Sqlite.Repositories
 
             return SqliteSession.Query<RevisionStatus>(
                 SqliteSession.CreateQuery<RevisionStatus>()
-                    .Where(y => y.ProjectId == projectId && y.Status == Connector.CXApi.ConfigurationStatus.Active && y.Id > 0)).ToList();
+                    .Where(y => y.ProjectId == projectId && y.Status == RowStatusType.Active && y.Id > 0)).ToList();
         }
 
         public IList<RevisionDiscipline> GetRevisionDiscipline(int projectId)
         {
             return SqliteSession.Query<RevisionDiscipline>(
                 SqliteSession.CreateQuery<RevisionDiscipline>()
-                    .Where(y => y.ProjectId == projectId && y.Status == Connector.CXApi.ConfigurationStatus.Active)).ToList();
+                    .Where(y => y.ProjectId == projectId && y.Status == RowStatusType.Active)).ToList();
         }
 
         public Revision GetRevisionAndPins(int RevisionId, bool IsGetPins = true)

@@ -99,10 +99,13 @@ namespace LORDAVIO.Client.Database.Sqlite.Mapping
         public CXClassMap<T> References<TOther>(
             Expression<Func<T, TOther>> memberExpression, 
             ColumnDefinition foreignKey, 
-            bool isSaveReference = false,
+            bool updateable = true,
+            bool isNullable = false,
             bool isReferenceIdIsLong = false)
         {
-            return AddRelationship<TOther>(memberExpression, foreignKey, CXRelationshipType.Reference, isSaveReference, isReferenceIdIsLong);
+            AddRelationship<TOther>(memberExpression, foreignKey, CXRelationshipType.Reference, updateable, isReferenceIdIsLong);
+            RelationshipList.Last().IsNullable = isNullable;
+            return this;
         }
 
         /// <summary>

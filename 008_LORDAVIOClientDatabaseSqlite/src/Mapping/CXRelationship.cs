@@ -16,6 +16,10 @@ namespace LORDAVIO.Client.Database.Sqlite.Mapping
         /// Tells whether the reference id is a long rather than an int.
         /// </summary>
         public bool IsReferenceIdIsLong { get; private set; }
+        /// <summary>
+        /// A reference that may be missing: it is left-joined on load and skipped on save.
+        /// </summary>
+        public bool IsNullable { get; set; }
 
         public CXRelationship(ICXClassMap classMap, PropertyInfo foreignProperty, ColumnDefinition foreignKey, CXRelationshipType type, bool isSaveReference = false, bool isReferenceIdIsLong = false)
         {

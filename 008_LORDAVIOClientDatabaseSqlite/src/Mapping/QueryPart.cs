@@ -262,7 +262,7 @@ namespace LORDAVIO.Client.Database.Sqlite.Mapping
 
             if (otherClassMapTable == null)
             {
-                otherClassMapTable = Join<TOther>(relation, joinType);
+                otherClassMapTable = Join<TOther>(relation, relation.IsNullable ? JoinType.LeftJoin : joinType);
             }
 
             return otherClassMapTable;

@@ -193,6 +193,7 @@ namespace LORDAVIO.Client.Database.Sqlite.Mapping
             foreach (var relation in oneOrManyReferenceRelationList)
             {
                 var inner = relation.ForeignProperty.GetValue(obj, null);
+                if (inner == null && relation.IsNullable) continue;
                 SaveOrUpdate(inner, isSaveLocal, relation.IsReferenceIdIsLong);
                 obj.GetType().GetProperty(relation.ForeignKey.Name).SetValue(
                     obj, relation.ClassMap.PrimaryKeyMap.PropertyInfo.GetValue(inner, null), null);
@@ -322,6 +323,7 @@ namespace LORDAVIO.Client.Database.Sqlite.Mapping
                 foreach (var relation in oneOrManyReferenceRelationList)
                 {
                     var inner = relation.ForeignProperty.GetValue(obj, null);
+                    if (inner == null && relation.IsNullable) continue;
                     SaveOrUpdate(inner, isSaveLocal, relation.IsReferenceIdIsLong);
                     obj.GetType().GetProperty(relation.ForeignKey.Name).SetValue(
                         obj, relation.ClassMap.PrimaryKeyMap.PropertyInfo.GetValue(inner, null), null);
