@@ -45,7 +45,10 @@ namespace Android.Content.Res
     {
         public Orientation Orientation { get; set; } = Orientation.Portrait;
         public Java.Util.Locale Locale { get; set; } = Java.Util.Locale.Default;
+        public ScreenLayout ScreenLayout { get; set; } = ScreenLayout.SizeNormal;
     }
+
+    [Flags] public enum ScreenLayout { SizeUndefined = 0, SizeSmall = 1, SizeNormal = 2, SizeLarge = 3, SizeXlarge = 4, SizeMask = 15 }
 
     public enum Orientation { Undefined = 0, Portrait = 1, Landscape = 2 }
 }
@@ -56,7 +59,7 @@ namespace Android.Content.PM
     public enum LaunchMode { Multiple = 0, SingleTop = 1, SingleTask = 2, SingleInstance = 3 }
     [Flags] public enum ConfigChanges { Orientation = 128, KeyboardHidden = 32, Keyboard = 16, ScreenSize = 1024, ScreenLayout = 256, UiMode = 512, Locale = 4 }
     public enum Permission { Denied = -1, Granted = 0 }
-    [Flags] public enum PackageInfoFlags { Activities = 1, Receivers = 2, Services = 4, Providers = 8, MetaData = 128, Signatures = 64 }
+    [Flags] public enum PackageInfoFlags { Activities = 1, Receivers = 2, Services = 4, Providers = 8, MetaData = 128, Signatures = 64, MatchDefaultOnly = 65536 }
 
     public class PackageInfo : Java.Lang.Object
     {
@@ -91,6 +94,14 @@ namespace Android.Content.PM
         public Intent GetLaunchIntentForPackage(string packageName) => null;
         public IList<ResolveInfo> QueryIntentActivities(Intent intent, PackageInfoFlags flags) => AndroidDevice.Current.ResolveActivities(intent);
         public IList<ResolveInfo> QueryIntentActivities(Intent intent, int flags) => AndroidDevice.Current.ResolveActivities(intent);
+        public IList<ResolveInfo> QueryIntentActivities(Intent intent, ResolveInfoFlags flags) => AndroidDevice.Current.ResolveActivities(intent);
+
+        public sealed class ResolveInfoFlags : Java.Lang.Object
+        {
+            private ResolveInfoFlags(long value) { Value = value; }
+            public long Value { get; }
+            public static ResolveInfoFlags Of(long value) => new ResolveInfoFlags(value);
+        }
 
         public class NameNotFoundException : Java.Lang.Exception { public NameNotFoundException(string name) : base(name) { } }
     }

@@ -62,4 +62,10 @@ namespace Android.Util
         public int Size() => items.Count;
         public void Clear() => items.Clear();
     }
+
+    public class SparseArray<E> : SparseArray where E : Java.Lang.Object
+    {
+        public new E Get(int key) => (E)base.Get(key);
+        public void Put(int key, E value) => base.Put(key, value);
+    }
 }

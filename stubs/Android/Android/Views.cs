@@ -103,6 +103,8 @@ namespace Android.Views
         public int Bottom => Height;
         public int Width => MeasuredWidth;
         public int Height => MeasuredHeight;
+        /// <summary>The part of the window the user sees: the whole screen (the soft keyboard covers nothing).</summary>
+        public void GetWindowVisibleDisplayFrame(Rect outRect) => outRect.Set(0, 0, AndroidDevice.Current.Metrics.WidthPixels, AndroidDevice.Current.Metrics.HeightPixels);
         public int MeasuredWidth { get; private set; }
         public int MeasuredHeight { get; private set; }
         public Resources Resources => Context.Resources;

@@ -188,8 +188,7 @@ namespace Android.Device
             foreach (var a in activities.ToArray())
                 if (a != top && a.LifeState == Activity.State.Resumed) { a.PerformPause(); a.LifeState = Activity.State.Paused; }
 
-            foreach (var a in activities.Where(a => a.IsFinishing && a.Caller != null && a.RequestCode >= 0).ToArray())
-                if (a.Caller.PendingResult == null && !a.Caller.IsFinishing) a.Caller.PendingResult = (a.RequestCode, a.ResultCode, a.ResultData);
+            foreach (var a in activities.Where(a => a.IsFinishing).ToArray()) RecordResult(a);
 
             if (top != null)
             {
@@ -212,10 +211,19 @@ namespace Android.Device
             {
                 if (a == top && !a.IsFinishing) continue;
                 if (!a.IsFinishing && a.GetType().GetCustomAttribute<ActivityAttribute>()?.NoHistory == true) a.IsFinishing = true;
-                if (a.IsFinishing) Destroy(a);
+                // An activity that set its result and finished in its own OnCreate/OnResume: record the result before it goes.
+                if (a.IsFinishing) { RecordResult(a); Destroy(a); }
                 else Pause(a, stop: true);
             }
             if (activities.LastOrDefault(a => !a.IsFinishing) != top) Reconcile();
+        }
+
+        /// <summary>Hands a finishing activity's result to its caller, once.</summary>
+        private static void RecordResult(Activity a)
+        {
+            if (a.Caller == null || a.RequestCode < 0) return;
+            if (a.Caller.PendingResult == null && !a.Caller.IsFinishing) a.Caller.PendingResult = (a.RequestCode, a.ResultCode, a.ResultData);
+            a.RequestCode = -1;
         }
 
         private static void Pause(Activity a, bool stop)

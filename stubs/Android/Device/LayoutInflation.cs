@@ -27,6 +27,8 @@ namespace Android.Views
                 return root;
             }
             var view = Create(context, top);
+            // With a root, the view gets the root's kind of layout params, as Android's inflater gives it.
+            if (root != null && view.LayoutParameters == null) view.LayoutParameters = ParamsFor(root, top);
             return Attach(view, root, attachToRoot);
         }
 
@@ -53,10 +55,30 @@ namespace Android.Views
                         parent.RequestFocus();
                         break;
                     default:
-                        parent.AddView(Create(context, child));
+                        var view = Create(context, child);
+                        if (view.LayoutParameters == null) view.LayoutParameters = ParamsFor(parent, child);
+                        parent.AddView(view);
                         break;
                 }
             }
+        }
+
+        /// <summary>The layout params a parent makes for a child from its layout_width and layout_height (wrap_content when absent).</summary>
+        private static ViewGroup.LayoutParams ParamsFor(ViewGroup parent, XElement e)
+        {
+            int Size(string name) => (string)e.Attribute(AndroidNs + name) switch
+            {
+                "match_parent" or "fill_parent" => ViewGroup.LayoutParams.MatchParent,
+                _ => ViewGroup.LayoutParams.WrapContent,
+            };
+            int w = Size("layout_width"), h = Size("layout_height");
+            return parent switch
+            {
+                LinearLayout => new LinearLayout.LayoutParams(w, h),
+                RelativeLayout => new RelativeLayout.LayoutParams(w, h),
+                FrameLayout => new FrameLayout.LayoutParams(w, h),
+                _ => new ViewGroup.MarginLayoutParams(w, h),
+            };
         }
 
         private static View Create(Context context, XElement element)

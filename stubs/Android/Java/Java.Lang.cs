@@ -4,7 +4,7 @@ using System.Threading;
 namespace Java.Lang
 {
     /// <summary>Every bound Java object; here a plain .NET object with a fake handle.</summary>
-    public class Object : IDisposable, Android.Runtime.IJavaObject
+    public partial class Object : IDisposable, Android.Runtime.IJavaObject
     {
         private static long nextHandle;
         public Object() { Handle = new IntPtr(Interlocked.Increment(ref nextHandle)); }
