@@ -35,7 +35,7 @@ namespace LORDAVIO.Client.Connector.CXApi {
         private long DocumentIdField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private System.DateTime DoneDateField;
+        private System.DateTime? DoneDateField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private System.DateTime DueDateField;
@@ -176,7 +176,7 @@ namespace LORDAVIO.Client.Connector.CXApi {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.DateTime DoneDate {
+        public System.DateTime? DoneDate {
             get {
                 return this.DoneDateField;
             }
