@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using LORDAVIO.Client.Entity.Model;
 
 namespace LORDAVIO.Client.QueueManager
 {

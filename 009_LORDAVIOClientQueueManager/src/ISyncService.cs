@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using LORDAVIO.Client.Entity.Model;
 using System.Linq.Expressions;
 
 namespace LORDAVIO.Client.QueueManager

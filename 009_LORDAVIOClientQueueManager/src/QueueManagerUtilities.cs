@@ -4,7 +4,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using LORDAVIO.Client.Database;
 using LORDAVIO.Client.QueueManager;
-using ORMapping.ComponentModel;
+using LORDAVIO.Client.QueueManager.RunTime;
 using WhereExpression = System.Linq.Expressions.Expression<System.Func<LORDAVIO.Client.QueueManager.SyncTask, bool>>;
 
 namespace LORDAVIO.Client.QueueManager
@@ -72,9 +72,9 @@ namespace LORDAVIO.Client.QueueManager
 			{
 				if (isRequestSplitterCached)
 				{
-					// A null result is cached as well. Dictionary.Add throws if another thread
-					// added the same id first.
-					RequestSplittersDictionary.Add(request.Id, result);
+					// A null result is cached as well. If another thread cached the same id first,
+					// its splitter is the one shared.
+					if (!RequestSplittersDictionary.TryAdd(request.Id, result)) result = RequestSplittersDictionary[request.Id];
 				}
 			}
 

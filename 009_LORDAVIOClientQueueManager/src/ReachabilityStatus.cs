@@ -7,6 +7,8 @@ namespace LORDAVIO.Client.QueueManager
     {
         NotReachable = 0,
         ViaWiFi,
-        ViaWWAN
+        ViaWWAN,
+        ViaWifi = ViaWiFi,
+        ViaCarrierDataNetwork = ViaWWAN
     };
 }

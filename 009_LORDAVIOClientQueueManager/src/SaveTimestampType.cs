@@ -24,6 +24,20 @@ namespace LORDAVIO.Client.QueueManager
         /// Do not save timestamp,so if there is a download task,it will sure to get everything from beginning.
         /// This type will make sure download completely,but it will take much network and server resource.
         /// </summary>
-        DoNotSave = 3
+        DoNotSave = 3,
+
+        // Other spellings of DoNotSave, as the splitters write them (their SaveTimestamp is empty
+        // or throws).
+        None = DoNotSave, NoTimestamp = DoNotSave, NotRequired = DoNotSave, DisableTimestamp = DoNotSave,
+        DocumentGlobal = DoNotSave,
+
+        // Other spellings of OnPositiveTaskCompleted, as the splitters write them.
+        OnRequestSent = OnPositiveTaskCompleted, Parent = OnPositiveTaskCompleted, HighestTimestamp = OnPositiveTaskCompleted,
+        LowestTimestamp = OnPositiveTaskCompleted, Incremental = OnPositiveTaskCompleted, Subject = OnPositiveTaskCompleted,
+        PrjUser = OnPositiveTaskCompleted, Both = OnPositiveTaskCompleted, User = OnPositiveTaskCompleted,
+        UseUserTimestamp = OnPositiveTaskCompleted, SavePrjUserLostTimestamp = OnPositiveTaskCompleted,
+        SaveMinimumItemSyncTimestamp = OnPositiveTaskCompleted, OnAllRelativeRequestsProcessed = OnPositiveTaskCompleted,
+        SaveOnResultValue = OnPositiveTaskCompleted, MetaMode = OnPositiveTaskCompleted, Document = OnPositiveTaskCompleted,
+        Custom = OnPositiveTaskCompleted
     }
 }

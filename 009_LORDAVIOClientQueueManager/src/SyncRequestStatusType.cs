@@ -32,6 +32,24 @@ namespace LORDAVIO.Client.QueueManager
         /// <summary>
         /// The stop
         /// </summary>
-        Stop = 7
+        Stop = 7,
+        /// <summary>
+        /// Paused (FavouriteRequest generates no tasks while its request is paused)
+        /// </summary>
+        Paused = 8,
+
+        // Other spellings of the statuses above, as callers in 006, 010, 011 and 012 write them.
+        Created = Queued,
+        WaitingForProcess = Queued,
+        Waiting = Queued,
+        Unfinished = Queued,
+        Processing = TasksGenerated,
+        InProgress = TasksGenerated,
+        Failed = RequestFailedWhenTaskGenerated,
+        Error = CompletedWithError,
+        RetryFailed = CompletedWithError,
+        Finish = Completed,
+        Canceled = Stop,
+        Cancelled = Stop
     }
 }

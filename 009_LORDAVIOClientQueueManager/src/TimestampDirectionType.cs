@@ -12,6 +12,11 @@ namespace LORDAVIO.Client.QueueManager
         /// <summary>
         /// The earlier
         /// </summary>
-        Earlier = 2
+        Earlier = 2,
+
+        // Other spellings of Latest and Earlier, as the splitters write them.
+        Up = Latest, Download = Latest, Downward = Latest, Increase = Latest, IncreasingFrom = Latest,
+        Incremental = Latest, Upload = Latest, PushTimestamp = Latest, FromRemote = Latest,
+        Down = Earlier, DecreasingFrom = Earlier
     }
 }

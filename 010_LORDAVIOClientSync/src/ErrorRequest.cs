@@ -1,6 +1,5 @@
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Core;
-using LORDAVIO.Client.Core.Helpers;
 using LORDAVIO.Client.QueueManager;
 
 namespace LORDAVIO.Client.Sync

@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Core;
-using LORDAVIO.Client.Core.Helpers;
 using LORDAVIO.Client.QueueManager.RunTime;
 using LORDAVIO.Client.QueueManager;
 
@@ -152,7 +151,7 @@ namespace LORDAVIO.Client.Sync
             try
             {
                 GC.Collect(0);
-                Java.Lang.Runtime.GetRuntime().Gc();
+                GC.Collect();
             }
             catch (Exception)
             {

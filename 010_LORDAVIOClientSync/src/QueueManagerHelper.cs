@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Core;
-using LORDAVIO.Client.Core.Helpers;
 using LORDAVIO.Client.QueueManager;
 
 namespace LORDAVIO.Client.Sync
@@ -30,7 +29,7 @@ namespace LORDAVIO.Client.Sync
         }
 
         public static IEnumerable<SyncTaskExecuter> GetTasksInBatches(this SyncRequestSplitter source, 
-            GetServiceObjectsIdsInvoker serviceGetIdsMethod, CreateSyncTask createSyncTask, int batchNum)
+            GetServiceObjectsIdsInvoker serviceGetIdsMethod, CreateSyncTask createSyncTask, int batchNum = 10)
         { 
             var ids = serviceGetIdsMethod.Invoke(GetRequestItem(source));
             return GetTasksInBatches(source, ids, createSyncTask, batchNum);
@@ -38,7 +37,7 @@ namespace LORDAVIO.Client.Sync
 
 
         public static IEnumerable<SyncTaskExecuter> GetTasksInBatches(this SyncRequestSplitter source, IEnumerable<ItemSync> ids, 
-            CreateSyncTask createSyncTask, int batchNum)
+            CreateSyncTask createSyncTask, int batchNum = 10)
         {
             // A null or empty id set produces no tasks rather than one empty batch.
             if (ids == null || !ids.Any())

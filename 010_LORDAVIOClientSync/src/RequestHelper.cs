@@ -90,7 +90,7 @@ namespace LORDAVIO.Client.Sync
 				// read next.
 				beforeSave(syncRequest);
 			}
-			global::LORDAVIO.Client.QueueManager.SyncRequestSplitter syncRequestSplitter = QueueManagerUtilities.BuildRequest(syncRequest, self_generator: false);
+			global::LORDAVIO.Client.QueueManager.SyncRequestSplitter syncRequestSplitter = QueueManagerUtilities.BuildRequest(syncRequest, isRequestSplitterCached: false);
 			syncRequest.RequestTimestamp = syncRequestSplitter.GetTimeStamp();
 			bool flag = SyncManager.Current.SaveRequest(syncRequest, syncRequestComparable);
 			if (source != null)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using LORDAVIO.Client.Helper;
 using LORDAVIO.Client.QueueManager;
 using LORDAVIO.Client.Sync.QueueManagers.SyncRequests;
 using LORDAVIO.Client.Connector.CXApi;

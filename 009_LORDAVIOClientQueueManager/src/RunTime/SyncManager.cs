@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
 using LORDAVIO.Client.Database;
-using ORMapping.ComponentModel;
 
 namespace LORDAVIO.Client.QueueManager.RunTime
 {

@@ -2,8 +2,6 @@ using System;
 using System.Linq.Expressions;
 using System.Security.Cryptography;
 using LORDAVIO.Client.Database;
-using ORMapping.ComponentModel;
-using ORMapping.Core.Query;
 
 namespace LORDAVIO.Client.QueueManager.RunTime
 {

@@ -2,8 +2,6 @@ using System;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
 using LORDAVIO.Client.Database;
-using ORMapping.ComponentModel;
-using ORMapping.Core.Query;
 
 namespace LORDAVIO.Client.QueueManager.RunTime
 {

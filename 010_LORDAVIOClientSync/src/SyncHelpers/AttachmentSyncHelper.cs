@@ -3,16 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using LORDAVIO.Client.Core;
 using LORDAVIO.Client.Core.Document;
-using LORDAVIO.Client.Core.Extension;
 using LORDAVIO.Client.Core.File;
 using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Connector.CXApi;
-using LORDAVIO.Client.Database;
+// Database's Utilities extensions (ForEach, SafeRaise) would clash with Connector's, so only its types are named.
+using CXDatabaseApplication = LORDAVIO.Client.Database.CXDatabaseApplication;
+using ITransactionWrapper = LORDAVIO.Client.Database.ITransactionWrapper;
 using LORDAVIO.Client.QueueManager;
-using LORDAVIO.Client.Sync.Exceptions;
 using LORDAVIO.Client.QueueManager.RunTime;
-using LORDAVIO.Client.Sync.Helpers;
-using File = Java.IO.File;
 
 namespace LORDAVIO.Client.Sync.SyncHelpers
 {
@@ -304,7 +302,7 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
             try
             {
                 GC.Collect(0);
-                Java.Lang.Runtime.GetRuntime().Gc();
+                GC.Collect();
             }
             catch (Exception)
             {

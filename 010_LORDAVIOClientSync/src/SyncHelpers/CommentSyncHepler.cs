@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using LORDAVIO.Client.QueueManager;
 using LORDAVIO.Client.Database;
 using LORDAVIO.Client.Connector.CXApi;
+using LORDAVIO.Client.Core;
 using LORDAVIO.Client.Core.Document;
-using LORDAVIO.Client.Core.Extension;
 
 namespace LORDAVIO.Client.Sync.SyncHelpers
 {

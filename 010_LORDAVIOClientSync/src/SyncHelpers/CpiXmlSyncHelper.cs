@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using LORDAVIO.Client.Connector.CXApi;
-using LORDAVIO.Client.Connector.FileObjects;
 using LORDAVIO.Client.Core;
 using LORDAVIO.Client.Core._3DModel;
 using LORDAVIO.Client.Core.DocumentConfig;

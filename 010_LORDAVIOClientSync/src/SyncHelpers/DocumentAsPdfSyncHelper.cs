@@ -3,7 +3,6 @@ using LORDAVIO.Client.Core;
 using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.QueueManager;
 using LORDAVIO.Client.QueueManager.RunTime;
-using LORDAVIO.Client.Sync.Helpers;
 
 namespace LORDAVIO.Client.Sync.SyncHelpers
 {

@@ -4,7 +4,8 @@ using LORDAVIO.Client.Core;
 using LORDAVIO.Client.Core.Contact;
 using LORDAVIO.Client.Core.Document;
 using LORDAVIO.Client.Core.DocumentConfig;
-using LORDAVIO.Client.Database;
+// Database's Utilities extensions (ForEach, SafeRaise) would clash with Connector's, so only its types are named.
+using CXDatabaseApplication = LORDAVIO.Client.Database.CXDatabaseApplication;
 using LORDAVIO.Client.QueueManager;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LORDAVIO.Client.Connector;
-using LORDAVIO.Client.Connector.AbContract.Service;
 using LORDAVIO.Client.Connector.ClientObjects;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Core;
@@ -17,6 +16,8 @@ using LORDAVIO.Client.Sync.QueueManagers.SyncRequests;
 using System.Linq;
 using System.Threading;
 using LORDAVIO.Client.Database;
+// Both Connector and Database hold a Utilities class; the Connector one is meant here.
+using Utilities = LORDAVIO.Client.Connector.Utilities;
 
 namespace LORDAVIO.Client.Sync.SyncHelpers
 {

@@ -67,6 +67,13 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
         public ProgressType progressType = ProgressType.Nornal;
         public DownloadFileType FileType;
 
+        // Nested here so that it does not hide CXApi.DownloadFileType in this namespace.
+        public enum DownloadFileType
+        {
+            DocumentAttachement,
+            RevisionAttachement
+        }
+
 
         public FileDownloadInfo()
         {

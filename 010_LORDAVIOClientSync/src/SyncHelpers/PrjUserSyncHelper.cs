@@ -10,7 +10,6 @@ using LORDAVIO.Client.QueueManager.RunTime;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using LORDAVIO.Client.Connector.CXApi.Enums;
 
 namespace LORDAVIO.Client.Sync.SyncHelpers
 {

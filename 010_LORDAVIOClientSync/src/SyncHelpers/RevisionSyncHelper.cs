@@ -14,6 +14,8 @@ using LORDAVIO.Client.QueueManager;
 using LORDAVIO.Client.Database;
 using LORDAVIO.Client.Core.DocumentConfig;
 using LORDAVIO.Client.Connector.ClientObjects;
+// Both Connector and Database hold a Utilities class; the Connector one is meant here.
+using Utilities = LORDAVIO.Client.Connector.Utilities;
 
 namespace LORDAVIO.Client.Sync.SyncHelpers
 {
@@ -273,7 +275,7 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
                 // files are also moved.
                 SaveRevision(new List<Revision>() { revision }, true);
             }
-            Utilities.SafeRaise(CheckLatestAccessibleRevisionHandler, this, new ParameterEventArgs<Dictionary<RevisionAccessibleType, Revision>>(revisionResult), null);
+            Utilities.SafeRaise(CheckLatestAccessibleRevisionHandler, this, new ParameterEventArgs<Dictionary<RevisionAccessibleType, Revision>>(revisionResult));
             return result;
         }
 

@@ -11,12 +11,6 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
         RevisionThumb = 3,
         UploadAttachment = 4
     }
-
-    public enum DownloadFileType
-    {
-        DocumentAttachement,
-        RevisionAttachement
-    }
 }
 
 namespace LORDAVIO.Client.Sync

@@ -11,6 +11,8 @@ using LORDAVIO.Client.Core.Tender;
 using LORDAVIO.Client.Database;
 using LORDAVIO.Client.QueueManager;
 using LORDAVIO.Client.QueueManager.RunTime;
+// Both Connector and Database hold a Utilities class; the Connector one is meant here.
+using Utilities = LORDAVIO.Client.Connector.Utilities;
 
 namespace LORDAVIO.Client.Sync.SyncHelpers
 {

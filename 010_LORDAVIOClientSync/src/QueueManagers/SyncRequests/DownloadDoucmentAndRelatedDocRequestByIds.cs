@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using LORDAVIO.Client.Connector.CXApi;
-using LORDAVIO.Client.Connector.Impl.CXApi;
 using LORDAVIO.Client.Core;
-using LORDAVIO.Client.Core.Feature;
 using LORDAVIO.Client.QueueManager;
 using LORDAVIO.Client.Sync.QueueManagers.SyncTasks;
 

@@ -48,10 +48,10 @@ namespace LORDAVIO.Client.Sync.QueueManagers.SyncRequests
             }
 
             //Load necessary data for contact select control in project role management page
-            SyncFactory.DownloadPrjCompanies();
+            SyncFactory.DownloadPrjCompanies(null);
             // These downloads are queued on every call, whether or not the roles changed.
-            SyncFactory.DownloadPrjUsers();
-            SyncFactory.DownloadExternalUser();
+            SyncFactory.DownloadPrjUsers(null);
+            SyncFactory.DownloadExternalUser(null);
 
             return new[] { new DownloadPrjRolesTask() };
         }

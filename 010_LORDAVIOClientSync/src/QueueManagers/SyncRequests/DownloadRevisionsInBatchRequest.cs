@@ -42,7 +42,7 @@ namespace LORDAVIO.Client.Sync.QueueManagers.SyncRequests
 
             // Locally stored revisions the server no longer returns are marked inaccessible, with
             // timestamp 0.
-            var unAccessible = revisions.Select(x => x.Id).Except(itemSyncIds.Select(x => x.Id)).Select(m => new ItemSync()
+            var unAccessible = revisions.Select(x => (long)x.Id).Except(itemSyncIds.Select(x => x.Id)).Select(m => new ItemSync()
             {
                 Id = m,
                 Timestamp = 0,
@@ -50,7 +50,7 @@ namespace LORDAVIO.Client.Sync.QueueManagers.SyncRequests
             }).ToList();
 
             // Accessible ids not yet stored locally are queued with timestamp 0.
-            var remainAccessible = result.Select(x => x.Id).Except(revisions.Select(x => x.Id)).Select(m => new ItemSync()
+            var remainAccessible = result.Select(x => x.Id).Except(revisions.Select(x => (long)x.Id)).Select(m => new ItemSync()
             {
                 Id = m,
                 Timestamp = 0,

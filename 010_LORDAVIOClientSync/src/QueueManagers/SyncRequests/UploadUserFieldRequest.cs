@@ -5,7 +5,7 @@ using LORDAVIO.Client.Core;
 using LORDAVIO.Client.Core.Document;
 using LORDAVIO.Client.QueueManager;
 using LORDAVIO.Client.Sync.QueueManagers.SyncTasks;
-using WebUserfieldValue = LORDAVIO.Client.Connector.CXApi.Userfieldvalue;
+using WebUserfieldValue = LORDAVIO.Client.Connector.CXApi.UserfieldValue;
 
 namespace LORDAVIO.Client.Sync.QueueManagers.SyncRequests
 {

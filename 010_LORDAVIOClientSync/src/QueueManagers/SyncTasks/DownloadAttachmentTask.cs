@@ -1,7 +1,6 @@
 using System.Linq;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Core;
-using LORDAVIO.Client.Logger;
 using LORDAVIO.Client.QueueManager;
 using LORDAVIO.Client.Sync.SyncHelpers;
 using LORDAVIO.Client.Sync.SyncModel;
@@ -38,7 +37,7 @@ namespace LORDAVIO.Client.Sync.QueueManagers.SyncTasks
                 }
                 // Only the first id is used, and an empty batch throws at [0]. The bool tells the
                 // helper that this is a child request.
-                return helper.DownloadAttachment(ItemSyncs.Select(t => (int) t.Id).ToArray()[0], parentSyncRequestId:RequestSplitter.SyncRequest.ParentSyncRequestId>0);
+                return helper.DownloadAttachment(ItemSyncs.Select(t => (int) t.Id).ToArray()[0], isThumbNail: false, isFavDownload: RequestSplitter.SyncRequest.ParentSyncRequestId>0);
             }
         }
     }

@@ -1,10 +1,8 @@
 using System.Linq;
 using LORDAVIO.Client.Connector.CXApi;
-using LORDAVIO.Client.Logger;
 using LORDAVIO.Client.QueueManager;
 using LORDAVIO.Client.Sync.SyncHelpers;
 using LORDAVIO.Client.Sync.SyncModel;
-using LORDAVIO.Client.Tracker.CXApi;
 
 namespace LORDAVIO.Client.Sync.QueueManagers.SyncTasks
 {
@@ -24,7 +22,7 @@ namespace LORDAVIO.Client.Sync.QueueManagers.SyncTasks
             {
                 // Unlike DownloadAttachmentTask, this task has no cancel check for the parent
                 // request. Only the first id is used.
-                return helper.DownloadAttachment(ItemSyncs.Select(t => (int) t.Id).ToArray()[0], parentSyncRequestId:RequestSplitter.SyncRequest.ParentSyncRequestId>0, getThumb: true);
+                return helper.DownloadAttachment(ItemSyncs.Select(t => (int) t.Id).ToArray()[0], isFavDownload: RequestSplitter.SyncRequest.ParentSyncRequestId>0, isThumbNail: true);
             }
         }
     }

@@ -3,7 +3,6 @@ using LORDAVIO.Client.QueueManager;
 using LORDAVIO.Client.Sync.QueueManagers;
 using LORDAVIO.Client.Sync.SyncHelpers;
 using LORDAVIO.Client.Sync.SyncModel;
-using LORDAVIO.Client.Tracker.CXApi;
 
 namespace LORDAVIO.Client.Sync.QueueManagers.SyncTasks
 {

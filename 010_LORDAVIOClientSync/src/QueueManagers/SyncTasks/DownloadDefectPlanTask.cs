@@ -6,7 +6,6 @@ using LORDAVIO.Client.Core;
 using LORDAVIO.Client.Core.DocumentConfig;
 using LORDAVIO.Client.Core.Register;
 using LORDAVIO.Client.Core.Document;
-using LORDAVIO.Client.Sync.Helpers;
 
 namespace LORDAVIO.Client.Sync.QueueManagers.SyncTasks
 {

@@ -3,9 +3,6 @@ using LORDAVIO.Client.Sync.QueueManagers;
 using LORDAVIO.Client.Sync.SyncHelpers;
 using LORDAVIO.Client.Sync.SyncModel;
 using System.Linq;
-using LORDAVIO.Client.QueueManager.Executers;
-using LORDAVIO.Client.Sync.SyncModel.SyncDataModel;
-using LORDAVIO.Client.Sync.SyncModel.RequestPriorities;
 using LORDAVIO.Client.Connector.CXApi;
 
 namespace LORDAVIO.Client.Sync.QueueManagers.SyncTasks

@@ -1,12 +1,9 @@
 using System.Linq;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Core;
-using LORDAVIO.Client.Logger;
 using LORDAVIO.Client.QueueManager;
 using LORDAVIO.Client.Sync.SyncHelpers;
 using LORDAVIO.Client.Sync.SyncModel;
-using LORDAVIO.Client.Tracker.CXApi;
-using Services.CXApi;
 
 namespace LORDAVIO.Client.Sync.QueueManagers.SyncTasks
 {

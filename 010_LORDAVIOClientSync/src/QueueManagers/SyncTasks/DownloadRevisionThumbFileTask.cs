@@ -1,7 +1,6 @@
 using System.Linq;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Core;
-using LORDAVIO.Client.Logger;
 using LORDAVIO.Client.QueueManager;
 using LORDAVIO.Client.Sync.QueueManagers;
 using LORDAVIO.Client.Sync.SyncHelpers;

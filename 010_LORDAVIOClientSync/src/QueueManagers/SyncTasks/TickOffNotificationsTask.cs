@@ -1,6 +1,5 @@
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Core;
-using LORDAVIO.Client.Logger;
 using LORDAVIO.Client.QueueManager;
 using LORDAVIO.Client.Sync.QueueManagers;
 using LORDAVIO.Client.Sync.SyncHelpers;

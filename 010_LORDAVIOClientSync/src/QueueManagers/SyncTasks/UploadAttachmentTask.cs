@@ -31,8 +31,8 @@ namespace LORDAVIO.Client.Sync.QueueManagers.SyncTasks
 						ActuallySyncedItems = 0,
 						FinshedItems = 0
 					};
-				// isAppending is passed as true for every upload from this task.
-				return syncHelper.UploadAttachment(attachment, isAppending: true);
+				// isIssuing is passed as true for every upload from this task.
+				return syncHelper.UploadAttachment(attachment, isIssuing: true);
             }
         }
     }

@@ -20,8 +20,7 @@ namespace LORDAVIO.Client.Sync.QueueManagers.SyncTasks
         {
             long? documentId = ItemSyncs.ToArray()[0].Id;
 
-            // Attachments are not loaded here because this task sends the document record alone.
-            var document = _documentService.GetDocument(documentId.Value, includedAttachment: false);
+            var document = _documentService.GetDocument(documentId.Value, false);
 			// A deleted local document finishes as a non-failed result with zero items.
 			if (document == null)
 				return new SyncResultItem()
