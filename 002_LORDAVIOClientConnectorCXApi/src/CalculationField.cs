@@ -32,7 +32,7 @@ namespace LORDAVIO.Client.Connector.CXApi {
         private System.Collections.Generic.List<LORDAVIO.Client.Connector.CXApi.CalculationFieldFactor> FactorsField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private int IsSeparatorUsedField;
+        private bool IsSeparatorUsedField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private LORDAVIO.Client.Connector.CXApi.CalculationLocationType LocationTypeField;
@@ -151,7 +151,7 @@ namespace LORDAVIO.Client.Connector.CXApi {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public int IsSeparatorUsed {
+        public bool IsSeparatorUsed {
             get {
                 return this.IsSeparatorUsedField;
             }

@@ -20,10 +20,10 @@ namespace LORDAVIO.Client.Connector.CXApi {
         private int IdField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private decimal MaxValueField;
+        private double? MaxValueField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private decimal MinValueField;
+        private double MinValueField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private LORDAVIO.Client.Connector.CXApi.FieldOperator OperatorTypeField;
@@ -84,7 +84,7 @@ namespace LORDAVIO.Client.Connector.CXApi {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public decimal MaxValue {
+        public double? MaxValue {
             get {
                 return this.MaxValueField;
             }
@@ -97,7 +97,7 @@ namespace LORDAVIO.Client.Connector.CXApi {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public decimal MinValue {
+        public double MinValue {
             get {
                 return this.MinValueField;
             }

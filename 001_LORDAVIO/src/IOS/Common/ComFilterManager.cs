@@ -221,7 +221,7 @@ namespace LORDAVIO.IOS.Common
             tempDateFilter.ObservableIndex = availableFilterFields.IndexOf(tempDateFilter);
         }
 
-        public static void AddPrjDocSettingFilter(IList<FilterValue> availableFilterFields, IList<PrjDocSetting> prjDocSettings)
+        public static void AddPrjDocSettingFilter(this IList<FilterValue> availableFilterFields, IList<PrjDocSetting> prjDocSettings)
         {
             //Add prjDocSetting as custom filter.
             var tempStringFilter = new FilterValue();
@@ -252,7 +252,7 @@ namespace LORDAVIO.IOS.Common
         /// <summary>
         /// True for field types that take values from an option list.
         /// </summary>
-        public static bool IsSelectableUserfield(PrjDocSettingUserField userField)
+        public static bool IsSelectableUserfield(this PrjDocSettingUserField userField)
         {
 
             return userField.UserField.Type == UserFieldType.DDList ||

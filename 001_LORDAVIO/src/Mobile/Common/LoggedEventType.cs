@@ -13,5 +13,8 @@ namespace LORDAVIO.Mobile.Common
         ResetPasswordFial,
         ResetPasswordSuccess,
         LoginSSO,
+        // Other spellings of the members above, as 011 writes them.
+        LoggedSucceed = LoggedInSucceeded,
+        SSOInvalid = LoginSSO,
     }
 }

@@ -269,13 +269,13 @@ namespace LORDAVIO.Mobile.Common
 
             Get<Revision>()
                 .References<CxFileInfo>(x => x.FileInfo, revision.ColFileInfoId, updateable: false)
-                .References<RegisterDoc>(x => x.RegisterDoc, revision.ColRegisterDocId, isNullable: true)
-                .References<TransmittalDoc>(x => x.TransmittalDoc, revision.ColTransmittalDocId, isNullable: true)
+                .References<RegisterDoc>(x => x.RegisterDoc, revision.ColRegisterDocId, isNullable: true, isReferenceIdIsLong: true)
+                .References<TransmittalDoc>(x => x.TransmittalDoc, revision.ColTransmittalDocId, isNullable: true, isReferenceIdIsLong: true)
                 .References<RevisionStatus>(x => x.Status, revision.ColRevisionStatusId, updateable: false);
 
             Get<RegisterDoc>()
                 .References<Folder>(x => x.Folder, TableFactory.Get<TblReg_RegisterDoc>().ColFolderId)
-                .References<CxDocument>(x => x.Document, TableFactory.Get<TblReg_RegisterDoc>().ColDocumentId, isNullable: true);
+                .References<CxDocument>(x => x.Document, TableFactory.Get<TblReg_RegisterDoc>().ColDocumentId, isNullable: true, isReferenceIdIsLong: true);
 
             Get<PrjEntitySecurity>()
                 .References<PrjEntity>(x => x.PrjEntity, prjEntitySecurity.ColUserGroupId, updateable: false);

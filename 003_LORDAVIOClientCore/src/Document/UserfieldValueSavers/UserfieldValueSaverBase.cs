@@ -33,6 +33,7 @@ namespace LORDAVIO.Client.Core.Document.UserfieldValueSavers
 
             AssignValue();
 
+            _ufValue.Value = _sourceValue;
             _ufValue.HasValue = HasValue;
         }
         public abstract void AssignValue();

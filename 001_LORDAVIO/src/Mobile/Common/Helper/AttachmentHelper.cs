@@ -1,9 +1,7 @@
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Core;
-using Microsoft.Maui.Graphics;
 using Syncfusion.DocIO.DLS;
 using Syncfusion.DocIORenderer;
-using Syncfusion.Drawing;
 using Syncfusion.Pdf;
 using Syncfusion.Presentation;
 using Syncfusion.PresentationRenderer;

@@ -1,8 +1,6 @@
-using Syncfusion.Drawing;
 using System;
 using System.IO;
 using LORDAVIO.Mobile.Common;
-using Microsoft.Maui.Graphics;
 using LORDAVIO.Client.Core;
 using LORDAVIO.Client.Connector.CXApi;
 

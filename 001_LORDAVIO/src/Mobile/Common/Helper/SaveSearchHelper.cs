@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using LORDAVIO.Client.Connector.ClientObjects;
 using LORDAVIO.Mobile.Common.Drawing;
 using LORDAVIO.Mobile.Common.ViewModel;
-using LORDAVIO.Mobile.Common.View;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Graphics.Platform;
@@ -113,7 +112,7 @@ namespace LORDAVIO.Mobile.Common.Helper
             ListView.RefreshView();
         }
 
-        private void ListView_ItemTapped(object sender, ItemTappedEventArgs e)
+        private void ListView_ItemTapped(object sender, Syncfusion.Maui.ListView.ItemTappedEventArgs e)
         {
             FavoriteModel selectedItem = e.DataItem as FavoriteModel;            
         }

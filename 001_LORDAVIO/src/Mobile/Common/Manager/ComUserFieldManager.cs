@@ -713,7 +713,7 @@ namespace LORDAVIO.Mobile.Common.Manager
             }
             else
             {
-                var value = string.Join(",", options.Select(x => x.Code).ToArray()),
+                string value = string.Join(",", options.Select(x => x.Code).ToArray()),
                     codes = string.Join(",", options.Select(x => x.DisplayText).ToArray());
 
                 UserfieldValueSaverFactory.Create(fieldValue, value).TryAssignValue();

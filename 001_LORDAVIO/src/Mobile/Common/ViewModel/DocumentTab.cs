@@ -8,7 +8,9 @@ namespace LORDAVIO.Mobile.Common.ViewModel
         /// List is zero, so it is the default mode.
         /// </summary>
         List = 0,
-        PlanView
+        PlanView,
+        // The name 011's document list uses for the plan view.
+        Plan = PlanView
     }
 
     public enum DocumentTabType

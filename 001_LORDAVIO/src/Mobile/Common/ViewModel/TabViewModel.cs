@@ -7,11 +7,8 @@ using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Core;
 using LORDAVIO.Client.Core.DocumentConfig;
 using LORDAVIO.Client.Core.File;
-using LORDAVIO.Client.Core.HelpersDevice;
-using LORDAVIO.Client.Core.Hosting;
 using LORDAVIO.Client.QueueManager.RunTime;
 using LORDAVIO.Client.Sync;
-using LORDAVIO.Mobile.Common.Dependency;
 using LORDAVIO.Mobile.Common.Drawing;
 using LORDAVIO.Mobile.Common.Helper;
 using LORDAVIO.Mobile.Common.Manager;
@@ -253,7 +250,7 @@ namespace LORDAVIO.Mobile.Common.ViewModel
 
                 if (_documentStatusGroups.Any())
                 {
-                    var color = StatusActionHelper.GetCategoryColor(doc, _documentStatusGroups.FirstOrDefault(x => x.Id == doc.PrjDocSettingDocStatus.DocumentStatus.DocumentStatusGroupId), isCustomerQuery: false);
+                    var color = StatusActionHelper.GetCategoryColor(doc, _documentStatusGroups.FirstOrDefault(x => x.Id == doc.PrjDocSettingDocStatus.DocumentStatus.DocumentStatusGroupId), isIconPath: false);
 
                     docModel.StatusTextColor = Color.FromArgb(color);
                     var n = 0.5f;
