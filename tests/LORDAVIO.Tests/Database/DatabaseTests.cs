@@ -7,6 +7,7 @@ using LORDAVIO.Client.Database.Sqlite.Mapping;
 using LORDAVIO.Client.Database.Sqlite.OperationHelpers;
 using LORDAVIO.Client.Database.Version;
 using Microsoft.Data.Sqlite;
+using LORDAVIO.Client.Sqlite.Repositories;
 using Xunit;
 
 namespace LORDAVIO.Tests.Database
@@ -41,7 +42,7 @@ namespace LORDAVIO.Tests.Database
         [Fact]
         public void Upgraded_database_saves_an_order_with_lines_and_reads_it_back()
         {
-            Assert.Equal(DatabaseFixture.Version, new DBVersionService(new TestVersionRepository()).GetLatestVersion());
+            Assert.Equal(DatabaseFixture.Version, new DBVersionService(new DBVersionRepository()).GetLatestVersion());
 
             var saved = Save("job-order", 42, "bolt", "nut");
 

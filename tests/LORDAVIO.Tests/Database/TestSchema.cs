@@ -1,11 +1,22 @@
 using System.IO;
 using System.Linq;
+using LORDAVIO.Client.Connector;
+using LORDAVIO.Client.Connector.CXApi;
+using LORDAVIO.Client.Core;
+using LORDAVIO.Client.Core.Contact;
+using LORDAVIO.Client.Core.Document;
+using LORDAVIO.Client.Core.DocumentConfig;
+using LORDAVIO.Client.Core.ToDo;
 using LORDAVIO.Client.Database;
 using LORDAVIO.Client.Database.Sqlite;
 using LORDAVIO.Client.Database.Sqlite.Mapping;
 using LORDAVIO.Client.Database.Sqlite.OperationHelpers;
 using LORDAVIO.Client.Database.Version;
+using LORDAVIO.Client.Sqlite.Repositories;
+using LORDAVIO.Mobile.Common;
 using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace LORDAVIO.Tests.Database
 {
@@ -86,17 +97,31 @@ namespace LORDAVIO.Tests.Database
         public string Product { get; set; }
     }
 
-    public class TestMappingSetup : MappingSetupBase
+    /// <summary>001's MappingSetup, as the app sets it up, with the test's own two classes.</summary>
+    public class TestMappingSetup : MappingSetup
     {
         public override void SetupClassMappings()
         {
+            base.SetupClassMappings();
             Add<Order>(new TblTest_Order(), true);
             Add<OrderLine>(new TblTest_OrderLine(), true);
         }
 
         public override void SetUpRelationships()
         {
+            base.SetUpRelationships();
             Get<Order>().HasMany(x => x.Lines, ((TblTest_OrderLine)Get<OrderLine>().Table).ColOrderId);
+        }
+    }
+
+    /// <summary>001's ScriptManager, as the app starts it, with the test's own two tables.</summary>
+    public class AppScriptManager : ScriptManager
+    {
+        protected override void AddScripts()
+        {
+            base.AddScripts();
+            Add(new TblTest_Order_Script());
+            Add(new TblTest_OrderLine_Script());
         }
     }
 
@@ -115,46 +140,56 @@ namespace LORDAVIO.Tests.Database
         }
     }
 
-    /// <summary>What 006's DBVersionRepository does, over the same SqliteClient calls.</summary>
-    public class TestVersionRepository : IDBVersionRepository
+    /// <summary>The services that the tests resolve, each over its 006 repository as AndroidIOC builds it.</summary>
+    public class TestIoc : IIoc
     {
-        public bool IsTableCreated() => IsTableExist("TblDb_Version");
-        public void ExecuteScript(string script) => SqliteClient.Current.ExecuteNonQuery(script);
-        public double GetLatestVersion() => Convert.ToDouble(SqliteClient.Current.ExecuteScalar("select Version from TblDb_Version"));
-
-        public void SaveOrUpdateVersion(double version)
+        readonly Dictionary<Type, object> _services = new()
         {
-            SqliteClient.Current.ExecuteNonQuery("DELETE FROM TblDb_Version");
-            var tbl = new TblDb_Version();
-            SqliteClient.Current.ExecuteNonQuery(DbOperationFactory.Insert(tbl).Insert(SimpleCondition.Equal(tbl.ColVersion, version)));
-        }
+            [typeof(IDBVersionService)] = new DBVersionService(new DBVersionRepository()),
+            [typeof(IDocumentService)] = new DocumentService(new DocumentRepository()),
+            [typeof(IDocumentSettingService)] = new DocumentSettingService(new DocumentSettingRepository()),
+            [typeof(IUserfieldService)] = new UserfieldService(new UserfieldRepository()),
+            [typeof(IPrjDocSettingDocStatusService)] = new PrjDocSettingDocStatusService(new PrjDocSettingDocStatustRepository()),
+            [typeof(IPrjUserService)] = new PrjUserService(new PrjUserRepository()),
+            [typeof(INotificationService)] = new NotificationService(new NotificationRepository()),
+        };
+        public T Resolve<T>() => _services.TryGetValue(typeof(T), out var service) ? (T)service : default;
+        public void Release(object component) { }
+    }
 
-        public bool IsTableExist(string tableName) => Exists("table", tableName);
-        public bool IsIndexExist(string indexName) => Exists("index", indexName);
-        bool Exists(string type, string name) =>
-            SqliteClient.Current.ExecuteReader($"SELECT name FROM sqlite_master where type='{type}'").Contains(name);
-        public bool IsColumnExist(string tableName, string columnName) =>
-            SqliteClient.Current.ExecuteGetColumn($"PRAGMA table_info('{tableName}')", "name").Contains(columnName);
-        public void ClearDatabase() => throw new NotImplementedException();
-        public void MaintainIndex(IList<string> indexNames) { }
+    // Errors that the repositories log and swallow are shown here instead of being queued for upload.
+    public class ErrorList : List<ClientError>, IDebugForm
+    {
+        public void ShowError(ClientError clientError) => Add(clientError);
     }
 
     /// <summary>
-    /// Joins the database layer as MyApplication.InitSyncQueueManager does: StartUp, Connect, Upgrade, mappings.
-    /// The layer is process-wide, so every database test shares this one set-up.
+    /// Joins the core and the database layer as MyApplication does: CXApplication.StartUp, then StartUp, Connect,
+    /// Upgrade with 006's version repository, mappings. Both are process-wide, so every database test shares this
+    /// one set-up (and the tests don't run in parallel).
     /// </summary>
     public class DatabaseFixture : IDisposable
     {
         public const double Version = 2408.3;
+        public static readonly TestIoc Services = new();
+        public static readonly ErrorList Errors = new();
         public TestSqliteManager Manager { get; } = new TestSqliteManager();
 
         public DatabaseFixture()
         {
             Directory.CreateDirectory(TestSqliteManager.Folder);
-            CXDatabaseApplication.StartUp(SqliteClient.Current, new SqliteColumnTypeFactory(), new TestScriptManager(), false);
+            CXApplication.StartUp(ApiClientType.AndroidMobile, Services, new WinsSingleProxyInitializer(), null, Errors, null, true);
+            CXDatabaseApplication.StartUp(SqliteClient.Current, new SqliteColumnTypeFactory(), new AppScriptManager(), false);
             SqliteClient.Current.Connect(Manager);
-            SqliteClient.Current.Upgrade(new VersionManager(Version, new DBVersionService(new TestVersionRepository())), false);
+            SqliteClient.Current.Upgrade(new VersionManager(Version, Ioc.Resolve<IDBVersionService>()), false);
             CXMappings.Setup(new TestMappingSetup());
+        }
+
+        /// <summary>Puts the shared services back after a test that set its own.</summary>
+        public static void UseAppServices()
+        {
+            Ioc.Set(Services);
+            Errors.Clear();
         }
 
         public void Dispose() => Directory.Delete(TestSqliteManager.Folder, true);

@@ -1,0 +1,47 @@
+using System.Linq;
+using LORDAVIO.Client.Connector;
+using LORDAVIO.Client.Connector.ClientObjects;
+using LORDAVIO.Client.Connector.CXApi;
+using LORDAVIO.Client.Core;
+using LORDAVIO.Client.Core.Document;
+using LORDAVIO.Client.Core.Document.UserfieldValueSavers;
+using LORDAVIO.Client.Core.DocumentConfig;
+using LORDAVIO.IOS.Common;
+using Xunit;
+
+namespace LORDAVIO.Tests.Common;
+
+[Collection("Database")]
+public class ComFilterManagerTests
+{
+    readonly CommonDatabase _db = new();
+
+    // What the filter screen does when the user picks options of a filter: the saver takes the codes, the
+    // screen shows the texts, and the pick becomes a criterion of the favourite.
+    static void Pick(FilterValue filter, Favourite favourite, params UserFieldOption[] options)
+    {
+        UserfieldValueSaverFactory.Create(filter.DocumentField, string.Join(",", options.Select(x => x.Code))).TryAssignValue();
+        filter.DocumentField.DisplayText = string.Join(",", options.Select(x => x.DisplayText));
+        ComFilterManager.AddItemToFavoriteCriterions(filter, favourite);
+    }
+
+    [Fact]
+    public void StatusAndUserFieldFilters_GiveOnlyTheMatchingDocuments()
+    {
+        var filters = new List<FilterValue>();
+        var statuses = Ioc.Resolve<IPrjDocSettingDocStatusService>().GetStatuses(CommonDatabase.PrjDocSettingId, true);
+        ComFilterManager.AddStatusFilter(CommonDatabase.PrjDocSettingId, filters, statuses);
+        ComFilterManager.AddUserfieldsFilters(CommonDatabase.PrjDocSettingId, filters,
+            Ioc.Resolve<IUserfieldService>().GetUserfields(CommonDatabase.PrjDocSettingId, false));
+        var favourite = new Favourite { PrjUserId = CommonDatabase.PrjUserId, PrjDocSettingId = CommonDatabase.PrjDocSettingId, Criterions = new List<FavouriteCriterion>() };
+
+        var status = filters.Single(x => x.DocumentField.PrjDocSettingUserFieldId == (int)FilterTypeId.Status);
+        Pick(status, favourite, status.DocumentField.FieldOptions.Single(x => x.Code == "Open"));
+        var colour = filters.Single(x => x.DocumentField.PrjDocSettingUserFieldId == CommonDatabase.ColourFieldId);
+        Pick(colour, favourite, colour.DocumentField.FieldOptions.Single(x => x.Code == "RED"));
+
+        var documents = Ioc.Resolve<IDocumentService>().GetDocumentsByFavourite(favourite, 0, 50);
+        Assert.Equal(new[] { "NCR-0101" }, documents.Select(x => x.Reference));
+        Assert.Empty(CommonDatabase.Errors);
+    }
+}

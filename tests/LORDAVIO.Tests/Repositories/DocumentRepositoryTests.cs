@@ -1,0 +1,122 @@
+using System.IO;
+using System.Linq;
+using LORDAVIO.Client.Connector;
+using LORDAVIO.Client.Connector.ClientObjects;
+using LORDAVIO.Client.Connector.CXApi;
+using LORDAVIO.Client.Core;
+using LORDAVIO.Client.Core.Contact;
+using LORDAVIO.Client.Core.Document;
+using LORDAVIO.Client.Core.DocumentConfig;
+using LORDAVIO.Client.Core.ToDo;
+using LORDAVIO.Client.Database;
+using LORDAVIO.Client.Database.Sqlite;
+using LORDAVIO.Client.Database.Sqlite.Mapping;
+using LORDAVIO.Client.Database.Version;
+using LORDAVIO.Client.Sqlite.Repositories;
+using LORDAVIO.Mobile.Common;
+using LORDAVIO.Tests.Database;
+using Xunit;
+
+namespace LORDAVIO.Tests.Repositories;
+
+/// <summary>
+/// 003's services over 006's repositories, on the shared database that is set up as 011's MyApplication does it.
+/// </summary>
+public class RepositoryFixture
+{
+    public const int ProjectId = 3, PrjUserId = 7, PrjDocSettingId = 110, OpenStatusId = 130, ClosedStatusId = 131, LocationFieldId = 150;
+    public List<ClientError> Errors => DatabaseFixture.Errors;
+
+    public RepositoryFixture()
+    {
+        DatabaseFixture.UseAppServices();
+        CXApplication.Current.Session = new CxSession { PrjUserId = PrjUserId, ProjectId = ProjectId, PrjUser = new PrjUser { Id = PrjUserId, PrjUserCode = "ABC-7" } };
+
+        // A form with an Open and a Closed status and one text user field, as the setting sync stores it.
+        var setting = new PrjDocSetting
+        {
+            Id = PrjDocSettingId, ProjectId = ProjectId, Status = RowStatusType.Active,
+            DocumentSetting = new DocumentSetting { Id = 120, Code = "QA", DocumentType = new DocumentType { Id = 121 }, DocumentDefaults = new DocumentDefaults { Id = 122 },
+                DocumentSettingDetails = new DocumentSettingDetails { Id = 123 }, AddressingSetting = new AddressingSetting { Id = 124 }, SpecialSetting = new SpecialSetting { Id = 125 } },
+            PrjDocSettingDocStatusList = new()
+            {
+                new PrjDocSettingDocStatus { Id = OpenStatusId, RowStatus = RowStatusType.Active, DocumentStatus = new DocumentStatus { Id = 140, Name = "Open", IsOpen = true } },
+                new PrjDocSettingDocStatus { Id = ClosedStatusId, RowStatus = RowStatusType.Active, DocumentStatus = new DocumentStatus { Id = 141, Name = "Closed", IsClose = true } },
+            },
+            PrjDocSettingUserFieldList = new()
+            {
+                new PrjDocSettingUserField { Id = LocationFieldId, UserFieldBaseId = 160, UserField = new UserFieldBase { Id = 160, Code = "LOC", Type = UserFieldType.Text, Status = RowStatusType.Active } },
+            },
+            PrjDocSettingDocStatusApproverList = new(),
+        };
+        using (var transaction = CXDatabaseApplication.Current.TransactionScope.BeginTransaction())
+        {
+            Ioc.Resolve<IDocumentSettingService>().SavePrjDocSetting(setting);
+            Ioc.Resolve<IDocumentSettingService>().SavePrjDocSettingSecurity(new PrjDocSettingSecurity { PrjDocSettingId = PrjDocSettingId, PrjUserId = PrjUserId, IsViewable = true });
+            transaction.Commit();
+        }
+        SaveDocument(201, "QA-0201", OpenStatusId, "Level 2 east");
+        SaveDocument(202, "QA-0202", ClosedStatusId, "Roof");
+    }
+
+    // A document of the form with one value of the location field, saved through IDocumentService.
+    static void SaveDocument(long id, string reference, int statusId, string location)
+    {
+        var document = new CxDocument
+        {
+            Id = id, Reference = reference, Title = "Crack in slab " + id, AuthorPrjUserCode = "ABC-7", PrjDocSettingId = PrjDocSettingId, PrjDocSettingDocStatusId = statusId,
+            Addresses = new(), Attachments = new(), RelatedDocuments = new(),
+            UserFieldValues = new() { new UserfieldValue { Id = (int)id, DocumentId = id, PrjDocSettingUserFieldId = LocationFieldId, TextValue = location, UFValue = location, HasValue = true, RowStatus = RowStatusType.Active } },
+        };
+        using (var transaction = CXDatabaseApplication.Current.TransactionScope.BeginTransaction())
+        {
+            Ioc.Resolve<IDocumentService>().SaveDocument(document, PrjUserId);
+            transaction.Commit();
+        }
+    }
+}
+
+[Collection("Database")]
+public class DocumentRepositoryTests : IClassFixture<RepositoryFixture>
+{
+    readonly RepositoryFixture _fixture;
+    public DocumentRepositoryTests(RepositoryFixture fixture) => _fixture = fixture;
+
+    static Favourite Filter(FilterType type, string value, int prjDocSettingUfId = 0) => new Favourite
+    {
+        PrjUserId = RepositoryFixture.PrjUserId, PrjDocSettingId = RepositoryFixture.PrjDocSettingId,
+        Criterions = new() { new FavouriteCriterion { FilterType = type, Value = value, PrjDocSettingUfId = prjDocSettingUfId } },
+    };
+
+    static string[] References(Favourite fav) =>
+        Ioc.Resolve<IDocumentService>().GetDocumentsByFavourite(fav, 0, 50).Select(x => x.Reference).OrderBy(x => x).ToArray();
+
+    [Fact]
+    public void SavedDocuments_ReadBackWithTheirStatusAndUserFieldValues()
+    {
+        var documents = Ioc.Resolve<IDocumentService>().GetDocuments(RepositoryFixture.PrjDocSettingId, 0, 50);
+
+        var open = documents.Single(x => x.Id == 201);
+        Assert.Equal("Open", open.PrjDocSettingDocStatus.DocumentStatus.Name);
+        var value = Assert.Single(open.UserFieldValues);
+        Assert.Equal((RepositoryFixture.LocationFieldId, "Level 2 east"), (value.PrjDocSettingUserFieldId, value.TextValue));
+        Assert.Equal("Roof", documents.Single(x => x.Id == 202).UserFieldValues.Single().UFValue);
+        Assert.Empty(_fixture.Errors);
+    }
+
+    [Fact]
+    public void Favourite_FiltersByStatusNameOrOutstanding_IgnoringCase()
+    {
+        Assert.Equal(new[] { "QA-0202" }, References(Filter(FilterType.Status, "CLOSED")));
+        Assert.Equal(new[] { "QA-0201" }, References(Filter(FilterType.Status, "-1")));
+        Assert.Equal(new[] { "QA-0201", "QA-0202" }, References(Filter(FilterType.Status, "Closed,-1")));
+    }
+
+    [Fact]
+    public void Favourite_FiltersByUserFieldValueAndReference_ContainingTheText()
+    {
+        Assert.Equal(new[] { "QA-0201" }, References(Filter(FilterType.UserField, "level 2", RepositoryFixture.LocationFieldId)));
+        Assert.Empty(References(Filter(FilterType.UserField, "Basement,Garage", RepositoryFixture.LocationFieldId)));
+        Assert.Equal(new[] { "QA-0202" }, References(Filter(FilterType.Reference, "0202")));
+    }
+}
