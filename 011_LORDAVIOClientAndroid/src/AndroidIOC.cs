@@ -16,6 +16,9 @@ using LORDAVIO.Client.Core.Register;
 using LORDAVIO.Client.Core.Project;
 using LORDAVIO.Client.Core.Document;
 using Lordavio.Client.Core;
+using LORDAVIO.Client.Core.Tender;
+using LORDAVIO.Client.Core.ContractAdaministrator;
+using LORDAVIO.Client.Core._3DModel;
 
 namespace LORDAVIO.Client.Android
 {
@@ -148,16 +151,30 @@ namespace LORDAVIO.Client.Android
             {
                 return (T)_distributionService;
             }
+            if (typeof(T) == typeof(ITenderSettingService))
+            {
+                return (T)_tenderSettingService;
+            }
+            if (typeof(T) == typeof(ITenderPackageDocService))
+            {
+                return (T)_tenderPackageDocService;
+            }
+            if (typeof(T) == typeof(IContractAdaministratorService))
+            {
+                return (T)_contractAdaministratorService;
+            }
+            if (typeof(T) == typeof(ICpiXmlService))
+            {
+                return (T)_cpiXmlService;
+            }
             throw new NotImplementedException();
         }
 
         /// <summary>
-        /// Forwards to the singleton instance, so calling this on that instance calls itself with
-        /// the same argument until the stack overflows.
+        /// Nothing to release: every service lives as long as the process.
         /// </summary>
         public void Release(object component)
         {
-            _myIoc.Release(component);
         }
 
         private static AndroidIOC _myIoc;
@@ -199,5 +216,9 @@ namespace LORDAVIO.Client.Android
         private ISyncService _syncService = new SyncService(new SyncRepository());
         private IUserGroupService _userGorupService = new UserGroupService(new UserGroupRepository());
         private IDistributionService _distributionService=new DistributionService(new DistributionRepository());
+        private ITenderSettingService _tenderSettingService = new TenderSettingService(new TenderSettingRepository());
+        private ITenderPackageDocService _tenderPackageDocService = new TenderPackageDocService(new TenderPackageDocRepository());
+        private IContractAdaministratorService _contractAdaministratorService = new ContractAdaministratorService(new ContractAdaministratorRepository());
+        private ICpiXmlService _cpiXmlService = new CpiXmlService(new CpiXmlRepository());
     }
 }

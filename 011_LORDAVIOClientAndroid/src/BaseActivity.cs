@@ -19,7 +19,6 @@ using ZXing.Mobile;
 using ZXing.Net.Mobile.Android;
 
 using LORDAVIO.Client.Android.Activitys;
-using LORDAVIO.Client.Android.BaseAdapters;
 using LORDAVIO.Client.Android.Manager;
 using LORDAVIO.Client.Android.Views;
 using LORDAVIO.Client.Connector.CXApi;

@@ -1,7 +1,6 @@
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Text.Format;
 using System;
 
 namespace LORDAVIO.Client.Android

@@ -4,7 +4,6 @@ using Android.Content;
 using Android.Views;
 using Android.Widget;
 using Android.Graphics;
-using Android.Media;
 
 namespace LORDAVIO.Client.Android
 {

@@ -3,9 +3,7 @@ using System.Text.RegularExpressions;
 using Syncfusion.Pdf.Parsing;
 using LORDAVIO.Client.Connector.ClientObjects;
 using LORDAVIO.Client.Connector.CXApi;
-using LORDAVIO.Client.Android.Contract;
 using LORDAVIO.Client.QueueManager;
-using LORDAVIO.Client.Android.Contract.DocumentListContract;
 using LORDAVIO.Client.Android.Views;
 
 namespace LORDAVIO.Client.Android

@@ -1483,9 +1483,9 @@ namespace LORDAVIO.Client.Android
                 // do by checking the current adapter type.
                 View popView = base.LayoutInflater.Inflate(Resource.Layout.pop_DocListControl, null);
                 noResultView = popView.FindViewById<TextView>(Resource.Id.no_result);
-                closeView = popView.FindViewById<TextView>(global::Android.Resource.Id.closeButton);
+                closeView = popView.FindViewById<TextView>(global::Android.Resource.Id.CloseButton);
                 downloadView = popView.FindViewById<TextView>(Resource.Id.downloadAll);
-                displayListView = popView.FindViewById<ListView>(global::Android.Resource.Id.list);
+                displayListView = popView.FindViewById<ListView>(global::Android.Resource.Id.List);
 
                 noResultView.Visibility = ViewStates.Gone;
                 var btnBackground = new StateListDrawable();

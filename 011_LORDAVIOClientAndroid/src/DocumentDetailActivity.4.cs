@@ -16,7 +16,6 @@ using AndroidX.RecyclerView.Widget;
 using LORDAVIO.Client.Android.Adapter;
 using LORDAVIO.Client.Android.Contract;
 using LORDAVIO.Client.Android.UIHelper;
-using LORDAVIO.Client.Android.Utils;
 using LORDAVIO.Client.Android.Views;
 using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Connector.CXApi;

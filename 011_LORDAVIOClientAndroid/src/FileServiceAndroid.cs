@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
+using SizeF = System.Drawing.SizeF;
 using System.IO;
 using System.Linq;
 using Android.Content;

@@ -1,7 +1,5 @@
-using LORDAVIO.Client.Library.HelpLibrary;
 using LORDAVIO.Client.Android.UIHelper;
 using Android.App;
-using LORDAVIO.Client.Android.Activities;
 
 namespace LORDAVIO.Client.Android
 {

@@ -8,7 +8,6 @@ using Java.Security;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using LORDAVIO.Client.Library.HelpLibrary;
 using LORDAVIO.Mobile.Common;
 using LORDAVIO.Client.QueueManager.RunTime;
 using LORDAVIO.Client.Android.Manager;

@@ -12,7 +12,6 @@ using Android.Text;
 using Android.Text.Style;
 using Android.Views;
 using Android.Widget;
-using LORDAVIO.Android.UI;
 using LORDAVIO.Client.Android.UIHelper;
 using LORDAVIO.Client.Android.Views;
 using LORDAVIO.Client.Connector;
@@ -26,8 +25,8 @@ using LORDAVIO.Mobile.Common;
 using System.Timers;
 using LORDAVIO.Client.Android.Manager;
 using LORDAVIO.Client.Connector.CXApi;
-using LORDAVIO.Client.QueueManager.Log;
 using LORDAVIO.Mobile.Common.Authentication;
+using SessionManager = LORDAVIO.Mobile.Common.SessionManager;
 
 namespace LORDAVIO.Client.Android
 {
@@ -764,7 +763,7 @@ namespace LORDAVIO.Client.Android
 
         private void AutoLogin()
         {
-            CxSession session = Ioc.Resolve<ISessionService>().GetDefaultSession();
+            CxSession session = Ioc.Resolve<ISessionService>().GetDefaultSession(null);
             if (session == null)
             {
                 _hasDefaultSessin = false;

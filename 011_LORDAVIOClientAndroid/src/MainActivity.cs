@@ -15,11 +15,8 @@ using Android.Net;
 using ZXing.Mobile;
 
 using AndroidX.LocalBroadcastManager.Content;
-using LORDAVIO.Client.Library.HelpLibrary;
 using LORDAVIO.Client.Android.UIHelper;
-using LORDAVIO.Client.Android.Helpers;
 using LORDAVIO.Client.Android.Fragments;
-using LORDAVIO.Client.Android.Activities;
 using LORDAVIO.Client.Core;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Core.Project;

@@ -27,6 +27,7 @@ using LORDAVIO.Client.QueueManager;
 using LORDAVIO.Client.QueueManager.RunTime;
 using LORDAVIO.Client.Sync;
 using LORDAVIO.Mobile.Common;
+using SessionManager = LORDAVIO.Mobile.Common.SessionManager;
 using Syncfusion.Licensing;
 using ZXing.Mobile;
 
@@ -380,7 +381,7 @@ namespace LORDAVIO.Client.Android
 
             // Every remaining default session is deactivated one at a time until none is returned.
             // This relies on GetDefaultSession no longer returning a session once it is inactive.
-            var defaultSession = Ioc.Resolve<ISessionService>().GetDefaultSession();
+            var defaultSession = Ioc.Resolve<ISessionService>().GetDefaultSession(null);
             while (defaultSession != null)
             {
                 using (var trans = CXDatabaseApplication.Current.TransactionScope.BeginTransaction())
@@ -390,7 +391,7 @@ namespace LORDAVIO.Client.Android
                     Ioc.Resolve<ISessionService>().SaveOrUpdate(defaultSession);
                     trans.Commit();
                 }
-                defaultSession = Ioc.Resolve<ISessionService>().GetDefaultSession();
+                defaultSession = Ioc.Resolve<ISessionService>().GetDefaultSession(null);
             }
 
             this.CurrentUser = null;

@@ -2,7 +2,6 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using LORDAVIO.Client.Android.Contract;
-using LORDAVIO.Client.Android.Utils;
 
 namespace LORDAVIO.Client.Android.Activitys
 {

@@ -2,7 +2,6 @@ using System.Text;
 using Android.Gms.Maps.Model;
 using Android.Locations;
 using AndroidX.Core.Content;
-using LORDAVIO.Client.Android.DataModel;
 using Java.Util;
 using Square.OkHttp3;
 

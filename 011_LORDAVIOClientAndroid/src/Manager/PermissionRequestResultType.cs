@@ -1,9 +1,7 @@
-using AndroidX.Core.App;
 using Android.App;
 using Android.Content;
 using AndroidX.Core.Content;
 using Android;
-using AndroidX.Core.Graphics;
 using Permission = Android.Content.PM.Permission;
 
 namespace LORDAVIO.Client.Android.Manager

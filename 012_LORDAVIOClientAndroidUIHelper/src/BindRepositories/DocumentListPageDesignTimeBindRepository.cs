@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using LORDAVIO.Client.Core;
-using LORDAVIO.Client.Core.Access;
 using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Connector.ClientObjects;

@@ -370,6 +370,71 @@ namespace LORDAVIO.Client.Android.UIHelper.Drawing
             ViewStack.Add(arrowView);
         }
 
+        public void DrawLine(ShapeDefinitionBase shape)
+        {
+            var lineView = new LineView(shape);
+            lineView.StartPoint = new Point((int)_beginPoint.X, (int)_beginPoint.Y);
+            ViewStack.Add(lineView);
+        }
+
+        public void DrawText(ShapeDefinitionBase shape)
+        {
+            DrawLine(shape);
+        }
+
+        public void DrawFreeHand(ShapeDefinitionBase shape)
+        {
+            DrawLine(shape);
+        }
+
+        public void MoveEllipses(ShapeDefinitionBase shape, Position moveTo)
+        {
+            MoveShapeView(shape, moveTo);
+        }
+
+        public void MoveLine(ShapeDefinitionBase shape, Position moveTo)
+        {
+            MoveShapeView(shape, moveTo);
+        }
+
+        public void MoveText(ShapeDefinitionBase shape, Position moveTo)
+        {
+            MoveShapeView(shape, moveTo);
+        }
+
+        public void MoveRectangle(ShapeDefinitionBase shape, Position moveTo)
+        {
+            MoveShapeView(shape, moveTo);
+        }
+
+        public void MoveArrow(ShapeDefinitionBase shape, Position moveTo)
+        {
+            MoveShapeView(shape, moveTo);
+        }
+
+        public void MoveFreeHand(ShapeDefinitionBase shape, Position moveTo)
+        {
+            MoveShapeView(shape, moveTo);
+        }
+
+        private void MoveShapeView(ShapeDefinitionBase shape, Position moveTo)
+        {
+            var shapeView = GetViewFromShapeDefinition(shape);
+            if (shapeView == null)
+            {
+                return;
+            }
+            int dx = (int)moveTo.X - (shape.Position != null ? (int)shape.Position.X : shapeView.StartPoint.X);
+            int dy = (int)moveTo.Y - (shape.Position != null ? (int)shape.Position.Y : shapeView.StartPoint.Y);
+            shapeView.StartPoint = new Point(shapeView.StartPoint.X + dx, shapeView.StartPoint.Y + dy);
+            if (shapeView.MoveTo != null)
+            {
+                shapeView.MoveTo = new Point(shapeView.MoveTo.X + dx, shapeView.MoveTo.Y + dy);
+            }
+            shape.Position = moveTo;
+            UpdateViews();
+        }
+
         /// <summary>
         /// Clearing the begin point makes later Drawing calls only repaint instead of resizing a
         /// removed shape.

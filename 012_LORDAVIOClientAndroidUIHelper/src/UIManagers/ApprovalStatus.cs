@@ -7,5 +7,7 @@ namespace LORDAVIO.Client.Android.UIHelper.UIManagers
     {
         Approve,
         Reject,
+        Approval = Approve,
+        Pass = Approve,
     }
 }

@@ -4,17 +4,13 @@ using System.Linq;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Core;
 using LORDAVIO.IOS.Common;
-using LORDAVIO.Client.Database.Utils;
-using LORDAVIO.Client.Database.ORM;
-using LORDAVIO.Client.Connector.Repository;
-using LORDAVIO.Client.Connector.Repository.Entities;
 using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Core.Search;
 using LORDAVIO.Client.Database;
-using LORDAVIO.Client.Connector.QueueManager;
 using LORDAVIO.Client.Core.Folders;
 using LORDAVIO.Client.Core.Register;
 using LORDAVIO.Client.Android.UIHelper.DisplayObjects;
+using Utilities = LORDAVIO.Client.Connector.Utilities;
 
 namespace LORDAVIO.Client.Android.UIHelper.UIManagers
 {

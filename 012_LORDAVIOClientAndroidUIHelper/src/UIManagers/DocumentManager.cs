@@ -1,5 +1,4 @@
 using System.Text.RegularExpressions;
-using LORDAVIO.Client.Android.UIHelper.Models;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Core;
@@ -14,6 +13,7 @@ using LORDAVIO.Client.Sync.QueueManagers.SyncRequests;
 using LORDAVIO.Mobile.Common.Manager;
 using LORDAVIO.Client.Core.Project;
 using LORDAVIO.Client.Connector.ClientObjects;
+using Utilities = LORDAVIO.Client.Connector.Utilities;
 
 namespace LORDAVIO.Client.Android.UIHelper.UIManagers
 {

@@ -7,6 +7,7 @@ using Microsoft.Maui.Hosting;
 using Microsoft.Maui.Platform;
 using Syncfusion.Maui.PdfViewer;
 using Syncfusion.Maui.Core.Hosting;
+using MauiContext = Microsoft.Maui.Platform.AndroidMauiContext;
 
 namespace LORDAVIO.Client.Android.UIHelper.UIManagers
 {

@@ -4,16 +4,11 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using LORDAVIO.Client.Android.UIHelper.DisplayObjects;
-using LORDAVIO.Client.Android.UIHelper.Extension;
 using LORDAVIO.Client.Connector.ClientObjects;
 using LORDAVIO.Client.Connector.CXApi;
-using LORDAVIO.Client.Connector.MobileApi;
 using LORDAVIO.Client.Core;
-using LORDAVIO.Client.Core.Documents;
 using LORDAVIO.Client.Core.Folders;
-using LORDAVIO.Client.Core.Projects;
 using LORDAVIO.Client.Core.Register;
-using LORDAVIO.Client.Core.Utility.Extensions;
 
 namespace LORDAVIO.Client.Android.UIHelper.UIManagers
 {

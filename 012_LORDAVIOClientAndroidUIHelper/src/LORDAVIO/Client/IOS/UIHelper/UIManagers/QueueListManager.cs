@@ -2,14 +2,12 @@ using System.Collections.Generic;
 using Android.App;
 using Android.Content;
 using LORDAVIO.Client.Android.UIHelper.DisplayObjects;
-using LORDAVIO.Client.Common.View;
 using LORDAVIO.Client.Connector.ClientObjects;
 using LORDAVIO.Client.Core;
 using LORDAVIO.Client.Database;
 using LORDAVIO.Client.QueueManager;
 using LORDAVIO.Client.QueueManager.RunTime;
 using LORDAVIO.Client.Sync;
-using LORDAVIO.Client.Sync.SyncRequestComparables;
 
 namespace LORDAVIO.Client.IOS.UIHelper.UIManagers
 {
