@@ -6,7 +6,11 @@ using LORDAVIO.Client.Core;
 using LORDAVIO.Client.Core.Contact;
 using LORDAVIO.Client.Core.Document;
 using LORDAVIO.Client.Core.DocumentConfig;
+using LORDAVIO.Client.Core.Folders;
 using LORDAVIO.Client.Core.ToDo;
+using LORDAVIO.Client.QueueManager;
+using LORDAVIO.Client.QueueManager.RunTime;
+using LORDAVIO.Client.Sync;
 using LORDAVIO.Client.Database;
 using LORDAVIO.Client.Database.Sqlite;
 using LORDAVIO.Client.Database.Sqlite.Mapping;
@@ -152,6 +156,9 @@ namespace LORDAVIO.Tests.Database
             [typeof(IPrjDocSettingDocStatusService)] = new PrjDocSettingDocStatusService(new PrjDocSettingDocStatustRepository()),
             [typeof(IPrjUserService)] = new PrjUserService(new PrjUserRepository()),
             [typeof(INotificationService)] = new NotificationService(new NotificationRepository()),
+            [typeof(IFolderService)] = new FolderService(new FolderRepository()),
+            [typeof(ISyncService)] = new SyncService(new SyncRepository()),
+            [typeof(ISessionService)] = new SessionService(new SessionRepository()),
         };
         public T Resolve<T>() => _services.TryGetValue(typeof(T), out var service) ? (T)service : default;
         public void Release(object component) { }
@@ -184,6 +191,32 @@ namespace LORDAVIO.Tests.Database
             SqliteClient.Current.Upgrade(new VersionManager(Version, Ioc.Resolve<IDBVersionService>()), false);
             CXMappings.Setup(new TestMappingSetup());
         }
+
+        class Offline : INetworkDetector
+        {
+            public event EventHandler<ReachabilityEventArgs> ReachabilityUpdated { add { } remove { } }
+            public bool IsNetworkAvailable() => false;
+            public bool TestIsOnline() => false;
+        }
+
+        class Log : ILogger
+        {
+            public void Write(string message) { }
+            public void Error(string message, Exception e) { }
+            public void PrintLog(string message, bool isError = false) { }
+        }
+
+        /// <summary>
+        /// Starts the sync queue as MyApplication does (SyncManager.Startup with 010's SyncServiceFactory, which resolves
+        /// the SQLite sync service), on a device that is offline, so no task reaches a server.
+        /// </summary>
+        public static void StartQueue() => SyncManager.Startup(new StartupOption
+        {
+            SyncServiceFactory = new SyncServiceFactory(),
+            SyncSetting = new SyncSetting { SyncRequestProcessorWorkerTotal = 1, SyncTaskProcessorWorkerTotal = 1, TaskRedoTimes = 3, RequestRedoTimes = 3 },
+            NetworkDetector = new Offline(),
+            Logger = new Log(),
+        });
 
         /// <summary>Puts the shared services back after a test that set its own.</summary>
         public static void UseAppServices()
