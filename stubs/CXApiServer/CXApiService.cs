@@ -411,11 +411,12 @@ namespace LORDAVIO.Stubs.CXApiServer
         }
 
         /// <summary>
-        /// A setting goes out with the asking user's rights on its statuses, actions and user
+        /// A setting goes out with the asking user's rights on it, its statuses, actions and user
         /// fields: a user who may see the setting may see and edit all of them.
         /// </summary>
         private static void GrantTo(PrjUser user, PrjDocSetting setting)
         {
+            setting.PrjDocSettingSecurity = new PrjDocSettingSecurity { Id = setting.Id, PrjUserId = user.Id, PrjDocSettingId = setting.Id, IsViewable = true, CanEditTitle = true, CanEditDueDate = true, CanCloseReopen = true };
             foreach (var status in setting.PrjDocSettingDocStatusList ?? new List<PrjDocSettingDocStatus>())
             {
                 status.PrjDocSettingDocStatusSecurity = new PrjDocSettingDocStatusSecurity { Id = status.Id, PrjUserId = user.Id, PrjDocSettingDocStatusId = status.Id, IsViewable = true, CanViewAuthor = true, CanViewNotAuthor = true };

@@ -99,6 +99,15 @@ namespace LORDAVIO.Stubs.CXApiServer
             {
                 // Each project user carries its project, from which the client builds its project list.
                 data.PrjUsers.ForEach(u => { u.ProjectId = data.Project.Id; u.Project = data.Project; });
+                // An external user carries its company; a setting its (maybe empty) custom splits, a user
+                // field its defaults and format rules.
+                data.ExternalUsers.ForEach(u => u.PrjCompany = data.PrjCompanies.FirstOrDefault(c => c.Id == u.PrjCompanyId));
+                data.PrjDocSettings.ForEach(s => s.PrjDocSettingCustomSplitList = s.PrjDocSettingCustomSplitList ?? new List<PrjDocSettingCustomSplit>());
+                foreach (var field in data.PrjDocSettings.SelectMany(s => s.PrjDocSettingUserFieldList ?? new List<PrjDocSettingUserField>()).Select(f => f.UserField).Where(f => f != null))
+                {
+                    field.UserfieldDefaultValues = field.UserfieldDefaultValues ?? new List<UserfieldDefaultValue>();
+                    field.UserfieldFormatRules = field.UserfieldFormatRules ?? new List<UserfieldFormatRule>();
+                }
                 data.Documents.ForEach(d => data.Complete(d));
             }
             // New ids start above those of the file, which stay below 1000.

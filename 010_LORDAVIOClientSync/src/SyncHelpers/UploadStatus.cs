@@ -10,7 +10,6 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
         Failed = 2,
         SafeFailed = 3,
         AddNewFailed = 4,
-        // SyncDocument writes Uploaded where its callers test Successful.
-        Uploaded = Successful
+        Uploaded = 5
     }
 }

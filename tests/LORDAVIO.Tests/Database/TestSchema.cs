@@ -1,4 +1,6 @@
 using System.IO;
+using System.Runtime.CompilerServices;
+using LORDAVIO.Client.Android;
 using System.Linq;
 using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Connector.CXApi;
@@ -7,6 +9,10 @@ using LORDAVIO.Client.Core.Contact;
 using LORDAVIO.Client.Core.Document;
 using LORDAVIO.Client.Core.DocumentConfig;
 using LORDAVIO.Client.Core.Folders;
+using LORDAVIO.Client.Core.Project;
+using LORDAVIO.Client.Core.Register;
+using LORDAVIO.Client.Core.Search;
+using LORDAVIO.Client.Core.TimeStamp;
 using LORDAVIO.Client.Core.ToDo;
 using LORDAVIO.Client.QueueManager;
 using LORDAVIO.Client.QueueManager.RunTime;
@@ -159,6 +165,16 @@ namespace LORDAVIO.Tests.Database
             [typeof(IFolderService)] = new FolderService(new FolderRepository()),
             [typeof(ISyncService)] = new SyncService(new SyncRepository()),
             [typeof(ISessionService)] = new SessionService(new SessionRepository()),
+            [typeof(IPrjRoleService)] = new PrjRoleService(new PrjRoleRepository()),
+            [typeof(IPrjCompanyService)] = new PrjCompanyService(new PrjCompanyRepository()),
+            [typeof(IFavoriteService)] = new FavoriteService(new FavoriteRepository()),
+            [typeof(ITimeStampService)] = new TimeStampService(new TimeStampRepository()),
+            [typeof(IProjectService)] = new ProjectService(new ProjectRepository()),
+            [typeof(IAttachmentService)] = new AttachmentService(new AttachmentRepository()),
+            [typeof(IRevisionService)] = new RevisionService(new RevisionRepository()),
+            [typeof(IUserGroupService)] = new UserGroupService(new UserGroupRepository()),
+            [typeof(IDistributionService)] = new DistributionService(new DistributionRepository()),
+            [typeof(IClientErrorService)] = new ClientErrorService(new ClientErrorRepository()),
         };
         public T Resolve<T>() => _services.TryGetValue(typeof(T), out var service) ? (T)service : default;
         public void Release(object component) { }
@@ -185,18 +201,25 @@ namespace LORDAVIO.Tests.Database
         public DatabaseFixture()
         {
             Directory.CreateDirectory(TestSqliteManager.Folder);
-            CXApplication.StartUp(ApiClientType.AndroidMobile, Services, new WinsSingleProxyInitializer(), null, Errors, null, true);
+            // The app's file service keeps attachments in the device's files folder, which it finds through
+            // MyApplication.Current: the OS makes that Application object before any code runs; here it is made
+            // without its OnCreate, whose start-up this set-up does instead.
+            new global::Android.Device.AndroidDevice(TestSqliteManager.Folder);
+            typeof(MyApplication).GetProperty(nameof(MyApplication.Current)).SetValue(null, RuntimeHelpers.GetUninitializedObject(typeof(MyApplication)));
+            CXApplication.StartUp(ApiClientType.AndroidMobile, Services, new WinsSingleProxyInitializer(), new FileServiceAndroid(), Errors, null, true);
             CXDatabaseApplication.StartUp(SqliteClient.Current, new SqliteColumnTypeFactory(), new AppScriptManager(), false);
             SqliteClient.Current.Connect(Manager);
             SqliteClient.Current.Upgrade(new VersionManager(Version, Ioc.Resolve<IDBVersionService>()), false);
             CXMappings.Setup(new TestMappingSetup());
         }
 
-        class Offline : INetworkDetector
+        /// <summary>The device's network: off unless a test that has a server turns it on.</summary>
+        public class Network : INetworkDetector
         {
+            public static bool Online { get; set; }
             public event EventHandler<ReachabilityEventArgs> ReachabilityUpdated { add { } remove { } }
-            public bool IsNetworkAvailable() => false;
-            public bool TestIsOnline() => false;
+            public bool IsNetworkAvailable() => Online;
+            public bool TestIsOnline() => Online;
         }
 
         class Log : ILogger
@@ -208,13 +231,13 @@ namespace LORDAVIO.Tests.Database
 
         /// <summary>
         /// Starts the sync queue as MyApplication does (SyncManager.Startup with 010's SyncServiceFactory, which resolves
-        /// the SQLite sync service), on a device that is offline, so no task reaches a server.
+        /// the SQLite sync service), on a device that is offline (until a test sets Network.Online), so no task reaches a server.
         /// </summary>
         public static void StartQueue() => SyncManager.Startup(new StartupOption
         {
             SyncServiceFactory = new SyncServiceFactory(),
             SyncSetting = new SyncSetting { SyncRequestProcessorWorkerTotal = 1, SyncTaskProcessorWorkerTotal = 1, TaskRedoTimes = 3, RequestRedoTimes = 3 },
-            NetworkDetector = new Offline(),
+            NetworkDetector = new Network(),
             Logger = new Log(),
         });
 
