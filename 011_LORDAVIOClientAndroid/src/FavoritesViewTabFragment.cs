@@ -7,7 +7,6 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
-using AndroidX.ViewPager.Widget;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Android.Views;
 

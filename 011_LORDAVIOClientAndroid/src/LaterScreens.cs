@@ -1,16 +1,23 @@
-// Staging for issue 8 only: the screens that the start path names (BaseActivity's screen checks, LoginActivity's
-// next screens) but whose own files join with a later issue. Each declaration here is deleted when its file joins:
-// MainActivity and SyncQueueManagerActivity with issue 9, DocumentListActivity with issue 11,
-// PublicationSpaceRevisionFileActivity with issue 13.
+// Staging only: the screens and pages that joined files name (BaseActivity's screen checks, MainActivity's tabs)
+// but whose own files join with a later issue. Each declaration here is deleted when its file joins:
+// DocumentListActivity, ModulesFragment, FavoritesViewFragment and HotlistAndNotificationsFragment with issue 11,
+// PublicationSpaceRevisionFileActivity and DrawingViewFragment with issue 13.
 using Android.App;
 
 namespace LORDAVIO.Client.Android
 {
-    public class MainActivity : BaseActivity { }
-
-    public class SyncQueueManagerActivity : BaseActivity { }
-
     public class PublicationSpaceRevisionFileActivity : BaseActivity { }
+
+    public class ModulesFragment : BaseFragment { }
+
+    public class FavoritesViewFragment : BaseFragment { public bool NewFavoriteAdded; }
+
+    public class HotlistAndNotificationsFragment : BaseFragment { }
+}
+
+namespace LORDAVIO.Client.Android.Fragments
+{
+    public class DrawingViewFragment : BaseFragment { }
 }
 
 namespace LORDAVIO.Client.Android.Activitys

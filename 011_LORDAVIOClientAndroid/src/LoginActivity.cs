@@ -719,6 +719,7 @@ namespace LORDAVIO.Client.Android
             }
 
             SessionManager.Current.PassWord = encryptedPassowrd;
+            CXApplication.Current.LoginDetail = _userEmail + "|" + _password;
             ThreadPool.QueueUserWorkItem(asy => { _sessionManger.LoginAsync(_userEmail, encryptedPassowrd,
                 Utility.GetClientType(), NetWorkIsConnected(), _isGetUserList, _projectName); });
 

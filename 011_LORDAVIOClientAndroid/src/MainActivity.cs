@@ -22,7 +22,6 @@ using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Core.Project;
 using LORDAVIO.Client.Core.Document;
 using LORDAVIO.Client.Core.DocumentConfig;
-using LORDAVIO.Client.Core.Settings;
 using LORDAVIO.Client.Android.Manager;
 using LORDAVIO.Client.Android.Views;
 
@@ -341,7 +340,7 @@ namespace LORDAVIO.Client.Android
             // The selected state must be added before the empty state set, because a
             // StateListDrawable picks the first state that matches.
             imageCol.AddState(new int[] { global::Android.Resource.Attribute.StateSelected },
-                LORDAVIO.Client.Android.UIHelper.Common.TintDrawable(Resources.GetDrawable(imageRes, null),
+                LORDAVIO.Client.Android.Common.TintDrawable(Resources.GetDrawable(imageRes, null),
                     Resources.GetColor(Resource.Color.app_tab_bottom_back_text_highlight, null)));
 
             imageCol.AddState(new int[] { }, Resources.GetDrawable(imageRes, null));

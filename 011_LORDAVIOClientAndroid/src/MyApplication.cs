@@ -397,7 +397,7 @@ namespace LORDAVIO.Client.Android
             this.CurrentUser = null;
             ISharedPreferences sharedPreferences = GetSharedPreferences("appconfig", FileCreationMode.Private);
             KeyChainManager.DeleteLoginInfoForKey(sharedPreferences, "itwocxusernamepassword");
-            AuthenticationManger.SignInOrOut(null, true);
+            AuthenticationManger.SignInOrOut(null, true, false);
             SessionManager.Current.Logout();
 
             ((SyncProcessor)SyncManager.Current.TaskProcessor).Stop();

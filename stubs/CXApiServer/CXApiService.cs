@@ -128,6 +128,8 @@ namespace LORDAVIO.Stubs.CXApiServer
         /// The token comes in the Authorization header as "Bearer {token}"; the stand-in Identity
         /// service issues the signed-in account's e-mail address as its token.
         /// </summary>
+        private static int _lastSessionId;
+
         public LoginResponse LoginUserByToken(ApiClientType clientType)
         {
             string header = _http.HttpContext?.Request.Headers.Authorization.ToString() ?? string.Empty;
@@ -161,6 +163,7 @@ namespace LORDAVIO.Stubs.CXApiServer
             var prjUser = prjUsers.FirstOrDefault(u => string.Equals(u.Project?.Name, projectName, StringComparison.OrdinalIgnoreCase)) ?? prjUsers.First();
             var session = new CxSession
             {
+                Id = System.Threading.Interlocked.Increment(ref _lastSessionId),
                 PrjUserId = prjUser.Id,
                 ProjectId = prjUser.ProjectId,
                 PrjUser = prjUser,
@@ -174,7 +177,9 @@ namespace LORDAVIO.Stubs.CXApiServer
                     Email = account.Email,
                     UserCode = prjUser.PrjUserCode,
                     ProjectName = prjUser.Project?.Name,
-                    ProjectTitle = prjUser.Project?.Title
+                    ProjectTitle = prjUser.Project?.Title,
+                    ServerVersionId = 1,
+                    ServerVersion = new CxServerVersion { Id = 1, ApiUrl = _http.HttpContext?.Request.Path.Value, ClientSchemaVersion = 2408.3 }
                 }
             };
             return new LoginResponse { Validated = true, Session = session, PrjUsers = prjUsers };

@@ -111,6 +111,7 @@ namespace Android.App
         protected virtual void OnStop() => Application.Dispatch(c => c.OnActivityStopped(this));
         protected virtual void OnDestroy() => Application.Dispatch(c => c.OnActivityDestroyed(this));
         protected virtual void OnSaveInstanceState(Bundle outState) => Application.Dispatch(c => c.OnActivitySaveInstanceState(this, outState));
+        protected virtual void OnRestoreInstanceState(Bundle savedInstanceState) { }
         protected virtual void OnNewIntent(Intent intent) { }
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
         public virtual void OnBackPressed() => Finish();

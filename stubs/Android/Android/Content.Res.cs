@@ -39,6 +39,8 @@ namespace Android.Content.Res
         private ColorStateList(Color color) { DefaultColor = color; }
         public Color DefaultColor { get; }
         public static ColorStateList ValueOf(Color color) => new ColorStateList(color);
+        /// <summary>The colour of the first empty (any-state) entry is the default, else the first colour.</summary>
+        public ColorStateList(int[][] states, int[] colors) : this(new Color(colors[System.Math.Max(0, System.Array.FindIndex(states, s => s.Length == 0))])) { }
     }
 
     public class Configuration : Java.Lang.Object

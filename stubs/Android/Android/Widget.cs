@@ -311,6 +311,13 @@ namespace Android.Widget
         }
     }
 
+    /// <summary>A frame whose one child scrolls; the device shows all of it, so it scrolls nothing.</summary>
+    public class ScrollView : FrameLayout
+    {
+        public ScrollView(Context context) : base(context) { }
+        public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
+    }
+
     public class TableLayout : LinearLayout
     {
         public TableLayout(Context context) : base(context) { Orientation = Orientation.Vertical; }

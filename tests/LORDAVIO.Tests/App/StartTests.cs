@@ -14,7 +14,7 @@ namespace LORDAVIO.Tests.App
         /// The app's own load context, so that its singletons (CXApplication, SqliteClient, SyncManager, the device)
         /// are apart from those that other tests in this process start.
         /// </summary>
-        private sealed class AppLoadContext : AssemblyLoadContext
+        internal sealed class AppLoadContext : AssemblyLoadContext
         {
             private readonly string folder = Path.GetDirectoryName(typeof(StartTests).Assembly.Location);
 

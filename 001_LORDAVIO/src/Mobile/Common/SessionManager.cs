@@ -18,8 +18,6 @@ namespace LORDAVIO.Mobile.Common
 
         private readonly List<LoginEvent> _loginEvents = new List<LoginEvent>();
         private bool _serviceEventsHooked;
-        private string _loginEmail;
-        private string _loginPassword;
 
         /// <summary>
         /// The project's users, and its companies as pseudo-users; MyApplication.SetContactsCache fills it.
@@ -67,13 +65,12 @@ namespace LORDAVIO.Mobile.Common
         }
 
         /// <summary>
-        /// Logs in by e-mail and password. Online it asks the server; offline it accepts the
-        /// e-mail and password of a session saved on this device.
+        /// Logs in by e-mail and password (as sent to the server, encrypted). Online it asks the server;
+        /// offline it accepts the e-mail and password of a session saved on this device. The login screen
+        /// sets CXApplication.Current.LoginDetail ("email|password" as typed), which the saved session keeps.
         /// </summary>
         public void LoginAsync(string email, string password, ApiClientType clientType, bool isOnline, bool isFromSignInPage, string projectName)
         {
-            _loginEmail = email;
-            _loginPassword = password;
             if (!isOnline)
             {
                 OfflineLogin(email, password);
@@ -88,8 +85,6 @@ namespace LORDAVIO.Mobile.Common
         /// </summary>
         public void LoginByToken(string token, ApiClientType clientType, bool isOnline)
         {
-            _loginEmail = null;
-            _loginPassword = null;
             if (!isOnline)
             {
                 ValidationType = ValidationType.NoNetwork;
@@ -129,7 +124,7 @@ namespace LORDAVIO.Mobile.Common
             {
                 ValidationType = response.ValidationType;
                 FailedAttempt = 0;
-                SetSession(response.Session, _loginEmail, _loginPassword);
+                SetSession(response.Session);
                 SaveSession(response.Session);
                 Raise(LoggedEventType.LoggedInSucceeded);
                 return;
@@ -159,7 +154,7 @@ namespace LORDAVIO.Mobile.Common
         {
             // Offline, the e-mail and password must be those of the last session saved on this device.
             var session = Ioc.Resolve<ISessionService>().GetLastLoginSession();
-            if (session == null || !string.Equals(session.LoginString, email + "|" + password, StringComparison.OrdinalIgnoreCase))
+            if (session == null || !string.Equals(session.LoginString, CXApplication.Current.LoginDetail, StringComparison.OrdinalIgnoreCase))
             {
                 ValidationType = ValidationType.NoNetwork;
                 Raise(LoggedEventType.LoggedInFailed);
@@ -167,19 +162,14 @@ namespace LORDAVIO.Mobile.Common
             }
             ValidationType = ValidationType.OfflineValidate;
             FailedAttempt = 0;
-            SetSession(session, email, password);
+            SetSession(session);
             Raise(LoggedEventType.LoggedInSucceeded);
         }
 
-        private void SetSession(CxSession session, string email, string password)
+        private void SetSession(CxSession session)
         {
             Session = session;
             CXApplication.Current.Session = session;
-            if (email != null)
-            {
-                // MyApplication.ChangeProjectInfo saves it as the session's LoginString.
-                CXApplication.Current.LoginDetail = email + "|" + password;
-            }
         }
 
         /// <summary>
