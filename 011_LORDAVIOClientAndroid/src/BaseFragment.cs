@@ -1,13 +1,21 @@
+using System.ComponentModel;
 using Android.Content;
 using Android.OS;
+using Android.Views;
+using Android.Widget;
 using AndroidX.Fragment.App;
+using LORDAVIO.Client.Android.Views;
+using LORDAVIO.Client.Connector.CXApi;
+using LORDAVIO.Client.Core;
+using LORDAVIO.Client.QueueManager;
+using LORDAVIO.Client.QueueManager.RunTime;
 
 namespace LORDAVIO.Client.Android
 {
     /// <summary>
     /// The base of the app's fragments and dialog fragments (the screens' pages and pickers).
     /// </summary>
-    public class BaseFragment : DialogFragment
+    public class BaseFragment : DialogFragment, INotifyPropertyChanged
     {
         /// <summary>
         /// The app's settings store ("appconfig", as LoginActivity and MyApplication open it).
@@ -19,10 +27,153 @@ namespace LORDAVIO.Client.Android
         /// </summary>
         public virtual string TagTitle => string.Empty;
 
+        /// <summary>
+        /// Posts to the UI thread; sync events and loads arrive on worker threads.
+        /// </summary>
+        protected Handler UIHandler = new Handler(Looper.MainLooper);
+
+        /// <summary>
+        /// The page's loading indicator, over its layout; StartLoading shows it and StopLoading hides it.
+        /// </summary>
+        protected View Indicator;
+
+        // The page's title bar (as in BaseActivity), found by InitCommonTitle.
+        protected TextView CommonTitle;
+        protected TextView BackText;
+        protected ImageView BackArrow;
+        protected ImageView RightImg;
+        protected TextView RightText;
+        protected RelativeLayout BackContentParent;
+        protected RadioButton lockBtn;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// Raised when the user pulls the page's list down to refresh it.
+        /// </summary>
+        public event EventHandler RefreshControlValueChange;
+
+        /// <summary>
+        /// Whether the page should fetch its data from the server when it loads; true until the page has done so.
+        /// </summary>
+        public bool HasUpdateFromServer { get; set; } = true;
+
+        public PrjUser CurrentUser => MyApplication.Current.CurrentUser;
+
+        public int CurrentProjectID => CXApplication.Current.Session.ProjectId;
+
+        public string CurrentProjectTitle => CXApplication.Current.Session.PrjUser.ProjectTitle;
+
+        protected void OnPropertyChanged(string propertyName)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        /// <summary>
+        /// Makes the list's pull-down raise RefreshControlValueChange.
+        /// </summary>
+        protected void InitializeDragRefreshControl(RefreshListView listView)
+        {
+            listView.SetPullRefreshEnable(true);
+            listView.OnRefreshHandler += (s, e) => RefreshControlValueChange?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Ends the list's pull-down refresh (from any thread).
+        /// </summary>
+        protected void EndDragRefreshing(RefreshListView listView)
+        {
+            UIHandler.Post(listView.StopRefresh);
+        }
+
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
             sharePreference = Activity.GetSharedPreferences("appconfig", FileCreationMode.Private);
+            SyncManager.Current.TaskProcessor.TaskBegin += OnSyncTaskBegin;
+            SyncManager.Current.TaskProcessor.TaskCompleted += OnSyncTaskCompleted;
+        }
+
+        public override void OnActivityCreated(Bundle savedInstanceState)
+        {
+            base.OnActivityCreated(savedInstanceState);
+            if (Indicator == null && View is ViewGroup root)
+            {
+                Indicator = new LoadView(Activity) { Visibility = ViewStates.Gone };
+                root.AddView(Indicator);
+            }
+        }
+
+        protected virtual void InitCommonTitle(View view)
+        {
+            CommonTitle = view.FindViewById<TextView>(Resource.Id.tv_header_title);
+
+            BackText = view.FindViewById<TextView>(Resource.Id.header_left_tv);
+            BackArrow = view.FindViewById<ImageView>(Resource.Id.back_args_arrow);
+            RightImg = view.FindViewById<ImageView>(Resource.Id.header_right_iv);
+            RightText = view.FindViewById<TextView>(Resource.Id.header_right_tv);
+            lockBtn = view.FindViewById<RadioButton>(Resource.Id.lockBtn);
+            BackContentParent = BackText.Parent as RelativeLayout;
+            BackContentParent.Click += HandleBackPress;
+
+            BackText.Visibility = ViewStates.Visible;
+            BackArrow.Visibility = ViewStates.Visible;
+            RightImg.Visibility = ViewStates.Gone;
+            RightText.Visibility = ViewStates.Gone;
+        }
+
+        /// <summary>
+        /// The title bar's Back: goes back as the device's back key does.
+        /// </summary>
+        protected virtual void HandleBackPress(object sender, EventArgs e)
+        {
+            Activity.OnBackPressed();
+        }
+
+        public override void OnDestroy()
+        {
+            SyncManager.Current.TaskProcessor.TaskBegin -= OnSyncTaskBegin;
+            SyncManager.Current.TaskProcessor.TaskCompleted -= OnSyncTaskCompleted;
+            base.OnDestroy();
+        }
+
+        private void OnSyncTaskBegin(object sender, SyncTaskEventArgs e) => HandleSyncTaskBegin(sender, e);
+
+        private void OnSyncTaskCompleted(object sender, SyncTaskEventArgs e) => HandleSyncTaskCompleted(sender, e.SyncRequest);
+
+        /// <summary>
+        /// A sync task of the queue has started; pages that show its data override this.
+        /// </summary>
+        protected virtual void HandleSyncTaskBegin(object sender, SyncTaskEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// A sync task of the queue has finished its request; pages that show its data reload here.
+        /// </summary>
+        protected virtual void HandleSyncTaskCompleted(object sender, SyncRequest e)
+        {
+        }
+
+        /// <summary>
+        /// Shows the loading indicator over the page (from any thread).
+        /// </summary>
+        protected virtual void StartLoading()
+        {
+            UIHandler.Post(() =>
+            {
+                if (Indicator != null)
+                    Indicator.Visibility = ViewStates.Visible;
+            });
+        }
+
+        protected virtual void StopLoading()
+        {
+            UIHandler.Post(() =>
+            {
+                if (Indicator != null)
+                    Indicator.Visibility = ViewStates.Gone;
+            });
         }
     }
 }

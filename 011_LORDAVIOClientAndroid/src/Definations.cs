@@ -91,7 +91,8 @@ namespace LORDAVIO.Client.Android
 
     public enum ViewType
     {
-        Header,Normal
+        Header,Normal,
+        HEADER = Header
     }
 
     /// <summary>

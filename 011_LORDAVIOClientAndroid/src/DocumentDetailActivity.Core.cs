@@ -20,6 +20,11 @@ namespace LORDAVIO.Client.Android
         /// Opens a document (documentId 0: a new document of that form type). With a request code the
         /// result goes back to the source fragment, else to the activity.
         /// </summary>
+        public static void StartActivity(Fragment fragment, long documentId, int prjDocSettingId, Fragment sourceFragment = null, int requestCode = 0, Bundle bundle = null)
+        {
+            StartActivity(fragment.Activity, documentId, prjDocSettingId, sourceFragment, requestCode, bundle);
+        }
+
         public static void StartActivity(Activity activity, long documentId, int prjDocSettingId, Fragment sourceFragment = null, int requestCode = 0, Bundle bundle = null)
         {
             var intent = new Intent(activity, typeof(DocumentDetailActivity));

@@ -17,18 +17,11 @@ using LORDAVIO.Client.Android.UIHelper.UIManagers;
 using LORDAVIO.Client.Android.Views;
 using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Connector.CXApi;
-using LORDAVIO.Client.Connector.Sessions;
 using LORDAVIO.Client.Core;
 using LORDAVIO.Client.Core.Document;
-using LORDAVIO.Client.Core.Events;
-using LORDAVIO.Client.Core.FavouriteSearch;
-using LORDAVIO.Client.Core.Notifications;
-using LORDAVIO.Client.Core.Platform;
-using LORDAVIO.Client.Core.Sessions;
 using LORDAVIO.Client.QueueManager;
 using LORDAVIO.Client.QueueManager.RunTime;
 using LORDAVIO.Client.Sync;
-using WCFClient;
 using LORDAVIO.Client.Android.UIHelper.DisplayObjects;
 using LORDAVIO.Client.Connector.ClientObjects;
 using static Android.Views.ViewGroup;
@@ -1540,9 +1533,9 @@ namespace LORDAVIO.Client.Android
                 // Incoming items whose DocumentId already appears in the merged list are dropped
                 // here. The list then keeps only one item per document, and the older item wins
                 // but takes on the newer Document copy assigned just above.
-                e.Parameter1 = e.Parameter1.Where(x => tempNotificationItems.All(y => y.DocumentId != x.DocumentId)).ToList();
+                var newItems = e.Parameter1.Where(x => tempNotificationItems.All(y => y.DocumentId != x.DocumentId)).ToList();
 
-                foreach (var item in e.Parameter1)
+                foreach (var item in newItems)
                 {
                     if (!tempNotificationItems.Any(x => x.DocumentId == item.DocumentId))
                     {

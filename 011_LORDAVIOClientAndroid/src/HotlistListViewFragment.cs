@@ -14,7 +14,6 @@ using LORDAVIO.Client.Android.UIHelper.DisplayObjects;
 using LORDAVIO.Client.Android.Views;
 using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Connector.CXApi;
-using LORDAVIO.Client.Connector.ResponseModels;
 using LORDAVIO.Client.Core;
 using LORDAVIO.Client.Core.Document;
 using LORDAVIO.Client.QueueManager.RunTime;
@@ -320,7 +319,7 @@ namespace LORDAVIO.Client.Android
 
 					// The popup is built in HandleAnimationEnd, once the bar has finished sliding
 					// up.
-					headTitleBar.Parent.StartAnimation(upAnimation);
+					((ViewGroup)headTitleBar.Parent).StartAnimation(upAnimation);
 				}
 				else if (e.Position >= 2)
 				{
@@ -421,7 +420,7 @@ namespace LORDAVIO.Client.Android
 			// detaches the popup list from the shared adapter, and slides the title bar back down.
 			popupWindow.DismissEvent += (s, o) =>
 			{
-				headTitleBar.Parent.StartAnimation(downAnimation);
+				((ViewGroup)headTitleBar.Parent).StartAnimation(downAnimation);
 				ForSearchString = string.Empty;
 
 				searchResultListView.Adapter = null;

@@ -9,20 +9,12 @@ using Android.Runtime;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using LORDAVIO.Client.Android.ActivityHelper;
-using LORDAVIO.Client.Android.Core;
-using LORDAVIO.Client.Android.Extention;
-using LORDAVIO.Client.Android.Managers;
 using LORDAVIO.Client.Android.UIHelper;
 using LORDAVIO.Client.Android.UIHelper.DisplayObjects;
 using LORDAVIO.Client.Android.UIHelper.UIManagers;
 using LORDAVIO.Client.Android.Views;
-using LORDAVIO.Client.Android.Views.CircleDialog.Params;
 using LORDAVIO.Client.Connector;
-using LORDAVIO.Client.Connector.AppStates;
 using LORDAVIO.Client.Connector.CXApi;
-using LORDAVIO.Client.Connector.QueueManager;
-using LORDAVIO.Client.Connector.SqliteRepository.Transactions;
 using NLog;
 
 namespace LORDAVIO.Client.Android
@@ -190,7 +182,7 @@ namespace LORDAVIO.Client.Android
 				}
 				else
 				{
-					holder.DUE.Text = Connector.Utilities.FriendlyDateFormat(item.DueDate).ToUpper();
+					holder.DUE.Text = UIHelper.Utility.FriendlyDateFormat(item.DueDate).ToUpper();
 					holder.STATUS.Text = item.Status;
 					holder.ACTION.Text = item.Action;
 				}

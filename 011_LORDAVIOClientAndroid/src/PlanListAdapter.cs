@@ -9,9 +9,7 @@ using LORDAVIO.Client.Connector.CXApi;
 using Android.Widget;
 using Android.Graphics.Drawables;
 using LORDAVIO.Client.Connector;
-using LORDAVIO.Client.Sync.BusinessRequests;
 using LORDAVIO.Client.QueueManager.RunTime;
-using LORDAVIO.Client.Sync.DTO;
 using Android.Util;
 
 namespace LORDAVIO.Client.Android

@@ -18,7 +18,6 @@ using LORDAVIO.Client.Android.UIHelper.UIManagers;
 using LORDAVIO.Client.Android.Views;
 using LORDAVIO.Client.Android.ViewAdapter;
 using LORDAVIO.Client.Connector.CXApi;
-using LORDAVIO.Client.Connector.CXApi.CXApiAuth;
 using LORDAVIO.Client.Core;
 using LORDAVIO.Client.Core.DocumentConfig;
 using LORDAVIO.Client.QueueManager;
@@ -57,7 +56,7 @@ namespace LORDAVIO.Client.Android.Fragments
         {
             base.OnCreate(savedInstanceState);
             moduleManager = new ModuleManager();
-            BindRepositories.RunTimeBindRepositoryFactory.Currnet.MainPageBindRepository.LoadFoldersCompleted += HandleLoadFoldersCompleted;
+            UIHelper.BindRepositories.RunTimeBindRepositoryFactory.Currnet.MainPageBindRepository.LoadFoldersCompleted += HandleLoadFoldersCompleted;
             SyncManager.Current.TaskProcessor.TaskCompleted += HandleTaskCompleted;
             SyncManager.Current.RequestProcessor.RequestCompleted += HandleRequestCompleted;
             SyncManager.Current.RequestProcessor.TasksGenerated += HandleTasksGenerated;
@@ -96,7 +95,7 @@ namespace LORDAVIO.Client.Android.Fragments
 
             // Unsubscribes every handler added in OnCreate, because the sync managers are shared
             // and would otherwise keep calling this fragment after it is gone.
-            BindRepositories.RunTimeBindRepositoryFactory.Currnet.MainPageBindRepository.LoadFoldersCompleted -= HandleLoadFoldersCompleted;
+            UIHelper.BindRepositories.RunTimeBindRepositoryFactory.Currnet.MainPageBindRepository.LoadFoldersCompleted -= HandleLoadFoldersCompleted;
             SyncManager.Current.TaskProcessor.TaskCompleted -= HandleTaskCompleted;
             SyncManager.Current.RequestProcessor.RequestCompleted -= HandleRequestCompleted;
             SyncManager.Current.RequestProcessor.TasksGenerated -= HandleTasksGenerated;
@@ -404,7 +403,7 @@ namespace LORDAVIO.Client.Android.Fragments
             {
                 if (SyncConnectionManager.NetworkConnected)
                 {
-                    SyncFactory.DownloadDefectSetting();
+                    SyncFactory.DownloadDefectSetting(null);
                 }
             });
         }
@@ -418,7 +417,7 @@ namespace LORDAVIO.Client.Android.Fragments
                 {
                     // Runs on a worker thread; the dialog is shown only after the request is
                     // queued, and nothing happens offline.
-                    SyncFactory.SyncRevisionWithFileAndThumb(revisionIds: revisionIds, onLine: 1, syncRequestSourceType: SyncRequestSourceType.User, configId: 6, comparable: new SyncRequestListComparable(), currentUserId: CXApplication.Current.Session.PrjUser.Id);
+                    SyncFactory.SyncRevisionWithFileAndThumb(null, RevisionIds: revisionIds, objectId: 1, syncRequestSourceType: SyncRequestSourceType.User, priority: 6, syncRequestComparable: new SyncRequestListComparable(), prjUserId: CXApplication.Current.Session.PrjUser.Id);
                     
                     (Activity as Activity).RunOnUiThread(() =>
                     {

@@ -11,11 +11,13 @@ namespace Android.OS
         private readonly List<Message> queue = new List<Message>();
         private long sequence;
         private bool quitting;
+        private bool idleRan;
 
         private readonly System.Threading.Thread thread;
         private Looper() { thread = System.Threading.Thread.CurrentThread; Thread = new Java.Lang.Thread(thread); }
 
         public Java.Lang.Thread Thread { get; }
+        public MessageQueue Queue { get; } = new MessageQueue();
         public static Looper MainLooper => main;
         public static Looper MyLooper() => current;
         public bool IsCurrentThread => thread == System.Threading.Thread.CurrentThread;
@@ -74,6 +76,14 @@ namespace Android.OS
                     {
                         msg = queue[0];
                         queue.RemoveAt(0);
+                        idleRan = false;
+                        return true;
+                    }
+                    // The queue has gone idle: its idle handlers run once, as the next message.
+                    if (!idleRan && Queue.HasIdleHandlers)
+                    {
+                        idleRan = true;
+                        msg = new Message { Callback = Queue.RunIdleHandlers };
                         return true;
                     }
                     long wake = queue.Count > 0 ? Math.Min(queue[0].When, deadline) : deadline;
@@ -113,6 +123,23 @@ namespace Android.OS
                 done.Wait();
             }
         }
+    }
+
+    /// <summary>A looper's queue as seen by the app: idle handlers run when it has no message due.</summary>
+    public sealed class MessageQueue : Java.Lang.Object
+    {
+        private readonly List<IIdleHandler> idleHandlers = new List<IIdleHandler>();
+        public void AddIdleHandler(IIdleHandler handler) { lock (idleHandlers) idleHandlers.Add(handler); }
+        public void RemoveIdleHandler(IIdleHandler handler) { lock (idleHandlers) idleHandlers.Remove(handler); }
+        internal bool HasIdleHandlers { get { lock (idleHandlers) return idleHandlers.Count > 0; } }
+        internal void RunIdleHandlers()
+        {
+            IIdleHandler[] handlers;
+            lock (idleHandlers) handlers = idleHandlers.ToArray();
+            foreach (var h in handlers)
+                if (!h.QueueIdle()) RemoveIdleHandler(h);
+        }
+        public interface IIdleHandler : Android.Runtime.IJavaObject { bool QueueIdle(); }
     }
 
     public class Message : Java.Lang.Object

@@ -27,7 +27,7 @@ namespace Android.Views
     public enum SoftInput { StateUnspecified = 0, StateHidden = 2, StateAlwaysHidden = 3, StateVisible = 4, AdjustResize = 16, AdjustPan = 32, AdjustNothing = 48 }
 
     [Flags]
-    public enum WindowManagerFlags { Fullscreen = 1024, KeepScreenOn = 128, DimBehind = 2, NotFocusable = 8, TranslucentStatus = 67108864, DrawsSystemBarBackgrounds = unchecked((int)0x80000000), Secure = 8192 }
+    public enum WindowManagerFlags { Fullscreen = 1024, KeepScreenOn = 128, DimBehind = 2, NotFocusable = 8, NotTouchable = 16, LayoutInScreen = 256, TranslucentStatus = 67108864, DrawsSystemBarBackgrounds = unchecked((int)0x80000000), Secure = 8192 }
 
     public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3, Outside = 4, PointerDown = 5, PointerUp = 6, Mask = 255 }
 
@@ -146,6 +146,7 @@ namespace Android.Views
         }
 
         public virtual bool OnTouchEvent(MotionEvent e) => false;
+        public virtual bool DispatchTouchEvent(MotionEvent e) => DispatchTouch(e);
 
         public virtual bool RequestFocus()
         {
@@ -240,6 +241,7 @@ namespace Android.Views
         public int IndexOfChild(View child) => children.IndexOf(child);
         IViewParent IViewParent.Parent => Parent;
         public void RequestDisallowInterceptTouchEvent(bool disallowIntercept) { }
+        public virtual bool OnInterceptTouchEvent(MotionEvent ev) => false;
 
         public virtual void AddView(View child) => AddView(child, -1);
         public virtual void AddView(View child, int index)

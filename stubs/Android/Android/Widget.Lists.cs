@@ -146,6 +146,19 @@ namespace Android.Widget
         public Android.Graphics.Color CacheColorHint { get; set; }
         public ChoiceMode ChoiceMode { get; set; }
         public int VisibleItemCount => ChildCount;
+        public const int InvalidPosition = -1;
+
+        /// <summary>The adapter position of the row under a point: rows stack from the top, each as tall as it measures.</summary>
+        public int PointToPosition(int x, int y)
+        {
+            int top = 0;
+            for (int i = 0; i < ChildCount; i++)
+            {
+                top += GetChildAt(i).Height;
+                if (y < top) return FirstVisiblePosition + i;
+            }
+            return InvalidPosition;
+        }
         public void SetSelector(int resId) { }
         public void SetSelector(Android.Graphics.Drawables.Drawable selector) { }
 
@@ -166,6 +179,13 @@ namespace Android.Widget
         {
             FirstVisiblePosition = Math.Max(0, position);
             RequestRowLayout();
+        }
+
+        /// <summary>Scrolls by a distance in pixels: the first visible row moves on by as many rows (of the first row's measured height) as it covers.</summary>
+        public void SmoothScrollBy(int distance, int duration)
+        {
+            int rowHeight = ChildCount > 0 ? GetChildAt(0).Height : 0;
+            if (rowHeight > 0) SetSelection(FirstVisiblePosition + distance / rowHeight);
         }
 
         /// <summary>Lays out the rows now (the device calls this before it reads the screen).</summary>
@@ -253,6 +273,7 @@ namespace Android.Widget
         }
         public Android.Graphics.Drawables.Drawable Divider { get; set; }
         public int DividerHeight { get; set; }
+        public int HeaderViewsCount => headers.Count;
         public void AddHeaderView(View v) { headers.Add(v); Adapter = inner; }
         public void AddHeaderView(View v, Java.Lang.Object data, bool isSelectable) => AddHeaderView(v);
         public void AddFooterView(View v) { footers.Add(v); Adapter = inner; }

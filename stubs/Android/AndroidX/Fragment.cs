@@ -362,6 +362,7 @@ namespace AndroidX.Fragment.App
         internal bool AddToBackStackCalled;
         internal string BackStackName;
         internal FragmentTransaction(FragmentManager manager) { this.manager = manager; }
+        public bool IsEmpty => Ops.Count == 0;
 
         private FragmentTransaction Op(FragmentManager.OpKind kind, Fragment f, int container = 0, string tag = null)
         {
