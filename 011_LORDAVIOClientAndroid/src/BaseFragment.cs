@@ -46,6 +46,18 @@ namespace LORDAVIO.Client.Android
         protected RelativeLayout BackContentParent;
         protected RadioButton lockBtn;
 
+        /// <summary>
+        /// The loading indicator's text, where the page's layout gives one (indicator_txt inside indicator).
+        /// </summary>
+        protected TextView indicatorText;
+
+        // The document a list row's action works on (the document list's swipe actions), and its detail presenter.
+        protected const string CANNOT_REPLY = "You can not reply to this document.";
+        protected CxDocument document;
+        protected Contract.DocumentContract.Presenter docPresenter;
+        protected bool IsAutoSaveDocument;
+        protected IList<PrjDocSettingDocStatus> statusList;
+
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
@@ -97,6 +109,8 @@ namespace LORDAVIO.Client.Android
         public override void OnActivityCreated(Bundle savedInstanceState)
         {
             base.OnActivityCreated(savedInstanceState);
+            Indicator ??= View?.FindViewById(Resource.Id.indicator);
+            indicatorText ??= Indicator?.FindViewById<TextView>(Resource.Id.indicator_txt);
             if (Indicator == null && View is ViewGroup root)
             {
                 Indicator = new LoadView(Activity) { Visibility = ViewStates.Gone };
@@ -165,6 +179,31 @@ namespace LORDAVIO.Client.Android
                 if (Indicator != null)
                     Indicator.Visibility = ViewStates.Visible;
             });
+        }
+
+        /// <summary>
+        /// A one-button message over the page.
+        /// </summary>
+        protected void PopUpMSG(string title, string message)
+        {
+            Common.ShowMessage(Activity, title, message);
+        }
+
+        // Staging (issue 12): a list row's attachment sheet and status-action sheet run through the detail presenter
+        // (docPresenter, DocumentContract.Presenter), which joins with the document detail; until then they do nothing.
+        protected void TakeAttachment()
+        {
+        }
+
+        protected void ShowStatusAction()
+        {
+        }
+
+        /// <summary>
+        /// Saves the row's document once an attachment or status action has changed it; the document list saves it.
+        /// </summary>
+        protected virtual void SaveDocumentAndAttachment()
+        {
         }
 
         protected virtual void StopLoading()

@@ -13,8 +13,8 @@ using Java.Lang;
 using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Core;
 using Android.Graphics.Drawables;
-using Android.App.Roles;
 using LORDAVIO.Client.Connector.CXApi;
+using ContactContract = LORDAVIO.Client.Android.Contract.ContactContract;
 
 namespace LORDAVIO.Client.Android
 {

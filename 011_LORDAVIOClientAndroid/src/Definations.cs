@@ -82,17 +82,21 @@ namespace LORDAVIO.Client.Android
     public enum DocumentTabType
     {
         Status = 0, Due = 1, Created = 2,
+        All = 3,
     }
 
     public enum SelectedSegment
     {
-        Name = 0, Company = 1, Group = 2, List = 3
+        Name = 0, Company = 1, Group = 2, List = 3,
+        Member = Name, Consultant = Company
     }
 
     public enum ViewType
     {
         Header,Normal,
-        HEADER = Header
+        HEADER = Header,
+        Section = Header, Row = Normal,
+        HeaderView = Header, ItemView = Normal
     }
 
     /// <summary>

@@ -9,8 +9,6 @@ using Android.Widget;
 using Android.Graphics.Drawables;
 using Android.Content.Res;
 using LORDAVIO.Client.Connector;
-using AndroidX.AppCompat.Widget;
-using LORDAVIO.Client.Android.UIHelper.CXApiManager;
 using LORDAVIO.Client.QueueManager.RunTime;
 
 namespace LORDAVIO.Client.Android

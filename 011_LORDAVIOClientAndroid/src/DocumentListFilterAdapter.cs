@@ -93,7 +93,7 @@ namespace LORDAVIO.Client.Android
 					case FilterType.FormType:
 						itemCell.ModuleItem_Title.Text = "Form Type";
 						break;
-					case FilterType.Status:
+					case FilterType.Multivalue:
 						itemCell.ModuleItem_Title.Text = "Status";
 						break;
 					case FilterType.Reference:
@@ -106,7 +106,7 @@ namespace LORDAVIO.Client.Android
 						else
 							itemCell.ModuleItem_Title.Text = "Info";
 						break;
-					case FilterType.UserField:
+					case FilterType.UserFieldDropDown:
 					case FilterType.AdvancedSearchUserField:
 						// A user field with a value returns its own layout early, so the value and
 						// checkmark code below never runs for it.
@@ -144,11 +144,11 @@ namespace LORDAVIO.Client.Android
                     // with an arrow.
                     if (string.IsNullOrEmpty(items.DocumentField.DisplayText))
                     {
-						// Only FilterType.UserField is checked here; AdvancedSearchUserField with
+						// Only FilterType.UserFieldDropDown is checked here; AdvancedSearchUserField with
 						// an empty value falls to "No Selection".
 						if (items.FilterType == FilterType.Reference ||
 						   items.FilterType == FilterType.Keyword ||
-						   (items.FilterType == FilterType.UserField &&
+						   (items.FilterType == FilterType.UserFieldDropDown &&
 						   (items.DocumentField.PrjDocSettingUserField.UserField.Type == UserFieldType.Text ||
 							items.DocumentField.PrjDocSettingUserField.UserField.Type == UserFieldType.Number)))
 						{
@@ -216,13 +216,13 @@ namespace LORDAVIO.Client.Android
             FilterType filterType = filterValues[section].Key;
             switch (filterType)
             {
-                case FilterType.Status:
+                case FilterType.Multivalue:
                     return string.Empty;
                 case FilterType.Reference:
                     return REFERENCE;
                 case FilterType.Action:
                     return COLLABORATORS;
-                case FilterType.UserField:
+                case FilterType.UserFieldDropDown:
                     return USERFIELDS;
                 case FilterType.FormType:
                     return FORM_TYPE;

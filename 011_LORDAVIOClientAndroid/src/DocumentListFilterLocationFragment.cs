@@ -16,7 +16,6 @@ using Java.Lang;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static Android.App.ActionBar;
 
 namespace LORDAVIO.Client.Android
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.App;
+using DialogFragment = AndroidX.Fragment.App.DialogFragment;
 using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Views;
@@ -48,15 +49,15 @@ namespace LORDAVIO.Client.Android
             SetStyle(DialogFragment.StyleNormal, 16973837);
             this.Cancelable = true;
 
-            // SelectedValueList is built from the DropDown filter's comma-separated codes. Codes
-            // not found in FieldOptions are dropped. If there are several DropDown filters, the
-            // last one wins.
+            // SelectedValueList is built from the status filter's comma-separated codes (none before
+            // a first pick). Codes not found in FieldOptions are dropped. If there are several status
+            // filters, the last one wins.
             foreach (FilterValue x in FilterHelper.Current.Filters)
             {
-                if (x.FilterType == Client.Connector.FilterType.DropDown)
+                if (x.FilterType == Client.Connector.FilterType.Multivalue)
                 {
                     this.OptionList = x.DocumentField.FieldOptions;
-                    var selected = x.DocumentField.Value.Split(',').ToList();
+                    var selected = (x.DocumentField.Value ?? string.Empty).Split(',').ToList();
                     SelectedValueList = this.OptionList.Where(x => selected.Contains(x.Code)).ToList();
                 }
             }
@@ -178,7 +179,7 @@ namespace LORDAVIO.Client.Android
             // to the full OptionList and drops highlighting. The title bar then slides back down.
             _popupWindow.DismissEvent += (s, o) =>
             {
-                this.commonTitleBar.Parent.StartAnimation(this._downAnimation);
+                ((View)this.commonTitleBar.Parent).StartAnimation(this._downAnimation);
                 this.ForSearchString = string.Empty;
                 searchResultListView.Adapter = null;
                 searchResultListView = null;
@@ -186,7 +187,7 @@ namespace LORDAVIO.Client.Android
                 FilterOptionList = null;
                 this.mAdapter.NotifyDataSetChanged();
                 var activity = this.Activity as BaseActivity;
-                activity.ManageFooterView(true);
+                activity.ManageFooterView(true, true, false);
 
             };
 
@@ -204,7 +205,7 @@ namespace LORDAVIO.Client.Android
             // slide-up, and the search popup opens when that animation ends.
             if (e.Position == 0 && !bool_for_serach)
             {
-                this.commonTitleBar.Parent.StartAnimation(this._upAnimation);
+                ((View)this.commonTitleBar.Parent).StartAnimation(this._upAnimation);
                 return;
             }
             // While searching, the popup list has no header, so its positions map straight onto

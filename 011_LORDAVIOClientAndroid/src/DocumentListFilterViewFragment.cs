@@ -14,14 +14,9 @@ using LORDAVIO.Client.Core.Document.UserfieldValueSavers;
 using LORDAVIO.Client.Connector.ClientObjects;
 using LORDAVIO.Client.Android.Contract;
 using LORDAVIO.Client.Android.Contract.SearchContract;
-using LORDAVIO.Client.Android.Local.Adapters;
 using LORDAVIO.Client.Core;
 using LORDAVIO.Client.Core.DocumentConfig;
-using LORDAVIO.Client.Android.Controllers;
-using LORDAVIO.Client.Core.Logger;
 using LORDAVIO.Client.Android.UIHelper.UIManagers;
-using LORDAVIO.Client.Core.DocumentConfig.UserFieldModels;
-using LORDAVIO.Client.Android.Fragments.UserField;
 using LORDAVIO.IOS.Common;
 using LORDAVIO.Client.Android.Views;
 using ZXing;
@@ -137,7 +132,7 @@ namespace LORDAVIO.Client.Android
             {
                 FavouriteCriterion favouriteCriterion = BizFavourite.Criterions.FirstOrDefault(x => x.FilterType == FilterType.MyForm);
 
-                FilterValue filterValue = FilterHelper.Current.Filters.FirstOrDefault(x => x.FilterType == FilterType.Status);
+                FilterValue filterValue = FilterHelper.Current.Filters.FirstOrDefault(x => x.FilterType == FilterType.Multivalue);
 
                 if (filterValue != null)
                 {
@@ -268,7 +263,7 @@ namespace LORDAVIO.Client.Android
         {
             base.OnActivityCreated(savedInstanceState);
             InitView();
-            presenter.InitData(BizFavourite);
+            presenter.InitData(BizFavourite, null);
             Task.Run(() =>
             {
                 // Runs off the UI thread. No views may be touched until RunOnUiThread.
@@ -450,7 +445,7 @@ namespace LORDAVIO.Client.Android
                         GoToPrjDocSettingView();
                         break;
 
-                    case FilterType.Status:
+                    case FilterType.Multivalue:
                         GoToStatuView();
                         break;
 
@@ -725,7 +720,7 @@ namespace LORDAVIO.Client.Android
             {
                 presenter.ClearBizFavouriteCriterions(filterValueGroup.ToList());
             }
-            var filterValue = FilterHelper.Current.Filters.FirstOrDefault(x => x.FilterType == FilterType.Status);
+            var filterValue = FilterHelper.Current.Filters.FirstOrDefault(x => x.FilterType == FilterType.Multivalue);
             filterValue.DocumentField.FieldOptions = filterValue.DocumentField.FieldOptions.Where(x => x.Id == -1 || x.Id == -2).ToList();
             EditItemList.Clear();
             IsEdited = false;
@@ -877,7 +872,7 @@ namespace LORDAVIO.Client.Android
                     var text = string.Join(",", item.Select(x => x.GetCasDisplayText().GetDecodeHTMLString()).ToArray());
                     listText.Add(text);
                 }
-                var lastText = string.Join(Environment.NewLine, listText.ToArray());
+                var lastText = string.Join(System.Environment.NewLine, listText.ToArray());
                 SelectedValue.DocumentField.DisplayText = lastText;
 
 

@@ -34,6 +34,8 @@ using CXIOS = LORDAVIO.IOS.Common;
 using LORDAVIO.Mobile.Common.ViewModel;
 using LORDAVIO.Mobile.Common.Helper;
 using LORDAVIO.Client.Android.Activitys;
+using DocumentListContract = LORDAVIO.Client.Android.Contract.DocumentListContract;
+using DocumentContract = LORDAVIO.Client.Android.Contract.DocumentContract;
 
 namespace LORDAVIO.Client.Android
 {
@@ -1817,7 +1819,7 @@ namespace LORDAVIO.Client.Android
 
                     parent.AddView(this.bottomToolsView, bottomToolsViewParams);
 
-                    var listAdapter = new PlanListAdapter(plansListView, this.Activity, new List<RevisionPlanModel>());
+                    var listAdapter = new PlanListAdapter(plansListView, this.Activity, new List<RevisionPlanModel>(), 0);
                     listAdapter.OnTreeNodeClick += this.HandleTreeNodeClick;
                     this.plansListView.Adapter = listAdapter;
                     this.planListAdapter = listAdapter;

@@ -259,6 +259,7 @@ namespace LORDAVIO.Client.Android
             switch (data.Type)
             {
                 case FavouriteType.Favorite:
+                case FavouriteType.Create:
                     {
                         Fav_ItemIcon.Visibility = ViewStates.Visible;
                         Fav_ItemIcon.SetImageResource(Resource.Drawable.FavouriteIconImage);
@@ -272,6 +273,8 @@ namespace LORDAVIO.Client.Android
                 case FavouriteType.SavedSearch:
                 case FavouriteType.Workflow:
                 case FavouriteType.DocSetting:
+                case FavouriteType.UnfilteredList:
+                case FavouriteType.FilteredList:
                     {
                         Fav_ItemIcon.Visibility = ViewStates.Gone;
                         Fav_ItemSyncButton.Visibility = ViewStates.Visible;

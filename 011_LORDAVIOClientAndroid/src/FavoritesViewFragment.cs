@@ -247,6 +247,7 @@ namespace LORDAVIO.Client.Android
                 // Create-type favourites need the document type's statuses and then the type
                 // itself before the new document screen opens; this starts that chain.
                 case FavouriteType.Favorite:
+                case FavouriteType.Create:
                     {
                         this._selectedFavourite = _selectFavourite;
                         this.LoadDocumenStatus();
@@ -255,6 +256,8 @@ namespace LORDAVIO.Client.Android
                 case FavouriteType.SavedSearch:
                 case FavouriteType.DocSetting:
                 case FavouriteType.Workflow:
+                case FavouriteType.UnfilteredList:
+                case FavouriteType.FilteredList:
                     {
                         this._selectedFavourite = _selectFavourite;
                         this.GoToDocumnetListView();
@@ -369,6 +372,7 @@ namespace LORDAVIO.Client.Android
             switch (this._selectedFavourite.Type)
             {
                 case FavouriteType.Favorite:
+                case FavouriteType.Create:
                     {
 
                         UIHandler.Post(
@@ -431,10 +435,10 @@ namespace LORDAVIO.Client.Android
                     this._filteredFavoriteList = _favoriteList.ToList<Favourite>();
                     break;
                 case FavoriteListType.Create:
-                    this._filteredFavoriteList = _favoriteList.Where(x => x.Type == FavouriteType.Favorite).ToList<Favourite>();
+                    this._filteredFavoriteList = _favoriteList.Where(x => x.Type == FavouriteType.Favorite || x.Type == FavouriteType.Create).ToList<Favourite>();
                     break;
                 case FavoriteListType.List:
-                    this._filteredFavoriteList = _favoriteList.Where(x => x.Type == FavouriteType.SavedSearch || x.Type == FavouriteType.DocSetting || x.Type == FavouriteType.Workflow).ToList<Favourite>();
+                    this._filteredFavoriteList = _favoriteList.Where(x => x.Type == FavouriteType.SavedSearch || x.Type == FavouriteType.DocSetting || x.Type == FavouriteType.Workflow || x.Type == FavouriteType.UnfilteredList || x.Type == FavouriteType.FilteredList).ToList<Favourite>();
                     break;
             }
         }

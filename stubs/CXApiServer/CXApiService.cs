@@ -578,7 +578,7 @@ namespace LORDAVIO.Stubs.CXApiServer
             lock (_store)
             {
                 var c = Who(requestItem);
-                var open = c.Data.Notifications.Where(n => n.PrjUserId == c.User.Id && n.DoneDate == DateTime.MinValue).Select(n => n.DocumentId).ToList();
+                var open = c.Data.Notifications.Where(n => n.PrjUserId == c.User.Id && !n.DoneDate.HasValue).Select(n => n.DocumentId).ToList();
                 var docs = c.Data.Documents.Where(x => open.Contains(x.Id) && (doctypeIds == null || !doctypeIds.Any() || doctypeIds.Contains(x.PrjDocSettingId)));
                 return Ids(requestItem, docs, x => x.Id, x => x.Timestamp, x => MaySeeDocument(c, x));
             }
@@ -693,13 +693,14 @@ namespace LORDAVIO.Stubs.CXApiServer
             lock (_store)
             {
                 var c = Who(requestItem);
-                foreach (var n in c.Data.Notifications.Where(x => x.PrjUserId == c.User.Id && tickOffNotificationIds != null && tickOffNotificationIds.Contains(x.Id)))
+                // The client sends the documents of the notifications it has ticked off (its notifications are keyed by document).
+                foreach (var n in c.Data.Notifications.Where(x => x.PrjUserId == c.User.Id && tickOffNotificationIds != null && tickOffNotificationIds.Contains(x.DocumentId)))
                 {
                     n.DoneDate = DateTime.Now;
                     n.Timestamp = _store.NextTimestamp();
                 }
                 var result = c.Data.Notifications.Where(x => x.PrjUserId == c.User.Id && x.Timestamp > requestItem.LastSyncTimestamp
-                    && (todoItemType == ToDoItemType.Both || (todoItemType == ToDoItemType.Done) == (x.DoneDate != DateTime.MinValue))).OrderBy(x => x.Timestamp);
+                    && (todoItemType == ToDoItemType.Both || (todoItemType == ToDoItemType.Done) == x.DoneDate.HasValue)).OrderBy(x => x.Timestamp);
                 return (requestItem.ResultLimit > 0 ? result.Take(requestItem.ResultLimit) : result).ToList();
             }
         }
@@ -709,7 +710,7 @@ namespace LORDAVIO.Stubs.CXApiServer
             lock (_store)
             {
                 var c = Who(requestItem);
-                foreach (var n in c.Data.Notifications.Where(x => x.PrjUserId == c.User.Id && documentIds.Contains(x.DocumentId) && x.DoneDate == DateTime.MinValue))
+                foreach (var n in c.Data.Notifications.Where(x => x.PrjUserId == c.User.Id && documentIds.Contains(x.DocumentId) && !x.DoneDate.HasValue))
                 {
                     n.DoneDate = DateTime.Now;
                     n.Timestamp = _store.NextTimestamp();

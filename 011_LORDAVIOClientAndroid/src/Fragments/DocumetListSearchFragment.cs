@@ -1,10 +1,13 @@
 using LORDAVIO.Client.Android.Contract;
+using Android.Content;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
 using LORDAVIO.Client.Android.Contract.DocumentListContract;
 using LORDAVIO.Client.Android.Views;
 using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Connector.ClientObjects;
 using LORDAVIO.Client.Connector.CXApi;
-using LORDAVIO.Client.Core.Ioc;
 using LORDAVIO.Client.Core.Document;
 using LORDAVIO.Client.Core;
 using LORDAVIO.Client.QueueManager;

@@ -2,7 +2,6 @@ using Android.Content;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Size = Android.Util.Size;
 
 namespace LORDAVIO.Client.Android.Views
 {

@@ -499,6 +499,20 @@ namespace Android.Device
             Settle();
         }
 
+        /// <summary>A finger pulls a view down by half the screen from its top and lets go (a list's pull to refresh).</summary>
+        public void Pull(string idName)
+        {
+            Run(() =>
+            {
+                var v = Find(idName);
+                float y = 1 + Metrics.HeightPixels / 2;
+                v.DispatchTouch(new MotionEvent(MotionEventActions.Down, 1, 1));
+                v.DispatchTouch(new MotionEvent(MotionEventActions.Move, 1, y));
+                v.DispatchTouch(new MotionEvent(MotionEventActions.Up, 1, y));
+            });
+            Settle();
+        }
+
         /// <summary>The back key: it closes a popup, else a dialog, else goes to the activity.</summary>
         public void Back()
         {
@@ -520,7 +534,7 @@ namespace Android.Device
 
         /// <summary>
         /// Runs the commands read from <paramref name="input"/> (one a line) and writes their answers:
-        /// print | tap ID [n] | type ID TEXT | ime ID done|next|search|go|send | pick ID ROW | back | wait MS | net on|off|wifi|mobile | scan TEXT | quit
+        /// print | tap ID [n] | type ID TEXT | ime ID done|next|search|go|send | pick ID ROW | pull ID | back | wait MS | net on|off|wifi|mobile | scan TEXT | quit
         /// (ID is a view's id name as "print" shows it, or the type name of a view that has no id.)
         /// </summary>
         public void Run(TextReader input, TextWriter output)
@@ -540,11 +554,12 @@ namespace Android.Device
                         case "ime": Ime(parts[1], parts[2]); break;
                         case "pick": Pick(parts[1], int.Parse(parts[2])); break;
                         case "back": Back(); break;
+                        case "pull": Pull(parts[1]); break;
                         case "wait": Wait(int.Parse(parts[1])); break;
                         case "net": SetNetwork(parts[1] != "off", parts[1] != "mobile"); break;
                         case "scan": QueueScan(line.Trim().Substring(5)); break;
                         case "quit": return;
-                        default: output.WriteLine("commands: print | tap ID [n] | type ID TEXT | ime ID ACTION | pick ID ROW | back | wait MS | net on|off|wifi|mobile | scan TEXT | quit"); break;
+                        default: output.WriteLine("commands: print | tap ID [n] | type ID TEXT | ime ID ACTION | pick ID ROW | pull ID | back | wait MS | net on|off|wifi|mobile | scan TEXT | quit"); break;
                     }
                 }
                 catch (Exception e) when (e is CommandException || e is IndexOutOfRangeException || e is FormatException || e is ArgumentException)

@@ -180,6 +180,9 @@ namespace Microsoft.Maui.Platform
                 case Image _:
                     view = new AImageView(Context);
                     break;
+                case View swipeable when swipeable.GestureRecognizers.OfType<SwipeGestureRecognizer>().Any():
+                    view = new MauiSwipeView(Context, swipeable) { Orientation = Android.Widget.Orientation.Vertical };
+                    break;
                 default:
                     view = new ALinearLayout(Context) { Orientation = element is StackLayout { Orientation: StackOrientation.Horizontal } || element is HorizontalStackLayout ? Android.Widget.Orientation.Horizontal : Android.Widget.Orientation.Vertical };
                     break;
@@ -205,6 +208,27 @@ namespace Microsoft.Maui.Platform
                 });
             }
             return view;
+        }
+
+        /// <summary>The mirror of a MAUI view with swipe recognizers (a pull-to-refresh): a finger moved down over it (the device's `pull`) swipes down.</summary>
+        public class MauiSwipeView : ALinearLayout
+        {
+            private readonly View element;
+            private float downY;
+
+            public MauiSwipeView(Context context, View element) : base(context)
+            {
+                this.element = element;
+            }
+
+            public override bool OnTouchEvent(Android.Views.MotionEvent e)
+            {
+                if (e.Action == Android.Views.MotionEventActions.Down) downY = e.GetY();
+                if (e.Action != Android.Views.MotionEventActions.Up || e.GetY() <= downY) return false;
+                foreach (var swipe in element.GestureRecognizers.OfType<SwipeGestureRecognizer>().Where(x => x.Direction.HasFlag(SwipeDirection.Down)).ToList())
+                    swipe.SendSwiped(element, SwipeDirection.Down);
+                return true;
+            }
         }
 
         private static string LabelText(Label label) => label.Text ?? label.FormattedText?.ToString() ?? string.Empty;

@@ -9,10 +9,7 @@ using LORDAVIO.Client.Connector.ClientObjects;
 using LORDAVIO.Client.Core;
 using LORDAVIO.Client.Core.Document;
 using LORDAVIO.Client.Core.Document.UserfieldValueSavers;
-using LORDAVIO.Client.Core.ExceptionHandling;
 using LORDAVIO.IOS.Common;
-using Android.Util;
-using Android.OS;
 using LORDAVIO.Client.Android.UIHelper.DisplayObjects;
 using LORDAVIO.Client.Android.UIHelper.UIManagers;
 
@@ -31,7 +28,7 @@ namespace LORDAVIO.Client.Android.Contract.SearchContract
 
 		public override Favourite InitData(Favourite favourite, ModuleItem moduleItem)
 		{
-			this.favourite = favourite.ResetFavourite();
+			this.favourite = ComFilterManager.ResetFavourite(favourite);
 			return this.favourite;
 		}
 

@@ -4,7 +4,6 @@ using LORDAVIO.Client.Android.UIHelper.UIManagers;
 using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Connector.ClientObjects;
 using LORDAVIO.Client.Connector.CXApi;
-using LORDAVIO.Client.Connector.Utilities;
 using LORDAVIO.Client.Core;
 using LORDAVIO.Client.Core.Contact;
 using LORDAVIO.Client.Core.DocumentConfig;

@@ -1,6 +1,5 @@
 using Android.Graphics;
 using Android.Views;
-using AndroidX.RecyclerView.Widget;
 using Android.Widget;
 using LORDAVIO.Client.Android.UIHelper;
 

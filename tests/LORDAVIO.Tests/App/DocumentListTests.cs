@@ -1,0 +1,119 @@
+using System.Linq;
+using System.Threading.Tasks;
+using LORDAVIO.Client.Connector.CXApi;
+using LORDAVIO.Stubs.CXApiServer;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+
+namespace LORDAVIO.Tests.App
+{
+    /// <summary>The CXApi stand-in with its store at hand, so that a test can change the server's data.</summary>
+    public class StoreServerFixture : IAsyncLifetime
+    {
+        private WebApplication app;
+        public string Url { get; private set; }
+        public Store Store => app.Services.GetRequiredService<Store>();
+
+        public async Task InitializeAsync()
+        {
+            app = Program.Build(new[] { "--urls", "http://127.0.0.1:0" });
+            await app.StartAsync();
+            Url = app.Urls.First() + Program.ServicePath;
+        }
+
+        public Task DisposeAsync() => app.StopAsync();
+    }
+
+    /// <summary>
+    /// Jobs 6, 7, 15 and 24 on the Android stand-in device against the CXApi stand-in: modules down to a document list,
+    /// the list (search, refresh), the contact picker, and a change made offline.
+    /// </summary>
+    public class DocumentListTests : IClassFixture<StoreServerFixture>
+    {
+        private readonly StoreServerFixture server;
+
+        public DocumentListTests(StoreServerFixture server)
+        {
+            this.server = server;
+        }
+
+        /// <summary>Modules tab, the "Site forms" folder, then its Defect form: the document list is up.</summary>
+        private dynamic OpenDefectList(string name)
+        {
+            var device = SessionTests.StartInProject(server.Url, name);
+            device.Tap("moduleTabLayout");
+            SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Site forms\"");
+            device.Pick("module_list", 2);
+            SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Defect\"");
+            device.Pick("list_Project_List", 2);
+            return device;
+        }
+
+        [Fact]
+        public void AModuleOpensItsDocumentList()
+        {
+            var device = OpenDefectList("modules");
+
+            string screen = SessionTests.WaitFor(device, "Cracked tile in lobby");
+            Assert.Contains("#tv_header_title TextView \"Defect\"", screen);
+            Assert.Contains("Door frame out of square", screen);
+            Assert.DoesNotContain("Balustrade fixing detail", screen);
+        }
+
+        [Fact]
+        public void TheListShowsTheServersDocumentsARefreshBringsANewOneAndSearchingNarrowsIt()
+        {
+            var device = OpenDefectList("doclist");
+            SessionTests.WaitFor(device, "Cracked tile in lobby");
+
+            var data = server.Store.Projects[0];
+            lock (server.Store)
+            {
+                var doc = new CxDocument
+                {
+                    Id = server.Store.NextId(), PrjDocSettingId = 301, PrjDocSettingDocStatusId = 401, Reference = "DEF-0003",
+                    Title = "Loose handrail on stair 2", AuthorPrjUserCode = "LDV-AFIELD", IssuerPrjUserCode = "LDV-AFIELD",
+                    CreatedDate = DateTime.Now, IssuedDate = DateTime.Now, LastModifiedDate = DateTime.Now, DueDate = DateTime.Now.AddDays(7),
+                    Timestamp = server.Store.NextTimestamp()
+                };
+                data.Complete(doc);
+                data.Documents.Add(doc);
+            }
+            device.Pull("MauiSwipeView");
+            SessionTests.WaitFor(device, "Loose handrail on stair 2");
+
+            device.Type("layout__search_bar_edit", "Door");
+            device.Ime("layout__search_bar_edit", "search");
+            string screen = SessionTests.WaitFor(device, "Door frame out of square");
+            Assert.DoesNotContain("Cracked tile in lobby", screen);
+            Assert.DoesNotContain("Loose handrail on stair 2", screen);
+        }
+
+        [Fact]
+        public void ANotificationTickedOffOfflineReachesTheServerOnceTheNetworkReturns()
+        {
+            var device = SessionTests.StartInProject(server.Url, "offline");
+            device.Tap("BtnRight");
+            SessionTests.WaitFor(device, "#detailItemTitle TextView \"Door frame out of square\"");
+            var notification = server.Store.Projects[0].Notifications.Single(x => x.DocumentId == 502);
+
+            device.SetNetwork(false);
+            device.Tap("ProHead_rightText");
+            device.Pick("notificationList_listView", 2);
+            device.Tap("frm_foot_view2");
+            device.Wait(3000);
+            Assert.DoesNotContain("Door frame out of square", device.Screen());
+            Assert.False(notification.DoneDate.HasValue);
+
+            device.SetNetwork(true);
+            device.Wait(3000);
+            device.Pull("notificationList_listView");
+            for (int i = 0; i < 30 && !notification.DoneDate.HasValue; i++)
+            {
+                device.Wait(500);
+            }
+            Assert.True(notification.DoneDate.HasValue);
+        }
+    }
+}

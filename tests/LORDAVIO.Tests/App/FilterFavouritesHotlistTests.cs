@@ -1,0 +1,87 @@
+using LORDAVIO.Tests.Server;
+using Xunit;
+
+namespace LORDAVIO.Tests.App
+{
+    /// <summary>
+    /// Jobs 8, 16 and 17 on the Android stand-in device against the CXApi stand-in: the document list's filter, the favourites
+    /// tab and the notifications page of the Me tab.
+    /// </summary>
+    public class FilterFavouritesHotlistTests : IClassFixture<CXApiServerFixture>
+    {
+        private readonly string url;
+
+        public FilterFavouritesHotlistTests(CXApiServerFixture server)
+        {
+            url = server.Url;
+        }
+
+        [Fact]
+        public void AStatusFilterKeepsOnlyMatchingDocumentsAndSavedAppearsInFavourites()
+        {
+            var device = SessionTests.StartInProject(url, "filter");
+            device.Tap("moduleTabLayout");
+            SessionTests.WaitFor(device, "\"Site forms\"");
+            device.Pick("module_list", 2);
+            SessionTests.WaitFor(device, "\"Defect\"");
+            device.Pick("list_Project_List", 2);
+            SessionTests.WaitFor(device, "DEF-0002");
+
+            device.Tap("toobar_button_filter");
+            SessionTests.WaitFor(device, "#ModuleItem_Title TextView \"Status\"");
+            device.Pick("documentListFilterViewList", 4);
+            SessionTests.WaitFor(device, "\"For approval\"");
+            device.Pick("document_list_filter_status_list", 1);
+            device.Tap("header_right_tv");
+            device.Tap("searchButton");
+            string list = SessionTests.WaitFor(device, "1/2  Results");
+            Assert.DoesNotContain("DEF-0002", list);
+
+            device.Tap("toobar_button_favorite");
+            device.Tap("Button", 0); // Pin as Favorite
+            device.Type("EnterNameText", "Open defects");
+            device.Tap("saveBtn");
+            device.Tap("favouriteTabLayout");
+            device.Pull("favoriteLists");
+            SessionTests.WaitFor(device, "#fav_ItemTitle TextView \"Open defects\"");
+
+            // Opened from the favourites, it lists what the filter kept.
+            device.Pick("favoriteLists", 2);
+            Assert.DoesNotContain("DEF-0002", SessionTests.WaitFor(device, "DEF-0001"));
+        }
+
+        [Fact]
+        public void ANotificationTickedOffGoesAwayOnTheDeviceAndOnTheServer()
+        {
+            var device = SessionTests.StartInProject(url, "tickoff");
+            device.Tap("BtnRight");
+            SessionTests.WaitFor(device, "#detailItemTitle TextView \"Door frame out of square\"");
+
+            device.Tap("ProHead_rightText");
+            device.Pick("notificationList_listView", 2);
+            SessionTests.WaitFor(device, "Tick off(1)");
+            device.Tap("frm_foot_view2");
+            Assert.DoesNotContain("Door frame out of square", device.Screen());
+
+            // A fresh device downloads the user's notifications from the server: the ticked-off one is not among them.
+            var other = SessionTests.StartInProject(url, "tickoff-server");
+            other.Tap("BtnRight");
+            other.Wait(8000);
+            Assert.DoesNotContain("Door frame out of square", other.Screen());
+        }
+
+        [Fact]
+        public void RefreshedFavouritesListTheSavedSearchAndOneDeletedInEditModeLeaves()
+        {
+            var device = SessionTests.StartInProject(url, "favourites");
+            device.Tap("favouriteTabLayout");
+            device.Pull("favoriteLists");
+            SessionTests.WaitFor(device, "#fav_ItemTitle TextView \"My searches\"");
+
+            device.Tap("favorites_editionText");
+            device.Tap("fav_ItemDeleteIcon");
+            device.Tap("fav_ItemDeleteText");
+            Assert.DoesNotContain("My searches", device.Screen());
+        }
+    }
+}
