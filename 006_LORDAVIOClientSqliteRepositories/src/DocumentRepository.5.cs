@@ -50,9 +50,9 @@ namespace LORDAVIO.Client.Sqlite.Repositories
             cxDocumentSQLStringBuilder.AppendFormat(" or (T1.AuthorPrjUserCode='{0}'  )", safeUserCode);
             cxDocumentSQLStringBuilder.Append(" or (((T4.IsForApproval=1 and T5.Sequence=-2) ");
             cxDocumentSQLStringBuilder.Append(" or (T5.Sequence=-1  and T4.IsPending=0 and T4.isopen=1)) and T5.Code='A' and ");
-            // Every criterion value of the favourite is quoted and used as an addressee user code,
-            // whatever its filter type.
-            cxDocumentSQLStringBuilder.AppendFormat(" T5.PrjUserCode in ({0})))", string.Join(",", fav.Criterions.Select(x => QuoteSqlLiteral(x.Value))));
+            // Every criterion value of the favourite is an addressee user code that its caller has
+            // already quoted, whatever its filter type.
+            cxDocumentSQLStringBuilder.AppendFormat(" T5.PrjUserCode in ({0})))", string.Join(",", fav.Criterions.Select(x => x.Value)));
 
             // This query only collects distinct document IDs. The join with addressees can return
             // one row per addressee, so each document is reduced to a single ID before the full
@@ -178,15 +178,6 @@ namespace LORDAVIO.Client.Sqlite.Repositories
                     }
                 });
             return docList;
-        }
-
-        /// <summary>
-        /// A null value becomes an empty literal ''. Embedded quotes are doubled, so ab'c becomes
-        /// 'ab''c'.
-        /// </summary>
-        private static string QuoteSqlLiteral(string value)
-        {
-            return "'" + (value ?? string.Empty).Replace("'", "''") + "'";
         }
 
         public IList<CxDocument> GetDocListForDisplaying(IList<CxDocument> docList, IList<PrjDocSettingDocStatus> statusList)

@@ -152,11 +152,10 @@ namespace LORDAVIO.Client.Android.UIHelper.BindRepositories
                     // G1 and G2.
                     HotPrjUserCodeList = string.Join(",", fav.Criterions.Select(x => x.Value));
 
+                    // Drafts are flagged after this call, so only drafts the service already returned
+                    // can be marked. It reads the criteria that a second load would clear.
+                    documents = prjDocService.GetHotlistDoucments(fav, currentPrjUser.PrjUserCode, hotlistVaildIDs);
                 }
-
-                // Drafts are flagged after this call, so only drafts the service already returned
-                // can be marked.
-                documents = prjDocService.GetHotlistDoucments(fav, currentPrjUser.PrjUserCode, hotlistVaildIDs);
                 foreach (var doc in documents)
                 {
                     // Only the author's own drafts are flagged for the hotlist.
