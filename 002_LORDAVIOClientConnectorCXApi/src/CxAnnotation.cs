@@ -114,7 +114,7 @@ namespace LORDAVIO.Client.Connector.CXApi
             get { return ContainerSizeField; }
             set
             {
-                if (!ContainerSizeField.Equals(value))
+                if (!Equals(ContainerSizeField, value))
                 {
                     ContainerSizeField = value;
                     RaisePropertyChanged("ContainerSize");

@@ -14,5 +14,21 @@ public enum DrawType
     Pin,
     Pan,
     FreeHand,
-    QRCode
+    QRCode,
+    // The names 011's drawing viewer uses: other spellings of the members above, and the tools it adds.
+    RECT = Rectangle,
+    ELLIPSE = Ellipses,
+    Ellipse = Ellipses,
+    Circle = Ellipses,
+    TEXT = Text,
+    InputField = Text,
+    ARROW = Arrow,
+    Freehand = FreeHand,
+    Pencil = FreeHand,
+    QRCODE = QRCode,
+    MoveText,
+    Move = MoveText,
+    Cloud,
+    SNAP,
+    Scrabble
 }

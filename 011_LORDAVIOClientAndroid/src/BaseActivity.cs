@@ -348,7 +348,7 @@ namespace LORDAVIO.Client.Android
             OnBackPressed();
         }
 
-        protected void ShowDownLoadProgressBar(string showMessage, float progress = 0.0f)
+        protected internal void ShowDownLoadProgressBar(string showMessage, float progress = 0.0f)
         {
             RunOnUiThread(() =>
             {
@@ -419,7 +419,7 @@ namespace LORDAVIO.Client.Android
             });
         }
 
-        protected void UpdateDownloadProgressBar(float precent, bool isFinished)
+        protected internal void UpdateDownloadProgressBar(float precent, bool isFinished)
         {
             // Updates are dropped while the screen is hidden or finishing, or before the dialog
             // exists, so no view is touched at those times.

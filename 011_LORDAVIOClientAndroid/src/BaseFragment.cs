@@ -46,6 +46,11 @@ namespace LORDAVIO.Client.Android
         protected RelativeLayout BackContentParent;
         protected RadioButton lockBtn;
 
+        /// <summary>
+        /// The loading indicator's text, where the page's layout gives one (indicator_txt inside indicator).
+        /// </summary>
+        protected TextView indicatorText;
+
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
@@ -97,6 +102,8 @@ namespace LORDAVIO.Client.Android
         public override void OnActivityCreated(Bundle savedInstanceState)
         {
             base.OnActivityCreated(savedInstanceState);
+            Indicator ??= View?.FindViewById(Resource.Id.indicator);
+            indicatorText ??= Indicator?.FindViewById<TextView>(Resource.Id.indicator_txt);
             if (Indicator == null && View is ViewGroup root)
             {
                 Indicator = new LoadView(Activity) { Visibility = ViewStates.Gone };
@@ -165,6 +172,19 @@ namespace LORDAVIO.Client.Android
                 if (Indicator != null)
                     Indicator.Visibility = ViewStates.Visible;
             });
+        }
+
+        /// <summary>
+        /// The download progress dialog of the hosting screen (BaseActivity's), for a file this page fetches.
+        /// </summary>
+        protected void ShowDownLoadProgressBar(string showMessage, float progress = 0.0f)
+        {
+            (Activity as BaseActivity)?.ShowDownLoadProgressBar(showMessage, progress);
+        }
+
+        protected void UpdateDownloadProgressBar(float precent, bool isFinished)
+        {
+            (Activity as BaseActivity)?.UpdateDownloadProgressBar(precent, isFinished);
         }
 
         protected virtual void StopLoading()

@@ -92,7 +92,8 @@ namespace LORDAVIO.Client.Android
     public enum ViewType
     {
         Header,Normal,
-        HEADER = Header
+        HEADER = Header,
+        HeaderType = Header
     }
 
     /// <summary>

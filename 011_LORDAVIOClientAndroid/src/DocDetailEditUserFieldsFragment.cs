@@ -11,8 +11,6 @@ using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Android.UIHelper;
-using LORDAVIO.Client.Android.Controls;
-using UA = LORDAVIO.Client.Android.UIHelper.AppGlobal.Args;
 using Android.Text;
 
 namespace LORDAVIO.Client.Android

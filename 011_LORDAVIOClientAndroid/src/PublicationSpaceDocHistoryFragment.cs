@@ -12,7 +12,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using System.IO;
-using Android.Renderscripts;
 using AndroidX.Fragment.App;
 using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Android.UIHelper;
@@ -21,7 +20,6 @@ using Newtonsoft.Json;
 using LORDAVIO.Client.Android.UIHelper.BindRepositories;
 using LORDAVIO.Client.Connector.ClientObjects;
 using LORDAVIO.Client.Core;
-using LORDAVIO.Android.Common;
 
 namespace LORDAVIO.Client.Android
 {

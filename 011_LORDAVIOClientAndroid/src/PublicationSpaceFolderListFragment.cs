@@ -1002,12 +1002,12 @@ namespace LORDAVIO.Client.Android
 
             ThreadPool.QueueUserWorkItem(async => 
                     {
-                        SyncFactory.DownloadFolders(UiResponseAction: UiResponseAction,
-                                                    folderId: CurrentItem.Id,
-                                                    sourceType: SyncRequestSourceType.AppSettings,
+                        SyncFactory.DownloadFolders(UiResponseAction,
+                                                    currentFolderId: CurrentItem.Id,
+                                                    syncRequestSourceType: SyncRequestSourceType.AppSettings,
                                                     priority: 6,
-                                                    blvdViewModelType: typeof(PublicationSpaceFolderListPageReloader),
-                                                    comparable: new SyncRequestComparable());
+                                                    uiResponseType: typeof(PublicationSpaceFolderListPageReloader),
+                                                    syncRequestComparable: new SyncRequestComparable());
                     }
             );
         }
@@ -1023,14 +1023,14 @@ namespace LORDAVIO.Client.Android
                 return;
             ThreadPool.QueueUserWorkItem(async =>
                     {
-                        SyncFactory.DownloadRevisionsInBatch(UiResponseAction: UiResponseAction,
-                                                             parentId: CurrentItem.Id,
-                                                              skipCount: 0,
-                                                              takenCount: dispalyCount,
-                                                              sourceType: SyncRequestSourceType.Transient,
+                        SyncFactory.DownloadRevisionsInBatch(UiResponseAction,
+                                                             folderId: CurrentItem.Id,
+                                                              folderOffset: 0,
+                                                              revOffset: dispalyCount,
+                                                              syncRequestSourceType: SyncRequestSourceType.Transient,
                                                               priority: 12,
-                                                              blvdViewModelType: typeof(PublicationSpaceFolderListPageReloader),
-                                                              comparable: new SyncRequestComparable());
+                                                              uiResponseType: typeof(PublicationSpaceFolderListPageReloader),
+                                                              syncRequestComparable: new SyncRequestComparable());
                     }
             );
         }
@@ -1066,12 +1066,12 @@ namespace LORDAVIO.Client.Android
 
             ThreadPool.QueueUserWorkItem(async =>
                 {
-                    SyncFactory.DownloadFoldersWithCount(UiResponseAction: UiResponseAction,
-                                                          itemSync: itemSync.ToArray(),
-                                                          sourceType: SyncRequestSourceType.AppSettings,
+                    SyncFactory.DownloadFoldersWithCount(UiResponseAction,
+                                                          folderIds: itemSync.ToArray(),
+                                                          syncRequestSourceType: SyncRequestSourceType.AppSettings,
                                                           priority: 9,
-                                                          blvdViewModelType: typeof(PublicationSpaceFolderListPageReloader),
-                                                          comparable: new SyncRequestComparable());
+                                                          uiResponseType: typeof(PublicationSpaceFolderListPageReloader),
+                                                          syncRequestComparable: new SyncRequestComparable());
                 }
             );
         }
@@ -1086,13 +1086,13 @@ namespace LORDAVIO.Client.Android
             SyncManager.Current.Logger.PrintLog("Publication Space Save Search ");
             ThreadPool.QueueUserWorkItem(async =>
                 {
-                    SyncFactory.DownloadSearchRevisionByFilterResult(UiResponseAction: UiResponseAction,
-                                                           favouriteId: BussinessFavourite.Id,
-                                                           offset: ((Model as RegisterFolderListViewModel).Revisions == null ? 0 : Math.Min((Model as RegisterFolderListViewModel).Revisions.Count, dispalyCount - 25)),
-                                                           sourceType: SyncRequestSourceType.Transient,
+                    SyncFactory.DownloadSearchRevisionByFilterResult(UiResponseAction,
+                                                           favId: BussinessFavourite.Id,
+                                                           revOffset: ((Model as RegisterFolderListViewModel).Revisions == null ? 0 : Math.Min((Model as RegisterFolderListViewModel).Revisions.Count, dispalyCount - 25)),
+                                                           syncRequestSourceType: SyncRequestSourceType.Transient,
                                                            priority: 9,
-                                                           blvdViewModelType: typeof(PublicationSpaceFolderListPageReloader),
-                                                           comparable: new SyncRequestComparable());
+                                                           uiResponseType: typeof(PublicationSpaceFolderListPageReloader),
+                                                           syncRequestComparable: new SyncRequestComparable());
                 }
             );
         }
@@ -1108,13 +1108,13 @@ namespace LORDAVIO.Client.Android
             }
             ThreadPool.QueueUserWorkItem(async =>
                     {
-                        SyncFactory.DownloadSearchRevisionByFilterResult(UiResponseAction: UiResponseAction,
-                                                        favouriteId: BussinessFavourite.Id,
-                                                        offset: 0,
-                                                        sourceType: SyncRequestSourceType.Transient,
+                        SyncFactory.DownloadSearchRevisionByFilterResult(UiResponseAction,
+                                                        favId: BussinessFavourite.Id,
+                                                        revOffset: 0,
+                                                        syncRequestSourceType: SyncRequestSourceType.Transient,
                                                         priority: 9,
-                                                        blvdViewModelType: typeof(PublicationSpaceFolderListPageReloader),
-                                                        comparable: new SyncRequestComparable());
+                                                        uiResponseType: typeof(PublicationSpaceFolderListPageReloader),
+                                                        syncRequestComparable: new SyncRequestComparable());
                     }
             );
         }
@@ -1127,15 +1127,15 @@ namespace LORDAVIO.Client.Android
             }
             ThreadPool.QueueUserWorkItem(async =>
                     {
-                        SyncFactory.DownloadRevisionsBySearching(UiResponseAction: UiResponseAction,
-                                                           parentId: CurrentItem.Id,
-                                                           takenCount: 25,
+                        SyncFactory.DownloadRevisionsBySearching(UiResponseAction,
+                                                           folderId: CurrentItem.Id,
+                                                           batchNum: 25,
                                                            offset: ((Model as RegisterFolderListViewModel).SearchGroups == null || !(Model as RegisterFolderListViewModel).SearchGroups.Any() ? 0 : Math.Min((Model as RegisterFolderListViewModel).SearchGroups.FirstOrDefault().Items.Count, dispalySearchingCount - 25)),
-                                                           keyword: ForSearchString,
-                                                           sourceType: SyncRequestSourceType.Transient,
+                                                           searchString: ForSearchString,
+                                                           syncRequestSourceType: SyncRequestSourceType.Transient,
                                                            priority: 12,
-                                                           blvdViewModelType: typeof(PublicationSpaceFolderListPageReloader),
-                                                           comparable: new SyncRequestComparable());
+                                                           uiResponseType: typeof(PublicationSpaceFolderListPageReloader),
+                                                           syncRequestComparable: new SyncRequestComparable());
                     }
             );
         }
@@ -1154,14 +1154,14 @@ namespace LORDAVIO.Client.Android
                     var revCount = revisionIds != null ? revisionIds.Count() : 0;
                     SyncManager.Current.Logger.PrintLog($"Publication Space Download Rev file: folder count = {folderCount} ; rev count={revCount}");
 
-                    SyncFactory.SyncRevisionWithFileAndThumb(UiResponseAction: UiResponseAction,
-                                                                    folderIds: folderIds,
-                                                                    revisionIds: revisionIds,
-                                                                    sourceType: SyncRequestSourceType.AppSettings,
+                    SyncFactory.SyncRevisionWithFileAndThumb(UiResponseAction,
+                                                                    FolderIds: folderIds,
+                                                                    RevisionIds: revisionIds,
+                                                                    syncRequestSourceType: SyncRequestSourceType.AppSettings,
                                                                     priority: 6,
-                                                                    blvdViewModelType: typeof(PublicationSpaceFolderListPageReloader),
-                                                                    comparable: new SyncRequestListComparable(),
-                                                                    userId: CXApplication.Current.Session.PrjUser.Id);
+                                                                    uiResponseType: typeof(PublicationSpaceFolderListPageReloader),
+                                                                    syncRequestComparable: new SyncRequestListComparable(),
+                                                                    prjUserId: CXApplication.Current.Session.PrjUser.Id);
 
                     // Folders sent for download lose their update mark at once, before the
                     // download finishes.
@@ -1478,22 +1478,22 @@ namespace LORDAVIO.Client.Android
             ThreadPool.QueueUserWorkItem(async =>
                 {
                     //获取最新的版本
-                    SyncFactory.DownloadLatestAccessibleRevision(UiResponseAction: UiResponseAction,
-                                                           registerDocId: revision.RegisterDocId,
-                                                           sourceType: SyncRequestSourceType.AppSettings,
+                    SyncFactory.DownloadLatestAccessibleRevision(UiResponseAction,
+                                                           documentId: revision.RegisterDocId,
+                                                           syncRequestSourceType: SyncRequestSourceType.AppSettings,
                                                            priority: 4,
-                                                           blvdViewModelType: typeof(PublicationSpaceFolderListPageReloader),
-                                                           comparable: new SyncRequestComparable());
+                                                           uiresponseType: typeof(PublicationSpaceFolderListPageReloader),
+                                                           syncRequestComparable: new SyncRequestComparable());
                     //下载文件
-                    SyncFactory.DownloadRevisionFile(UiResponseAction: UiResponseAction,
+                    SyncFactory.DownloadRevisionFile(UiResponseAction,
                                                      revisionId: revision.Id,
-                                                     sourceType: SyncRequestSourceType.Transient,
+                                                     syncRequestSourceType: SyncRequestSourceType.Transient,
                                                      priority: 4,
-                                                     blvdViewModelType: typeof(PublicationSpaceFolderListPageReloader),
-                                                     comparable: new SyncRequestComparable());
+                                                     uiResponseType: typeof(PublicationSpaceFolderListPageReloader),
+                                                     syncRequestComparable: new SyncRequestComparable());
 
                     //获取马克线
-                    SyncFactory.DownloadComments(null, new[]{new ItemSync { Id = revision.RegisterDoc.DocumentId, Timestamp = (long)revision.RegisterDoc.Document.GetMaxCommentId() }}, priority: 4, sourceType: SyncRequestSourceType.AppSettings, comparable: new SyncRequestListComparable());
+                    SyncFactory.DownloadComments(null, new[]{new ItemSync { Id = revision.RegisterDoc.DocumentId, Timestamp = (long)revision.RegisterDoc.Document.GetMaxCommentId() }}, priority: 4, syncRequestSourceType: SyncRequestSourceType.AppSettings, syncRequestComparable: new SyncRequestListComparable());
                 }
             );
 

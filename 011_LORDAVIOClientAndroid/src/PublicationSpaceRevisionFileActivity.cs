@@ -13,7 +13,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using LORDAVIO.Client.Android.Activitys;
-using LORDAVIO.Client.Android.Adapters;
 using LORDAVIO.Client.Android.Contract;
 using LORDAVIO.Client.Android.Fragments;
 using LORDAVIO.Client.Android.Manager;
@@ -324,8 +323,8 @@ namespace LORDAVIO.Client.Android
             curDocument = currentRevision.RegisterDoc.Document;
             // The handler is removed before it is added, so the activity never subscribes twice to
             // the static event.
-            SyncHelpers.DocumentUploadSyncHelper.UploadDocumentHandler -= HandleUploadDocument;
-            SyncHelpers.DocumentUploadSyncHelper.UploadDocumentHandler += HandleUploadDocument;
+            DocumentUploadSyncHelper.UploadDocumentHandler -= HandleUploadDocument;
+            DocumentUploadSyncHelper.UploadDocumentHandler += HandleUploadDocument;
         }
 
         /// <summary>
@@ -1463,7 +1462,7 @@ namespace LORDAVIO.Client.Android
                         this.RefreshAnnotation(currentRevision.Annotations);
                 }, 300);
                 loadingView.Visibility = ViewStates.Gone;
-            }, "default");
+            }, new[] { "default" });
 
             LoadCurrentSelectedTool();
             currentDrawingImageView.CurrentPageNumber = RealPageNumber;
@@ -2819,7 +2818,7 @@ namespace LORDAVIO.Client.Android
                               if (!relatedDocIds.Contains(doc.Id))
                               {
                                   documentManager.SaveRelatedDocument(newRelatedDocument);
-                                  SyncFactory.SaveRelatedDocument(null, doc.Id, curDoc.Id.ToString(), (int)RelatedType.Form, SyncRequestSourceType.DocumentListPage, (int)SyncPriority.High, null, new SyncRequestComparable(), 0);
+                                  SyncFactory.SaveRelatedDocument(null, doc.Id, curDoc.Id.ToString(), (int)RelatedType.Form, SyncRequestSourceType.DocumentListPage, (int)CXSyncRequestPriority.High, null, new SyncRequestComparable(), 0);
                               }// to SaveDocument will not sync create relateddoc again
                               documentManager.SaveDocument(doc);
                           }

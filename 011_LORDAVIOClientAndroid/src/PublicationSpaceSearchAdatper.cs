@@ -5,14 +5,11 @@ using Android.Graphics.Drawables;
 using Android.Views;
 using Android.Views.Animations;
 using Android.Views.InputMethods;
-using AndroidX.RecyclerView.Widget;
-using LORDAVIO.Client.Android.Fragment;
 using LORDAVIO.Client.Android.UIHelper;
 using LORDAVIO.Client.Android.Views;
 using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.IOS.Common;
-using LORDAVIO.IOS.Common.Helpers;
 
 namespace LORDAVIO.Client.Android
 {

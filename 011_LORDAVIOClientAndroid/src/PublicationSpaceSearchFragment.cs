@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using LORDAVIO.Android.Common;
 using LORDAVIO.Client.Android.Contract;
 using LORDAVIO.Client.Android.UIHelper;
 using LORDAVIO.Client.Android.UIHelper.UIManagers;
@@ -12,7 +11,6 @@ using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Connector.ClientObjects;
 using LORDAVIO.Client.Core.Document.UserfieldValueSavers;
 using LORDAVIO.IOS.Common;
-using DataBinding;
 
 namespace LORDAVIO.Client.Android
 {

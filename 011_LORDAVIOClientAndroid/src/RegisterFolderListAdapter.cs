@@ -9,28 +9,18 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Com.Syncfusion.Pdfviewer;
 using AndroidX.Fragment.App;
-using AndroidX.AppCompat.App;
 using AndroidX.Core.Content;
 using Android.Content.Res;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Connector;
 using LORDAVIO.IOS.Common;
-using LORDAVIO.Client.Controller;
 using Java.Lang;
 using LORDAVIO.Client.Android;
-using LORDAVIO.Connector;
-using AndroidX.AppCompat.View.Menu;
-using Com.Syncfusion.Pdf.Interactive;
 using Android.Provider;
 using Android.Net;
-using AndroidX.RecyclerView.Widget;
 using Android.Util;
 using Java.Util;
-using AndroidX.Core.Util;
-using LORDAVIO.Android.Common;
-using AndroidX.Core.View;
 #endregion
 
 namespace LORDAVIO.Client.Android

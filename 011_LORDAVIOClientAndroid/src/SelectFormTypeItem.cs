@@ -1,7 +1,6 @@
 using Android.Content;
 using Android.Views;
 using Android.Widget;
-using AndroidX.RecyclerView.Widget;
 
 namespace LORDAVIO.Client.Android
 {

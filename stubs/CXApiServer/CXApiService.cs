@@ -59,7 +59,13 @@ namespace LORDAVIO.Stubs.CXApiServer
 
         private static bool MaySeeRevision(Caller c, Revision r)
         {
-            return MaySee(c.Access.FolderIds, r.RegisterDoc?.FolderId ?? 0);
+            return MaySee(c.Access.FolderIds, RegisterFolderId(r));
+        }
+
+        /// <summary>The register folder that holds a revision's document: the parent of the document's own folder.</summary>
+        private static int RegisterFolderId(Revision r)
+        {
+            return r.RegisterDoc?.Folder?.ParentId ?? r.RegisterDoc?.FolderId ?? 0;
         }
 
         /// <summary>
@@ -363,7 +369,7 @@ namespace LORDAVIO.Stubs.CXApiServer
                 var folders = GetFolders(requestItem, folderIds);
                 foreach (var folder in folders)
                 {
-                    folder.SubDocCount = c.Data.Revisions.Count(r => r.RegisterDoc?.FolderId == folder.Id);
+                    folder.SubDocCount = Latest(c.Data.Revisions).Count(r => RegisterFolderId(r) == folder.Id);
                 }
                 return folders;
             }
@@ -741,7 +747,7 @@ namespace LORDAVIO.Stubs.CXApiServer
             lock (_store)
             {
                 var c = Who(requestItem);
-                return Ids(requestItem, c.Data.Revisions.Where(x => x.RegisterDoc?.FolderId == folderId), x => x.Id, x => x.Timestamp, x => MaySeeRevision(c, x));
+                return Ids(requestItem, c.Data.Revisions.Where(x => RegisterFolderId(x) == folderId), x => x.Id, x => x.Timestamp, x => MaySeeRevision(c, x));
             }
         }
 
@@ -750,7 +756,7 @@ namespace LORDAVIO.Stubs.CXApiServer
             lock (_store)
             {
                 var c = Who(requestItem);
-                return Ids(requestItem, c.Data.Revisions.Where(x => x.RegisterDoc?.FolderId == folderId), x => x.Id, x => x.Timestamp, x => MaySeeRevision(c, x), true);
+                return Ids(requestItem, c.Data.Revisions.Where(x => RegisterFolderId(x) == folderId), x => x.Id, x => x.Timestamp, x => MaySeeRevision(c, x), true);
             }
         }
 
@@ -759,7 +765,7 @@ namespace LORDAVIO.Stubs.CXApiServer
             lock (_store)
             {
                 var c = Who(requestItem);
-                var revisions = Latest(c.Data.Revisions).Where(x => (folderIds == null || !folderIds.Any() || folderIds.Contains(x.RegisterDoc?.FolderId ?? 0))
+                var revisions = Latest(c.Data.Revisions).Where(x => (folderIds == null || !folderIds.Any() || folderIds.Contains(RegisterFolderId(x)))
                     && (revisionIds == null || !revisionIds.Any() || revisionIds.Contains(x.Id)));
                 return Ids(requestItem, revisions, x => x.Id, x => x.Timestamp, x => MaySeeRevision(c, x));
             }
@@ -770,7 +776,7 @@ namespace LORDAVIO.Stubs.CXApiServer
             lock (_store)
             {
                 var c = Who(requestItem);
-                return Ids(requestItem, Latest(c.Data.Revisions).Where(x => x.RegisterDoc?.FolderId == folderId), x => x.Id, x => x.Timestamp, x => MaySeeRevision(c, x));
+                return Ids(requestItem, Latest(c.Data.Revisions).Where(x => RegisterFolderId(x) == folderId), x => x.Id, x => x.Timestamp, x => MaySeeRevision(c, x));
             }
         }
 
@@ -803,13 +809,13 @@ namespace LORDAVIO.Stubs.CXApiServer
             }
         }
 
-        /// <summary>Revisions in the folder whose document reference, title or description holds the search text.</summary>
+        /// <summary>Latest revisions in the folder whose document reference, title or description holds the search text.</summary>
         public List<ItemSync> GetSearchRevisions(RequestItem requestItem, int folderId, string searchString)
         {
             lock (_store)
             {
                 var c = Who(requestItem);
-                var revisions = c.Data.Revisions.Where(x => (folderId == 0 || x.RegisterDoc?.FolderId == folderId) && RevisionHas(x, searchString ?? string.Empty));
+                var revisions = Latest(c.Data.Revisions).Where(x => (folderId == 0 || RegisterFolderId(x) == folderId) && RevisionHas(x, searchString ?? string.Empty));
                 return Ids(requestItem, revisions, x => x.Id, x => x.Timestamp, x => MaySeeRevision(c, x), true);
             }
         }
@@ -842,7 +848,18 @@ namespace LORDAVIO.Stubs.CXApiServer
                 {
                     return new FileResponse { Type = FileResponseType.FileNotExist };
                 }
-                return Chunk(_store.GetFile("revision/" + revision.FileInfo.Id), revision.FileInfo.Id, revision.FileInfo.Name + revision.FileInfo.Extension, CxFileType.Register, chunkId);
+                // Served under the name and in the folder that the client files a revision by: "REF [VALUE] D-MMM-YY.ext" in the
+                // register folder that holds the revision's document folder.
+                var name = string.Format("{0} [{1}] {2}.{3}", revision.RegisterDoc.Document.Reference, revision.Value,
+                    revision.RevisionTime.ToLocalTime().ToString("d-MMM-yy", System.Globalization.CultureInfo.InvariantCulture).ToUpper(), revision.FileInfo.Extension.TrimStart('.'));
+                var response = Chunk(_store.GetFile("revision/" + revision.FileInfo.Id), revision.FileInfo.Id, name, CxFileType.Register, chunkId);
+                var folder = revision.RegisterDoc.Folder;
+                if (response.FileInfo != null && folder?.FullPath != null)
+                {
+                    int cut = folder.Name == null ? -1 : folder.FullPath.LastIndexOf(folder.Name);
+                    response.FileInfo.FilePath = (cut < 0 ? folder.FullPath : folder.FullPath.Substring(0, cut)).TrimStart('/');
+                }
+                return response;
             }
         }
 

@@ -120,7 +120,7 @@ namespace LORDAVIO.Client.Android.Contract
                 view?.UpdateMarkupDisableState();
                 if (isMarkupViewState)
                 {
-                    view?.RefreshAnnotation(revision.Annotations, markHasNewDrawObject: false);
+                    view?.RefreshAnnotation(revision.Annotations, removeTemp: false);
                 }
             }
         }
@@ -644,7 +644,7 @@ namespace LORDAVIO.Client.Android.Contract
                 }
             });
 
-            view?.RefreshAnnotation(revision.Annotations, markHasNewDrawObject: true);
+            view?.RefreshAnnotation(revision.Annotations, removeTemp: true);
             view?.SetSaveAndUndoEnabled(false, false);
         }
 
@@ -795,7 +795,7 @@ namespace LORDAVIO.Client.Android.Contract
                     TextContent = x.DrawText
                 }).ToList();
                 documentManager.SaveAnnotation(annotations);
-                SyncFactory.UploadRevisionLayer(null, revision.Id, SyncRequestSourceType.User, requestComparable: new SyncRequestComparable(), userId: CXApplication.Current.Session.PrjUserId);
+                SyncFactory.UploadRevisionLayer(null, revision.Id, SyncRequestSourceType.User, syncRequestComparable: new SyncRequestComparable(), prjUserId: CXApplication.Current.Session.PrjUserId);
             });
         }
 

@@ -403,7 +403,7 @@ namespace LORDAVIO.Client.Android.Fragments
             {
                 if (SyncConnectionManager.NetworkConnected)
                 {
-                    SyncFactory.DownloadDefectSetting(null);
+                    SyncFactory.DownloadDefectSetting(null, 1);
                 }
             });
         }

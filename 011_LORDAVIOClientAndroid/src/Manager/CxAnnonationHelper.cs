@@ -3,6 +3,7 @@ using Java.Lang;
 using Lordavio.Client.Core.MarkUp;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Android.UIHelper;
+using Android.Graphics;
 using static Android.Graphics.BitmapFactory;
 
 namespace LORDAVIO.Client.Android.Manager;

@@ -1,7 +1,9 @@
+using Android.App;
+using Android.Content;
 using Android.Graphics.Drawables;
+using Android.Widget;
 using AndroidX.Core.Content;
 using AndroidX.Fragment.App;
-using Java.Nio;
 using Fragment = AndroidX.Fragment.App.Fragment;
 
 namespace LORDAVIO.Client.Android.Manager;

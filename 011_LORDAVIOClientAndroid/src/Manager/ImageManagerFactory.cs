@@ -1,5 +1,4 @@
 using AndroidX.Core.Content;
-using Java.Nio;
 
 namespace LORDAVIO.Client.Android.Manager;
 

@@ -18,8 +18,8 @@ using LORDAVIO.Client.Android.UIHelper;
 using Android.OS;
 using JavaOutOfMemoryError = Java.Lang.OutOfMemoryError;
 using JavaString = Java.Lang.String;
-using Char = Java.Lang.Character;
 using PointF = LORDAVIO.Client.Connector.CXApi.PointF;
+using Path = Android.Graphics.Path;
 
 namespace LORDAVIO.Client.Android.Views
 {

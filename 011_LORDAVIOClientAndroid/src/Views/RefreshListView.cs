@@ -27,6 +27,7 @@ namespace LORDAVIO.Client.Android.Views
 
 		public event EventHandler OnRefreshHandler;
 		public event EventHandler OnLoadMoreHandler;
+		public event EventHandler<OnScrollEventArg> OnScrollChangeHandler;
 
 		public bool HideDefaultFooterView { get; set; } = true;
 		public bool EnableAutoLoadMore { get; set; }
@@ -55,6 +56,7 @@ namespace LORDAVIO.Client.Android.Views
 			mHeaderView = new RefreshHeader(context);
 			mHeaderViewHeight = UIHelper.Utility.dip2px(context, 60);
 			AddHeaderView(mHeaderView);
+			Scroll += (s, e) => OnScrollChangeHandler?.Invoke(this, new OnScrollEventArg { FirstVisibleItem = e.FirstVisibleItem, VisibleItemCount = e.VisibleItemCount, TotalItemCoun = e.TotalItemCount });
 		}
 
 		public void SetPullRefreshEnable(bool enable)

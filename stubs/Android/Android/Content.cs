@@ -125,6 +125,7 @@ namespace Android.Content
         public Intent PutExtra(string name, float value) { Bag.Values[name] = value; return this; }
         public Intent PutExtra(string name, string[] value) { Bag.Values[name] = value; return this; }
         public Intent PutExtra(string name, Android.OS.Bundle value) { Bag.Values[name] = value; return this; }
+        public Intent PutExtra(string name, Android.Net.Uri value) { Bag.Values[name] = value; return this; }
         public Intent PutExtras(Android.OS.Bundle extras) { Bag.PutAll(extras); return this; }
 
         public bool HasExtra(string name) => Extras?.ContainsKey(name) == true;

@@ -29,7 +29,7 @@ namespace Android.Views
     [Flags]
     public enum WindowManagerFlags { Fullscreen = 1024, KeepScreenOn = 128, DimBehind = 2, NotFocusable = 8, NotTouchable = 16, LayoutInScreen = 256, TranslucentStatus = 67108864, DrawsSystemBarBackgrounds = unchecked((int)0x80000000), Secure = 8192 }
 
-    public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3, Outside = 4, PointerDown = 5, PointerUp = 6, Mask = 255 }
+    public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3, Outside = 4, PointerDown = 5, PointerUp = 6, Mask = 255, PointerIndexMask = 65280, PointerIndexShift = 8 }
 
     public class MotionEvent : Java.Lang.Object
     {
@@ -46,6 +46,7 @@ namespace Android.Views
         public float GetY(int pointerIndex) => Y;
         public int GetPointerId(int pointerIndex) => 0;
         public static MotionEvent Obtain(long downTime, long eventTime, MotionEventActions action, float x, float y, int metaState) => new MotionEvent(action, x, y);
+        public static MotionEvent Obtain(MotionEvent other) => new MotionEvent(other.Action, other.X, other.Y);
     }
 
     public interface IViewParent : Android.Runtime.IJavaObject
@@ -112,6 +113,8 @@ namespace Android.Views
         public bool IsFocused => Window?.FocusedView == this;
         public bool HasFocus => IsFocused;
         public Android.OS.Handler Handler => new Android.OS.Handler(Android.OS.Looper.MainLooper);
+        private ViewTreeObserver viewTreeObserver;
+        public ViewTreeObserver ViewTreeObserver => viewTreeObserver ??= new ViewTreeObserver();
 
         /// <summary>The window the view hangs in, when it is attached.</summary>
         internal Window Window { get { View v = this; while (v.Parent is View p) v = p; return (v as Window.DecorFrame)?.Owner; } }
@@ -376,7 +379,7 @@ namespace Android.Views
 
 namespace Android.Views.InputMethods
 {
-    public enum ImeAction { None = 1, Go = 2, Search = 3, Send = 4, Next = 5, Done = 6, Previous = 7 }
+    public enum ImeAction { None = 1, Go = 2, Search = 3, Send = 4, Next = 5, Done = 6, Previous = 7, ImeFlagNoFullscreen = 33554432 }
     public enum HideSoftInputFlags { None = 0, ImplicitOnly = 1, NotAlways = 2 }
     public enum ShowFlags { Implicit = 1, Forced = 2 }
 

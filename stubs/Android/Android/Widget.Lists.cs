@@ -273,6 +273,7 @@ namespace Android.Widget
         }
         public Android.Graphics.Drawables.Drawable Divider { get; set; }
         public int DividerHeight { get; set; }
+        public Android.Graphics.Drawables.Drawable OverscrollFooter { get; set; }
         public int HeaderViewsCount => headers.Count;
         public void AddHeaderView(View v) { headers.Add(v); Adapter = inner; }
         public void AddHeaderView(View v, Java.Lang.Object data, bool isSelectable) => AddHeaderView(v);

@@ -451,6 +451,20 @@ namespace Android.Device
             Settle();
         }
 
+        /// <summary>A finger drag over a view from one point to another (view pixels): down, ten moves along the way, up. The same point twice is a tap there.</summary>
+        public void Drag(string idName, float x1, float y1, float x2, float y2, int n = 0)
+        {
+            Run(() =>
+            {
+                var v = Find(idName, n);
+                if (!v.Enabled) throw new CommandException("#" + idName + " is disabled.");
+                v.DispatchTouch(new MotionEvent(MotionEventActions.Down, x1, y1));
+                for (int i = 1; i <= 10; i++) v.DispatchTouch(new MotionEvent(MotionEventActions.Move, x1 + (x2 - x1) * i / 10, y1 + (y2 - y1) * i / 10));
+                v.DispatchTouch(new MotionEvent(MotionEventActions.Up, x2, y2));
+            });
+            Settle();
+        }
+
         /// <summary>Types into a field: it takes the focus, then its text becomes <paramref name="text"/> (the text watchers run).</summary>
         public void Type(string idName, string text, int n = 0)
         {
@@ -520,7 +534,7 @@ namespace Android.Device
 
         /// <summary>
         /// Runs the commands read from <paramref name="input"/> (one a line) and writes their answers:
-        /// print | tap ID [n] | type ID TEXT | ime ID done|next|search|go|send | pick ID ROW | back | wait MS | net on|off|wifi|mobile | scan TEXT | quit
+        /// print | tap ID [n] | type ID TEXT | ime ID done|next|search|go|send | pick ID ROW | drag ID X1 Y1 X2 Y2 | back | wait MS | net on|off|wifi|mobile | scan TEXT | quit
         /// (ID is a view's id name as "print" shows it, or the type name of a view that has no id.)
         /// </summary>
         public void Run(TextReader input, TextWriter output)
@@ -539,12 +553,13 @@ namespace Android.Device
                         case "type": Type(parts[1], parts.Length > 2 ? parts[2] : string.Empty); break;
                         case "ime": Ime(parts[1], parts[2]); break;
                         case "pick": Pick(parts[1], int.Parse(parts[2])); break;
+                        case "drag": var p = parts[2].Split(' ').Select(float.Parse).ToArray(); Drag(parts[1], p[0], p[1], p[2], p[3]); break;
                         case "back": Back(); break;
                         case "wait": Wait(int.Parse(parts[1])); break;
                         case "net": SetNetwork(parts[1] != "off", parts[1] != "mobile"); break;
                         case "scan": QueueScan(line.Trim().Substring(5)); break;
                         case "quit": return;
-                        default: output.WriteLine("commands: print | tap ID [n] | type ID TEXT | ime ID ACTION | pick ID ROW | back | wait MS | net on|off|wifi|mobile | scan TEXT | quit"); break;
+                        default: output.WriteLine("commands: print | tap ID [n] | type ID TEXT | ime ID ACTION | pick ID ROW | drag ID X1 Y1 X2 Y2 | back | wait MS | net on|off|wifi|mobile | scan TEXT | quit"); break;
                     }
                 }
                 catch (Exception e) when (e is CommandException || e is IndexOutOfRangeException || e is FormatException || e is ArgumentException)

@@ -101,6 +101,7 @@ namespace Java.Lang
     public class ClassNotFoundException : ReflectiveOperationException { public ClassNotFoundException(string message) : base(message) { } }
     public class NoSuchFieldException : ReflectiveOperationException { public NoSuchFieldException(string message) : base(message) { } }
     public class InterruptedException : Exception { public InterruptedException() { } }
+    public class OutOfMemoryError : Throwable { public OutOfMemoryError() { } public OutOfMemoryError(string message) : base(message) { } }
     public class NumberFormatException : IllegalArgumentException { public NumberFormatException(string message) : base(message) { } }
     public sealed class StringBuilder : Object
     {

@@ -1,0 +1,11 @@
+namespace LORDAVIO.Client.Android
+{
+    /// <summary>
+    /// How a document is related to another when the association is queued (SyncFactory.SaveRelatedDocument's offset:
+    /// 1 adds the association).
+    /// </summary>
+    public enum RelatedType
+    {
+        Form = 1
+    }
+}

@@ -1,0 +1,74 @@
+using LORDAVIO.Tests.Server;
+using Xunit;
+
+namespace LORDAVIO.Tests.App
+{
+    /// <summary>
+    /// Jobs 18, 26 and 27 on the Android stand-in device against the CXApi stand-in: the publication space's folders,
+    /// revisions and server search; a scanned code's result screen; the update check and the API-upgrade prompt.
+    /// </summary>
+    public class PublicationSpaceTests : IClassFixture<CXApiServerFixture>
+    {
+        private readonly string url;
+
+        public PublicationSpaceTests(CXApiServerFixture server)
+        {
+            url = server.Url;
+        }
+
+        [Fact]
+        public void AFolderListsItsRevisionsWithHistoryAndLinksAndAServerSearchFindsOne()
+        {
+            var device = SessionTests.StartInProject(url, "pubspace");
+            device.Tap("moduleTabLayout");
+            SessionTests.WaitFor(device, "\"Publication Space\"");
+            device.Pick("module_list", 1);
+            SessionTests.WaitFor(device, "#registerdocfolderlist_item_title TextView \"Architectural\"");
+            device.Pick("registerdocfolderlistpage_pinnedActivityExList", 3);
+            string folder = SessionTests.WaitFor(device, "#registerdocfolderlist_fileitem_title TextView \"Ground floor plan\"");
+            Assert.Contains("#registerdocfolderlist_fileitem_rev TextView \"B\"", folder);
+
+            device.Pick("registerdocfolderlistpage_pinnedActivityExList", 3);
+            SessionTests.WaitFor(device, "#public_space_doc_history_item_comment TextView \"Lobby layout revised, please check\"");
+            device.Tap("pub_doc_linked_tab");
+            SessionTests.WaitFor(device, "#text_ref TextView \"DEF-0001\"");
+            device.Back();
+
+            // The device matches titles and references; the server also matches the revision's description.
+            device.Pick("registerdocfolderlistpage_pinnedActivityExList", 1);
+            device.Type("layout__search_bar_edit", "lobby");
+            SessionTests.WaitFor(device, "0 results found on device");
+            device.Tap("registerdocsearchpage_searchBadge_searchOnServer");
+            SessionTests.WaitFor(device, "#registerdocsearchpage_searchBadge_searchBottom_result TextView \"0/1 Documents\"");
+        }
+
+        [Fact]
+        public void AScannedCodeOpensItsResultScreen()
+        {
+            var device = SessionTests.StartInProject(url, "qrscan");
+            device.Tap("moduleTabLayout");
+            device.QueueScan("CX-DOC-504");
+            device.Tap("header_right_iv");
+            Assert.Contains("#value TextView \"CX-DOC-504\"", SessionTests.WaitFor(device, "== QRCodeScanResultActivity =="));
+        }
+
+        [Fact]
+        public void TheUpdateCheckFailsOfflineQuietlyAndTheApiUpgradePromptShowsWhenFlagged()
+        {
+            var device = SessionTests.StartInProject(url, "update");
+            device.Tap("moduleTabLayout");
+            SessionTests.WaitFor(device, "\"Publication Space\"");
+            // Every screen's resume checks the store page over Wi-Fi; unreachable here, it finds no update.
+            device.Pick("module_list", 1);
+            SessionTests.WaitFor(device, "== PublicationSpaceActivity ==");
+            device.Back();
+            Assert.DoesNotContain("Update Availiable", SessionTests.WaitFor(device, "== MainActivity =="));
+
+            Assert.True(device.Application.CheckApiVersionUpgrade("https://au.sitelink.example/api/24.12/CXApi.svc", "https://au.sitelink.example/api/25.06/CXApi.svc"));
+            device.Pick("module_list", 1);
+            SessionTests.WaitFor(device, "== PublicationSpaceActivity ==");
+            device.Back();
+            SessionTests.WaitFor(device, "This app is no longer compatible");
+        }
+    }
+}
