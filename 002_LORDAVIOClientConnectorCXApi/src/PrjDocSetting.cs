@@ -265,7 +265,8 @@ namespace LORDAVIO.Client.Connector.CXApi {
         [System.Runtime.Serialization.DataMemberAttribute()]
         public bool IsAllowCreateNew {
             get {
-                return this.IsAllowCreateNewField;
+                // The local store keeps the form type's own flag (DocumentSetting.AllowCreateByNew), not this one.
+                return this.IsAllowCreateNewField || (this.DocumentSetting != null && this.DocumentSetting.AllowCreateByNew);
             }
             set {
                 if ((this.IsAllowCreateNewField.Equals(value) != true)) {

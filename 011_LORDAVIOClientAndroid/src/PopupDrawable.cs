@@ -9,6 +9,7 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
+using Path = Android.Graphics.Path;
 
 namespace LORDAVIO.Client.Android
 {

@@ -4,7 +4,6 @@ using Android.Content;
 using Android.Graphics;
 using Android.Runtime;
 using Square.OkHttp3;
-using LORDAVIO.Client.Android.Util;
 
 namespace LORDAVIO.Client.Android.ImageLoader
 {

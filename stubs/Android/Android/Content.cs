@@ -272,5 +272,6 @@ namespace Android.Content
         internal static readonly ContentResolver Instance = new ContentResolver();
         public Stream OpenInputStream(Android.Net.Uri uri) => File.OpenRead(uri.Path);
         public string GetType(Android.Net.Uri uri) => null;
+        public Android.Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder) => Android.Provider.MediaStore.Query(uri, projection, selection, selectionArgs, sortOrder);
     }
 }

@@ -355,6 +355,9 @@ namespace Android.Widget
         public PopupWindow(Context context) { Context = context; }
         public PopupWindow(View contentView) { ContentView = contentView; }
         public PopupWindow(View contentView, int width, int height) { ContentView = contentView; Width = width; Height = height; }
+        /// <summary>The listener that sees the touches on the window first (the device touches no popup outside its views).</summary>
+        public void SetTouchInterceptor(View.IOnTouchListener l) => TouchInterceptor = l;
+        internal View.IOnTouchListener TouchInterceptor { get; private set; }
         public PopupWindow(View contentView, int width, int height, bool focusable) : this(contentView, width, height) { Focusable = focusable; }
         public PopupWindow(int width, int height) { Width = width; Height = height; }
         protected PopupWindow(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }

@@ -149,7 +149,8 @@ namespace Java.Lang
         private static readonly Runtime runtime = new Runtime();
         public static Runtime GetRuntime() => runtime;
         public void Gc() => GC.Collect();
-        public long MaxMemory() => GC.GetGCMemoryInfo().TotalAvailableMemoryBytes;
+        /// <summary>The app's heap limit: the machine's memory, capped at 512 MB as a phone's large heap is (apps size caches from it as an int).</summary>
+        public long MaxMemory() => System.Math.Min(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes, 512L * 1024 * 1024);
     }
 
     /// <summary>java.lang.System. Exit ends nothing here: the device keeps running (a crash handler must not end the host).</summary>

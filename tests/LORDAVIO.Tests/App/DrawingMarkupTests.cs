@@ -1,0 +1,89 @@
+using System.Collections.Generic;
+using System.Linq;
+using LORDAVIO.Client.Connector;
+using LORDAVIO.Client.Connector.CXApi;
+using LORDAVIO.Client.Core;
+using LORDAVIO.Stubs.CXApiServer;
+using LORDAVIO.Tests.Server;
+using Xunit;
+
+namespace LORDAVIO.Tests.App
+{
+    /// <summary>
+    /// Jobs 19 and 20 on the Android stand-in device against the CXApi stand-in: the drawings tab's defect plan opens
+    /// as its revision file in the drawing viewer; markup drawn there is undone and saved up to the server; a defect
+    /// pin opens a new document of the chosen form type.
+    /// </summary>
+    public class DrawingMarkupTests : IClassFixture<CXApiServerFixture>
+    {
+        private readonly string url;
+
+        public DrawingMarkupTests(CXApiServerFixture server)
+        {
+            url = server.Url;
+        }
+
+        /// <summary>From the home screen: the drawings tab, its one category, its one plan (revision B of A-101, a PNG).</summary>
+        private static dynamic OpenPlan(string url, string name)
+        {
+            var device = SessionTests.StartInProject(url, name);
+            device.Tap("drawingViewTabLayout");
+            SessionTests.WaitFor(device, "#Tv_Name TextView \"Uncategorised\"");
+            device.Pick("plans_list_view", 1);
+            SessionTests.WaitFor(device, "#Tv_DocNum TextView \"A-101\"");
+            device.Pick("plans_list_view", 2);
+            return device;
+        }
+
+        [Fact]
+        public void TheDefectPlanOpensAsItsRevisionFileReadyForMarkup()
+        {
+            var device = OpenPlan(url, "plan");
+
+            string viewer = SessionTests.WaitFor(device, "#drawing_toolbox_view PCDrawingToolBoxView");
+            Assert.Contains("== PublicationSpaceRevisionFileActivity ==", viewer);
+            Assert.Contains("#tv_header_title TextView \"A-101_B\"", viewer);
+        }
+
+        [Fact]
+        public void TwoRectanglesDrawnOneUndoneAndSavedReachTheServerAsOneAnnotation()
+        {
+            var device = OpenPlan(url, "markup");
+            SessionTests.WaitFor(device, "#drawing_toolbox_view PCDrawingToolBoxView");
+
+            // The 16x12 image fills the 1080 px wide screen at 67.5 px a pixel, from y 555 down.
+            device.Tap("PcDrawingToolItemRectange");
+            device.Drag("current_drawing_view", 135, 690, 270, 825);
+            device.Drag("current_drawing_view", 675, 690, 810, 825);
+            device.Tap("undo");
+            device.Tap("save");
+            SessionTests.WaitFor(device, "#save TextView (disabled)");
+
+            var manager = new ServiceManager(new WinsMutiRequestProxyInitializer(url));
+            var login = manager.LoginUserByEmailToProject("anna.field@site.example", Store.EncodePassword("Field#2026"), ApiClientType.AndroidMobile, false, null);
+            List<CxAnnotation> annotations = null;
+            for (int i = 0; i < 20 && (annotations == null || annotations.Count == 0); i++, device.Wait(500))
+            {
+                annotations = manager.GetAnnotationOnRevisions(new RequestItem { Session = login.Session }, new List<int> { 912 });
+            }
+            var rectangle = Assert.Single(annotations);
+            Assert.Equal(AnnotationType.RECTANGLE, rectangle.Type);
+            Assert.Equal(2f, rectangle.Points.Min(p => p.x), 1);
+        }
+
+        [Fact]
+        public void ADefectPinOpensANewDocumentOfTheChosenFormType()
+        {
+            var device = OpenPlan(url, "defect");
+            SessionTests.WaitFor(device, "#drawing_toolbox_view PCDrawingToolBoxView");
+
+            device.Tap("PcDrawingToolItemPin");
+            device.Drag("current_drawing_view", 540, 960, 540, 960);
+            SessionTests.WaitFor(device, "== dialog PopupDialog ==");
+            device.Type("searchView_query", "def");
+            SessionTests.WaitFor(device, "#criteria_picker_value TextView \"Defect\"");
+            device.Pick("event_type_list_view", 0);
+            SessionTests.WaitFor(device, "== DocumentDetailActivity ==");
+        }
+    }
+}
