@@ -206,6 +206,19 @@ namespace LORDAVIO.Client.Android
         {
         }
 
+        /// <summary>
+        /// The download progress dialog of the hosting screen (BaseActivity's), for a file this page fetches.
+        /// </summary>
+        protected void ShowDownLoadProgressBar(string showMessage, float progress = 0.0f)
+        {
+            (Activity as BaseActivity)?.ShowDownLoadProgressBar(showMessage, progress);
+        }
+
+        protected void UpdateDownloadProgressBar(float precent, bool isFinished)
+        {
+            (Activity as BaseActivity)?.UpdateDownloadProgressBar(precent, isFinished);
+        }
+
         protected virtual void StopLoading()
         {
             UIHandler.Post(() =>

@@ -96,7 +96,8 @@ namespace LORDAVIO.Client.Android
         Header,Normal,
         HEADER = Header,
         Section = Header, Row = Normal,
-        HeaderView = Header, ItemView = Normal
+        HeaderView = Header, ItemView = Normal,
+        HeaderType = Header
     }
 
     /// <summary>

@@ -1,36 +1,27 @@
 // Staging only: the screens and pages that joined files name (BaseActivity's screen checks, MainActivity's tabs)
 // but whose own files join with a later issue. Each declaration here is deleted when its file joins:
-// PublicationSpaceRevisionFileActivity with issue 13 (it holds the real file's StartActivity, which the drawings tab calls).
+// RelatedDocumentAdapter (the drawing viewer's Recent tab; it stands in DocumentDetailActivity.6.cs) with issue 12.
 // DocumentContract.Presenter (the document list's row actions construct it) and the contact picker's source pages
 // (DocDetailTabFragment, DocDetailEditActionFragment, DocFormTabFragment, DocControlListFragment) with issue 12,
 // PublicationSpaceSearchFragment with issue 13.
 using Android.App;
+using Android.Views;
+using Android.Widget;
+using LORDAVIO.Client.Connector.CXApi;
 
 namespace LORDAVIO.Client.Android
 {
-    public class PublicationSpaceRevisionFileActivity : BaseActivity
+    internal class RelatedDocumentAdapter : BaseAdapter
     {
-        // How the drawings tab opens it, as the real file does (PublicationSpaceRevisionFileActivity.cs).
-        public const int VIEW_PLAN_REQ = 1006;
-        public const int VIEW_REV_REQ = 1007;
-        private const string KEY_REVISION = "currentRevision";
-
-        public static void StartActivity(AndroidX.Fragment.App.Fragment fragment, Connector.CXApi.Revision revision, string folderpath, bool isFromRevisionPlan = false, int prjDocSettingId = 0)
-        {
-            var intent = new global::Android.Content.Intent(fragment.Context, typeof(PublicationSpaceRevisionFileActivity))
-                                .PutExtra("fullpath", folderpath)
-                                .PutExtra("isFromRevisionPlan", isFromRevisionPlan)
-                                .PutExtra("prjDocSettingId", prjDocSettingId);
-            MyApplication.Current.PutTransVariable(KEY_REVISION, revision);
-
-            if (isFromRevisionPlan)
-                fragment.StartActivityForResult(intent, VIEW_PLAN_REQ);
-            else
-                fragment.StartActivityForResult(intent, VIEW_REV_REQ);
-            ((Activity)fragment.Activity).OverridePendingTransition(Resource.Animation.slide_right_in, Resource.Animation.slide_left_out);
-        }
+        private readonly int itemViewId;
+        private readonly List<CxDocument> documents = new List<CxDocument>();
+        public RelatedDocumentAdapter(PrjUser prjUser, int itemViewId, List<CxDocument> documents, bool[] selectedItem, IList<long> relatedDocIds = null, bool singleSelect = false) { this.itemViewId = itemViewId; }
+        public void UpdateDataSource(IEnumerable<CxDocument> documents, bool isLocked) { this.documents.Clear(); this.documents.AddRange(documents); NotifyDataSetChanged(); }
+        public override int Count => documents.Count;
+        public override Java.Lang.Object GetItem(int position) => null;
+        public override long GetItemId(int position) => documents[position].Id;
+        public override View GetView(int position, View convertView, ViewGroup parent) => convertView ?? LayoutInflater.From(parent.Context).Inflate(itemViewId, parent, false);
     }
-
 
     // Staging (issues 12, 13): the pages that open the contact picker, with the properties the picker hands its choice to.
     public class DocDetailTabFragment : BaseFragment { public Connector.CXApi.CxAddressee MyContacts { get; set; } public Connector.CXApi.Distribution MyDistribution { get; set; } }
@@ -101,9 +92,6 @@ namespace LORDAVIO.Client.Android
             AddView(CheckIcon = new global::Android.Widget.ImageView(context) { Id = Resource.Id.ic_check });
         }
     }
-
-    // Staging (issue 13): the form-type picker of the filter screen (in RegisterFolderListAdapter.cs).
-    public class PrjDocSettingFilterViewFragment : BaseFragment { public bool[] selectedItem; public BaseFragment SourceViewController { get; set; } }
 }
 
 namespace LORDAVIO.Client.Android.Fragments

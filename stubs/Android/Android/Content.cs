@@ -125,6 +125,7 @@ namespace Android.Content
         public Intent PutExtra(string name, float value) { Bag.Values[name] = value; return this; }
         public Intent PutExtra(string name, string[] value) { Bag.Values[name] = value; return this; }
         public Intent PutExtra(string name, Android.OS.Bundle value) { Bag.Values[name] = value; return this; }
+        public Intent PutExtra(string name, Android.Net.Uri value) { Bag.Values[name] = value; return this; }
         public Intent PutExtras(Android.OS.Bundle extras) { Bag.PutAll(extras); return this; }
 
         public bool HasExtra(string name) => Extras?.ContainsKey(name) == true;
@@ -271,5 +272,6 @@ namespace Android.Content
         internal static readonly ContentResolver Instance = new ContentResolver();
         public Stream OpenInputStream(Android.Net.Uri uri) => File.OpenRead(uri.Path);
         public string GetType(Android.Net.Uri uri) => null;
+        public Android.Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder) => Android.Provider.MediaStore.Query(uri, projection, selection, selectionArgs, sortOrder);
     }
 }

@@ -235,6 +235,7 @@ namespace Android.Widget
     {
         public SeekBar(Context context) : base(context) { }
         public SeekBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public SeekBar(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
         protected SeekBar(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public event EventHandler<ProgressChangedEventArgs> ProgressChanged;
         public override int Progress { get => base.Progress; set { base.Progress = value; ProgressChanged?.Invoke(this, new ProgressChangedEventArgs(this, value, false)); } }
@@ -355,6 +356,9 @@ namespace Android.Widget
         public PopupWindow(Context context) { Context = context; }
         public PopupWindow(View contentView) { ContentView = contentView; }
         public PopupWindow(View contentView, int width, int height) { ContentView = contentView; Width = width; Height = height; }
+        /// <summary>The listener that sees the touches on the window first (the device touches no popup outside its views).</summary>
+        public void SetTouchInterceptor(View.IOnTouchListener l) => TouchInterceptor = l;
+        internal View.IOnTouchListener TouchInterceptor { get; private set; }
         public PopupWindow(View contentView, int width, int height, bool focusable) : this(contentView, width, height) { Focusable = focusable; }
         public PopupWindow(int width, int height) { Width = width; Height = height; }
         protected PopupWindow(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
