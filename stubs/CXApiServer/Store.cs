@@ -99,6 +99,8 @@ namespace LORDAVIO.Stubs.CXApiServer
             {
                 // Each project user carries its project, from which the client builds its project list.
                 data.PrjUsers.ForEach(u => { u.ProjectId = data.Project.Id; u.Project = data.Project; });
+                // A company carries its project too (the client files its companies by project).
+                data.PrjCompanies.ForEach(c => c.ProjectId = data.Project.Id);
                 // An external user carries its company; a setting its (maybe empty) custom splits, a user
                 // field its defaults and format rules.
                 data.ExternalUsers.ForEach(u => u.PrjCompany = data.PrjCompanies.FirstOrDefault(c => c.Id == u.PrjCompanyId));

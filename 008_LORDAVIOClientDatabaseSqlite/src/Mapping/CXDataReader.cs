@@ -245,6 +245,12 @@ namespace LORDAVIO.Client.Database.Sqlite.Mapping
                         columnValue = Double.Parse(val.ToString());
                 }
             }
+            else if (propertyType == typeof(System.Int16))
+            {
+                var val = _reader[propertyName];
+                if (val != null && !val.Equals(System.DBNull.Value))
+                    columnValue = Convert.ToInt16(val);
+            }
             else if (propertyType == typeof(System.Decimal))
             {
                 var val = _reader[propertyName];
