@@ -66,7 +66,7 @@ namespace LORDAVIO.Tests.App
         {
             var device = StartApp(Directory.CreateTempSubdirectory("lordavio-" + name + "-").FullName);
             LogIn(device, url, "anna.field@site.example", "Field#2026");
-            WaitFor(device, "== ProjectListActivity ==");
+            WaitFor(device, "North Wharf Apartments");
             device.Pick("project_list_view", 0);
             WaitFor(device, "== MainActivity ==");
             return device;
@@ -119,7 +119,7 @@ namespace LORDAVIO.Tests.App
             var folder = Directory.CreateTempSubdirectory("lordavio-autologin-").FullName;
             var first = StartApp(folder);
             LogIn(first, "anna.field@site.example", "Field#2026");
-            WaitFor(first, "== ProjectListActivity ==");
+            WaitFor(first, "Riverbank Bridge");
             first.Pick("project_list_view", 1);
             WaitFor(first, "== MainActivity ==");
 
