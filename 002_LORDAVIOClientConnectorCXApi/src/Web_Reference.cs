@@ -521,7 +521,7 @@ namespace LORDAVIO.Client.Connector.CXApi {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="StatusAction", Namespace="http://schemas.datacontract.org/2004/07/CX.Core.Document.Configs.Action.O" +
         "bjects", IsReference=true)]
-    public class StatusAction : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
+    public partial class StatusAction : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
         
         [System.NonSerializedAttribute()]
         private System.Runtime.Serialization.ExtensionDataObject extensionDataField;

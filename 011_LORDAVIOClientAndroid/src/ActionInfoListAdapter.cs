@@ -11,11 +11,9 @@ using AndroidX.Fragment.App;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Android.UIHelper;
 using Android.Text;
-using Android.Opengl;
 using Android.Text.Style;
 using Java.Lang;
 using Java.Util;
-using Java.Text;
 
 namespace LORDAVIO.Client.Android
 {

@@ -30,7 +30,7 @@ namespace LORDAVIO.Client.Android
         /// <summary>
         /// Posts to the UI thread; sync events and loads arrive on worker threads.
         /// </summary>
-        protected Handler UIHandler = new Handler(Looper.MainLooper);
+        public Handler UIHandler = new Handler(Looper.MainLooper);
 
         /// <summary>
         /// The page's loading indicator, over its layout; StartLoading shows it and StopLoading hides it.
@@ -92,6 +92,7 @@ namespace LORDAVIO.Client.Android
             sharePreference = Activity.GetSharedPreferences("appconfig", FileCreationMode.Private);
             SyncManager.Current.TaskProcessor.TaskBegin += OnSyncTaskBegin;
             SyncManager.Current.TaskProcessor.TaskCompleted += OnSyncTaskCompleted;
+            Reachability.Current.ReachabilityUpdated += OnReachabilityUpdated;
         }
 
         public override void OnActivityCreated(Bundle savedInstanceState)
@@ -134,10 +135,52 @@ namespace LORDAVIO.Client.Android
         {
             SyncManager.Current.TaskProcessor.TaskBegin -= OnSyncTaskBegin;
             SyncManager.Current.TaskProcessor.TaskCompleted -= OnSyncTaskCompleted;
+            Reachability.Current.ReachabilityUpdated -= OnReachabilityUpdated;
             base.OnDestroy();
         }
 
         private void OnSyncTaskBegin(object sender, SyncTaskEventArgs e) => HandleSyncTaskBegin(sender, e);
+
+        private void OnReachabilityUpdated(object sender, ReachabilityEventArgs e) => UIHandler.Post(() => NetWorkChanged(e.Status != ReachabilityStatus.NotReachable));
+
+        /// <summary>
+        /// Asks for the name of a new attachment, with defaultName filled in; OK hands the name on.
+        /// </summary>
+        protected void ShowAttachmentRenameDialog(string defaultName, Action<string> renameAction)
+        {
+            var dialog = new global::Android.App.Dialog(Activity);
+            var layout = new LinearLayout(Activity) { Orientation = Orientation.Vertical };
+            var nameText = new EditText(Activity) { Text = defaultName ?? string.Empty, Hint = "Attachment name" };
+            var okButton = new Button(Activity) { Text = "OK" };
+            var cancelButton = new Button(Activity) { Text = "Cancel" };
+            layout.AddView(nameText);
+            layout.AddView(okButton);
+            layout.AddView(cancelButton);
+            okButton.Click += (s, e) => { dialog.Dismiss(); renameAction?.Invoke(nameText.Text); };
+            cancelButton.Click += (s, e) => dialog.Dismiss();
+            dialog.SetContentView(layout);
+            dialog.Show();
+        }
+
+        /// <summary>
+        /// Keeps a copy of a photo or video taken in the app in the device's CX folder.
+        /// </summary>
+        protected Task SaveFileToCXFolderAsync(string filePath)
+        {
+            return Task.Run(() =>
+            {
+                var folder = Path.Combine(global::Android.OS.Environment.ExternalStorageDirectory.AbsolutePath, "CX");
+                Directory.CreateDirectory(folder);
+                File.Copy(filePath, Path.Combine(folder, DateTime.Now.ToString("yyyyMMddHHmmss") + Path.GetExtension(filePath)), true);
+            });
+        }
+
+        /// <summary>
+        /// The network came or went; pages whose actions need it override this.
+        /// </summary>
+        protected virtual void NetWorkChanged(bool isConnected)
+        {
+        }
 
         private void OnSyncTaskCompleted(object sender, SyncTaskEventArgs e) => HandleSyncTaskCompleted(sender, e.SyncRequest);
 
@@ -174,6 +217,13 @@ namespace LORDAVIO.Client.Android
                 if (Indicator != null)
                     Indicator.Visibility = ViewStates.Gone;
             });
+        }
+
+        /// <summary>
+        /// The host screen put its save action in the title bar as an image; a page that shows it too overrides this.
+        /// </summary>
+        public virtual void SetSaveButtonAsImageForCommonTitleBar(global::Android.Graphics.Drawables.Drawable drawable, Action saveAction = null)
+        {
         }
     }
 }

@@ -6,9 +6,6 @@ using Android.Views;
 using Android.Widget;
 using Android.Text;
 using Android.Content.Res;
-using LORDAVIO.Android.Connector.LocalDataSource;
-using LORDAVIO.Android.UserProfile;
-using ApiGetDataResponse = LORDAVIO.Client.Connector.CXApi.GetDataResponse;
 
 namespace LORDAVIO.Client.Android
 {

@@ -15,6 +15,7 @@ namespace LORDAVIO.Client.Android
     {
         Move=0,
         Remove=1,
+        Add = Move,
     }
 
     /// <summary>
@@ -55,6 +56,7 @@ namespace LORDAVIO.Client.Android
         None=0,
         Arrow=1,
         CheckMark=2,
+        DisclosureIndicator = Arrow,
     }
     /// <summary>
     /// Identifies which fragment started a flow.
@@ -78,6 +80,10 @@ namespace LORDAVIO.Client.Android
     {
         CreateNew = 0,
         Editor = 1,
+        Default = 2,
+        ReadOnly = 3,
+        NewDocument = CreateNew,
+        Edit = Editor,
     }
     public enum DocumentTabType
     {
@@ -92,7 +98,10 @@ namespace LORDAVIO.Client.Android
     public enum ViewType
     {
         Header,Normal,
-        HEADER = Header
+        HEADER = Header,
+        SECTION = Header,
+        Head = Header,
+        Item = Normal,
     }
 
     /// <summary>
@@ -102,7 +111,8 @@ namespace LORDAVIO.Client.Android
     {
         Delete = 0,
         Up,
-        down
+        down,
+        None
     }
 
 

@@ -7,7 +7,6 @@ using System.Linq;
 using System;
 using AndroidX.Core.Content;
 using System.Collections.Generic;
-using LORDAVIO.Client.Android.Base;
 using Android;
 using Android.Content.PM;
 using System.IO;
@@ -15,6 +14,7 @@ using Android.Net;
 using Android.Database;
 using AndroidX.Annotations;
 using Android.Graphics;
+using Path = System.IO.Path;
 using Android.Content;
 using Android.Media;
 using Android.Provider;
@@ -22,7 +22,6 @@ using LORDAVIO.Client.Sync;
 using LORDAVIO.Client.Sync.SyncHelpers;
 using AndroidX.Fragment.App;
 using LORDAVIO.Client.Android.UIHelper;
-using LORDAVIO.Client.DatabaseManager;
 using System.Threading.Tasks;
 using LORDAVIO.Client.Android.Manager;
 using System.Threading;
@@ -1441,7 +1440,7 @@ namespace LORDAVIO.Client.Android
                     {
                         var attDomain = attachmentList[i];
                         var isdown = documentManager.IsFileDownloaded(attDomain.RealImagePath);
-                        DownloadAttachmentManager.AddTask(downloadAttachmentTag, attDomain.Id, i, isdown);
+                        DownloadAttachmentManager.AddTask(downloadAttachmentTag, attDomain.Id, i, isdown, null);
                         // An attachment that is on disk but has a negative Id is reported to
                         // checkUpload.
                         if (isdown && attDomain.Id < 0)

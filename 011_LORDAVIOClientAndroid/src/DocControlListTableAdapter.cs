@@ -12,27 +12,13 @@ using LORDAVIO.Client.Android.UIHelper.UIManagers;
 using System.Collections.Generic;
 using System;
 using LORDAVIO.Client.Android.Contract.DocumentContract;
-using LORDAVIO.Client.Android.UIHelper.Interface;
-using LORDAVIO.Client.Android.CustomControls;
-using LORDAVIO.Client.Android.UIHelper.Utilities;
-using LORDAVIO.Client.Android.CustomControls.Map;
-using LORDAVIO.Client.Android.CustomControls.Autofill;
-using LORDAVIO.Client.Android.Operation;
-using LORDAVIO.Client.Android.UIHelper.UIHelpers;
 using LORDAVIO.Client.Android.UIHelper;
-using LORDAVIO.Client.Android.CustomControls.WebView;
 using Android.App;
 using Android.Content;
-using TSPrinterDemo;
 using LORDAVIO.Mobile.Common.Manager;
 using LORDAVIO.Mobile.Common;
 using LORDAVIO.Client.QueueManager.RunTime;
 using LORDAVIO.Mobile.Common.Helper;
-using LORDAVIO.Client.Android.CustomControls.Barcode;
-using LORDAVIO.Android.Core.Interface;
-using LORDAVIO.Client.Core.Manager;
-using LORDAVIO.Client.Android.UIHelper.Interface.Tableview;
-using static UserFieldDetailDataHelper;
 
 namespace LORDAVIO.Client.Android
 {

@@ -1,6 +1,5 @@
 namespace LORDAVIO.Client.Android
 {
-    using AndroidX.RecyclerView.Widget;
     using global::Android.Content;
     using global::Android.Graphics;
     using global::Android.Util;
@@ -204,6 +203,23 @@ namespace LORDAVIO.Client.Android
             {
                 cell.Background = null;
             }
+        }
+
+        /// <summary>The title of a document not yet issued, typed in; each change goes to the document.</summary>
+        protected View GetDraftDocTitle(View convertView, Context context)
+        {
+            var cell = convertView as InputTitleCell;
+            if (cell == null)
+            {
+                cell = new InputTitleCell(context);
+                cell.HintString = "Title";
+                cell.AfterTextChanged += (s, text) => this.fragment.EditingChanged(cell.inputText);
+            }
+            if (cell.inputText.Text != (this.document.Title ?? string.Empty))
+            {
+                cell.inputText.Text = this.document.Title ?? string.Empty;
+            }
+            return cell;
         }
 
         protected void ActionContactAddHandler(object sender, EventArgs e)

@@ -5,6 +5,7 @@ using Android.Widget;
 using Android.Views;
 using LORDAVIO.Client.Android.UIHelper;
 using LORDAVIO.Client.Connector.CXApi;
+using CXApi = LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Android.UIHelper.UIManagers;
 using LORDAVIO.Client.Android.Views;
 using AndroidX.Annotations;

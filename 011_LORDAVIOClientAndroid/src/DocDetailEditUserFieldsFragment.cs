@@ -8,11 +8,8 @@ using Android.Util;
 using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
-using AndroidX.RecyclerView.Widget;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Android.UIHelper;
-using LORDAVIO.Client.Android.Controls;
-using UA = LORDAVIO.Client.Android.UIHelper.AppGlobal.Args;
 using Android.Text;
 
 namespace LORDAVIO.Client.Android

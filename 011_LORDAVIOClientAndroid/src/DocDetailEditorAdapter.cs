@@ -1,12 +1,9 @@
 using LORDAVIO.Client.Android.UIHelper;
 using LORDAVIO.Client.Android.UIHelper.UIManagers;
-using LORDAVIO.Client.Android.Util;
 using LORDAVIO.Client.Android.Views;
-using LORDAVIO.Client.Android.Views.UIControls;
 using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.QueueManager.RunTime;
-using LORDAVIO.Mobile.Common.Connect.ServiceAPI;
 using LORDAVIO.Mobile.Common.Manager;
 using System;
 using System.Collections.Generic;

@@ -12,7 +12,6 @@ using Android.Views.InputMethods;
 using Android.Widget;
 using AndroidX.Core.Content;
 using AndroidX.Fragment.App;
-using LORDAVIO.Android.Common;
 using LORDAVIO.Client.Android.Contract;
 using LORDAVIO.Client.Android.UIHelper;
 using LORDAVIO.Client.Android.UIHelper.BindRepositories;
@@ -26,6 +25,7 @@ using LORDAVIO.Client.QueueManager.RunTime;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using DocumentContract = LORDAVIO.Client.Android.Contract.DocumentContract;
 
 namespace LORDAVIO.Client.Android
 {
@@ -87,6 +87,9 @@ namespace LORDAVIO.Client.Android
         }
 
         public AddresseeType AddresseeType { get; set; }
+
+        /// <summary>The document's workflow actions, as the presenter loaded them.</summary>
+        public IList<StatusAction> DocAction => viewModel.StatusActionList;
 
         public IList<ContactsModel> ListFilterCompany { get; set; }
 

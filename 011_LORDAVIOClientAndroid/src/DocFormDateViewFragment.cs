@@ -4,10 +4,7 @@ using Android.OS;
 using Android.Text;
 using Android.Text.Style;
 using Android.Views;
-using LORDAVIO.Client.Common;
-using LORDAVIO.Client.Common.Util;
 using LORDAVIO.Client.Database;
-using LORDAVIO.Client.Database.Sqlite.Repository;
 
 namespace LORDAVIO.Client.Android
 {

@@ -6,12 +6,10 @@ using Android.Content;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using LORDAVIO.Client.Android.Models;
 using LORDAVIO.Client.Android.UIHelper;
 using LORDAVIO.Client.Android.UIHelper.UIManagers;
 using LORDAVIO.Client.Android.Views;
 using LORDAVIO.Client.Connector.CXApi;
-using ViewPager = AndroidX.ViewPager.Widget.ViewPager;
 
 namespace LORDAVIO.Client.Android
 {

@@ -1,9 +1,7 @@
 using LORDAVIO.Client.Android.UIHelper;
 using LORDAVIO.Client.Android.Contract.DocumentContract;
-using LORDAVIO.Client.Android.Contract.FormFieldsContract;
 using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Connector.CXApi;
-using LORDAVIO.Client.Connector.Model;
 using Android.Content;
 using Android.Graphics;
 using Android.Graphics.Drawables;

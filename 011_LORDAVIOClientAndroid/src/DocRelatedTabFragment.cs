@@ -19,7 +19,7 @@ using LORDAVIO.Client.Core.Document;
 using LORDAVIO.Client.Core.Register;
 using LORDAVIO.Client.QueueManager;
 using LORDAVIO.Client.Sync;
-
+using DocumentContract = LORDAVIO.Client.Android.Contract.DocumentContract;
 
 namespace LORDAVIO.Client.Android
 {

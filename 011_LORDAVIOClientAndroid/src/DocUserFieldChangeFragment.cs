@@ -4,15 +4,12 @@ using System.ComponentModel;
 using LORDAVIO.Client.Android.UIHelper.UIManagers;
 using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Connector.CXApi;
-using LORDAVIO.Client.Android.UIHelper.Convertors.ST;
 using Android.OS;
 using LORDAVIO.Client.Core;
 using Java.Util;
 using LORDAVIO.Client.Core.Document.UserfieldValueSavers;
 using System.Linq;
 using Microsoft.Maui.Devices.Sensors;
-using YY.Framework.Types;
-using LORDAVIO.Client.Connector.CXApi.Enums;
 using Location = Android.Locations.Location;
 using LORDAVIO.Client.Core.Folders;
 

@@ -6,12 +6,12 @@ using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
+using Android.Gms.Common;
 using Android.Gms.Common.Apis;
 using Android.Gms.Location;
 using Android.Locations;
 using Android.OS;
 using Android.Runtime;
-using Android.Telephony;
 using Android.Views;
 using Android.Widget;
 
@@ -20,13 +20,9 @@ using Object = Java.Lang.Object;
 
 using LORDAVIO.Client.Android.Contract;
 using LORDAVIO.Client.Connector.CXApi;
-using LORDAVIO.Client.Android.Fragment.Document;
-using LORDAVIO.Client.Android.Helper;
 using LORDAVIO.Client.Android.Manager;
-using LORDAVIO.Client.Android.Util;
 using LORDAVIO.Client.Android.Views;
 using LORDAVIO.Client.Android.UIHelper;
-using LORDAVIO.Client.Android.UIHelper.Manager;
 using LORDAVIO.Client.Android.UIHelper.UIManagers;
 using LORDAVIO.Client.Core;
 using LORDAVIO.Client.Core.Document.UserfieldValueSavers;
@@ -34,6 +30,8 @@ using LORDAVIO.Client.QueueManager.RunTime;
 using AndroidX.Fragment.App;
 using Microsoft.Maui.Devices;
 using ZXing.Mobile;
+using DocumentContract = LORDAVIO.Client.Android.Contract.DocumentContract;
+using SearchContract = LORDAVIO.Client.Android.Contract.SearchContract;
 
 namespace LORDAVIO.Client.Android
 {

@@ -8,15 +8,10 @@ using Android.Content.PM;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using AndroidX.RecyclerView.Widget;
 
-using LORDAVIO.Client.Android.Adapters;
-using LORDAVIO.Client.Android.Common;
 using LORDAVIO.Client.Android.Contract;
 using LORDAVIO.Client.Android.Contract.DocumentContract;
 using LORDAVIO.Client.Android.Contract.SearchContract;
-using LORDAVIO.Client.Android.DocumentConfigUI;
-using LORDAVIO.Client.Android.Features.Search;
 using LORDAVIO.Client.Android.Views;
 using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Connector.CXApi;
@@ -26,11 +21,7 @@ using LORDAVIO.Client.Core.DocumentConfig;
 using Square.OkHttp3;
 
 using static Android.Views.ViewGroup;
-using static Java.Util.ResourceBundle;
-using static LORDAVIO.Client.Android.GlobalConstants;
-using static LORDAVIO.Client.Android.GlobalConstants.EditingConstants.DocumentCloneDestination;
 using static LORDAVIO.Client.Core.CXApplication;
-using static LORDAVIO.Client.Core.DocumentConfig.DocumentConfigRule;
 
 namespace LORDAVIO.Client.Android
 {

@@ -12,21 +12,17 @@ using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
 using AndroidX.Fragment.App;
-using AndroidX.RecyclerView.Widget;
-using LORDAVIO.Client.Android.Adapter;
 using LORDAVIO.Client.Android.Contract;
 using LORDAVIO.Client.Android.UIHelper;
 using LORDAVIO.Client.Android.Views;
 using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Connector.CXApi;
-using LORDAVIO.Client.Connector.Service;
-using LORDAVIO.Client.Connector.Utils;
 using LORDAVIO.Client.Core;
 using LORDAVIO.Client.Core.Contact;
 using LORDAVIO.Client.Core.Project;
-using LORDAVIO.Client.Core.Section;
-using LORDAVIO.Client.Core.Utils;
 using LORDAVIO.Mobile.Common.Manager;
+using DocumentContract = LORDAVIO.Client.Android.Contract.DocumentContract;
+using SearchContract = LORDAVIO.Client.Android.Contract.SearchContract;
 
 namespace LORDAVIO.Client.Android
 {
@@ -472,9 +468,9 @@ namespace LORDAVIO.Client.Android
             {
                 RunOnUiThread(() =>
                 {
-                    DetailPage.ResetPoorGpsSignal();
-                    FormPage.ResetPoorGpsSignal();
-                    GridPage.ResetPoorGpsSignal();
+                    DetailPage.ResetPoorGpsSignal(true);
+                    FormPage.ResetPoorGpsSignal(true);
+                    GridPage.ResetPoorGpsSignal(true);
                 });
             }
         }

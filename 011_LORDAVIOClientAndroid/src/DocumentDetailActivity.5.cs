@@ -18,6 +18,7 @@ using LORDAVIO.Client.QueueManager;
 using LORDAVIO.Client.Sync;
 using LORDAVIO.IOS.Common;
 using FilterType = LORDAVIO.Client.Connector.FilterType;
+using SearchContract = LORDAVIO.Client.Android.Contract.SearchContract;
 
 namespace LORDAVIO.Client.Android
 {
@@ -278,7 +279,7 @@ namespace LORDAVIO.Client.Android
         public void OnItemClick(AdapterView parent, View view, int position, long id)
         {
             var selectIcon = view.FindViewById<ImageView>(Resource.Id.ischeck);
-            var doneBtn = mDialog.FindViewById<Button>(Resource.Id.doneBtn);
+            var doneBtn = mDialog.FindViewById<Button>(Resource.Id.associateButton);
             // selectedItem is indexed by list position, so it must line up one-to-one with the
             // rows shown in the dialog.
             if (selectedItem[position])

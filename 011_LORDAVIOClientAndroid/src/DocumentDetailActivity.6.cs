@@ -4,33 +4,10 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
-using LORDAVIO.Client.Android.ClientAppCode.Activity;
-using LORDAVIO.Client.Android.ClientAppCode.Application;
-using LORDAVIO.Client.Android.Config;
-using LORDAVIO.Client.Android.ContactAdapter;
 using LORDAVIO.Client.Android.Contract;
-using LORDAVIO.Client.Android.Controls;
-using LORDAVIO.Client.Android.FormControl;
-using LORDAVIO.Client.Android.Managers;
-using LORDAVIO.Client.Android.ModalDialog;
-using LORDAVIO.Client.Android.MoreOption;
-using LORDAVIO.Client.Android.Network;
-using LORDAVIO.Client.Android.Presenters;
-using LORDAVIO.Client.Android.QueueManager;
-using LORDAVIO.Client.Android.Services;
-using LORDAVIO.Client.Android.Services.File;
-using LORDAVIO.Client.Android.Services.Location;
 using LORDAVIO.Client.Android.Views;
-using LORDAVIO.Client.Android.Views.Adapter;
-using LORDAVIO.Client.Android.Views.Dialog;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Core;
-using LORDAVIO.Client.Core.Document.DTO;
-using LORDAVIO.Client.Core.Document.Validation;
-using LORDAVIO.Client.Core.Document.ViewModels;
-using LORDAVIO.Client.Core.Helpers;
-using LORDAVIO.Client.Core.Managers;
-using LORDAVIO.Client.Core.Schedulers;
 using NLog;
 using System;
 using System.Collections.Generic;
@@ -43,43 +20,14 @@ using static Android.Widget.AdapterView;
 using LORDAVIO.Client.Android.UIHelper;
 using LORDAVIO.Client.Core.Document;
 using LORDAVIO.Client.Core.Document.UserfieldValueSavers;
-using LORDAVIO.Client.Android.QueueManager.Entities;
 using ONView = Syncfusion.Maui.PdfViewer.SfPdfViewer;
-using static LORDAVIO.Client.Android.Contract.SearchContract;
-using LORDAVIO.Client.Core.Document.ViewModels.NavListItems;
-using LORDAVIO.Client.Android.Contract.Helpers;
-using LORDAVIO.Client.Core.Document.ViewModels.NavListItems.DocumentAccordionNavItems;
-using NavAttachmentItem = LORDAVIO.Client.Core.Document.ViewModels.NavListItems.DocumentAccordionNavItems.AttachmentItem;
+using DocumentContract = LORDAVIO.Client.Android.Contract.DocumentContract;
+using SearchContract = LORDAVIO.Client.Android.Contract.SearchContract;
 using Android.Content.Res;
-using LORDAVIO.Client.Android.CXAController;
-using CXDetailViewModel = LORDAVIO.Client.Core.Document.ViewModels.DocumentDetailViewModel;
-using LORDAVIO.Client.Android.Views.WebPopup;
-using LORDAVIO.Client.Android.ClientAppCode.Activity.NewLocationSettings;
-using SPDF = LORDAVIO.Client.Core.Schedulers.Scheduler;
 using Label = Android.Widget.TextView;
-using Popup = Android.Widget.PopupMenu;
-using ProgressDialog = LORDAVIO.Client.Core.Document.DTO.ProgressDialog;
 using External = Android.Manifest.Permission;
-using NewAttachmentItem = LORDAVIO.Client.Core.Document.ViewModels.NavListItems.AttachmentItem;
-using SUserfield = LORDAVIO.Client.Connector.CXApi.SearchBuilderRequest.Userfield;
-using LORDAVIO.Client.Android.ClientAppCode.Activity.NewActivity;
 using Android.Runtime;
-using LORDAVIO.Client.Android.Controls.AtomicControl;
-using LORDAVIO.Client.Android.Contract.Command;
-using LORDAVIO.Client.Android.Contract.Command.BottomNavBar;
-using LORDAVIO.Client.Core.Document.Components.Tabs;
-using LORDAVIO.Client.Android.FormControl.NewFormLayout.Component;
-using LORDAVIO.Client.Android.ContactAdapter.Fragment;
-using LORDAVIO.Client.Android.Views.SuperHierarchyTiles;
 using System.Collections;
-using LORDAVIO.Client.Android.NavListItems;
-using Android.Service.Autofill;
-using SelectedItemAction = LORDAVIO.Client.Android.Views.ActionButton.ActionButton.SelectedItemAction;
-using LORDAVIO.Client.Android.Controls.Views.Adapter;
-using LORDAVIO.Client.Core.PageSchema;
-using LORDAVIO.Client.Android.Contract.AppState;
-using LORDAVIO.Client.Android.Controls.AtomicControl.DocumentDetailSection;
-using LORDAVIO.Client.Android.Controls.AtomicControl.Theme.DocumentDetail;
 
 namespace LORDAVIO.Client.Android
 {
@@ -235,8 +183,8 @@ namespace LORDAVIO.Client.Android
                         _saveDocumentType = SaveDocumentType.SaveAndCreateNew;
                         DocumentEditType = DocumentEditType.CreateNew;
                         lockBtn.Visibility = ViewStates.Gone;
-                        DetailPage.SetListViewAdapter(isNew: true);
-                        DetailPage.SetWorkflowApplyTextView(forceTurnOff: true);
+                        DetailPage.SetListViewAdapter(reload: true);
+                        DetailPage.SetWorkflowApplyTextView(hidden: true);
                         RightImg.Visibility = ViewStates.Visible;
                         RightText.Visibility = ViewStates.Gone;
                         ViewModel.IsAddressLocked = false;
@@ -369,7 +317,7 @@ namespace LORDAVIO.Client.Android
             else
             {
                 view.REF.Text = doc.Reference.FixBankString();
-                view.DUE.Text = doc.DueDate.FriendlyDateFormat().ToUpper();
+                view.DUE.Text = LORDAVIO.Client.Connector.Utilities.FriendlyDateFormat(doc.DueDate).ToUpper();
                 // The assignee is the first attention addressee's description. If that is empty,
                 // the user name for the addressee's code is used. If there is no addressee, the
                 // current user's display name is shown.

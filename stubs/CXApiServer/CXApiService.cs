@@ -1086,15 +1086,20 @@ namespace LORDAVIO.Stubs.CXApiServer
             }
         }
 
-        /// <summary>Links the documents in a comma list of ids (or "code|id" items) to the document.</summary>
+        /// <summary>Links the documents in a comma list of ids (or "code|id" items) to the document, both ways.</summary>
         private void AddRelated(Caller c, CxDocument doc, string linkList)
         {
             foreach (var item in (linkList ?? string.Empty).Split(',', StringSplitOptions.RemoveEmptyEntries))
             {
-                if (long.TryParse(item.Split('|').Last(), out long relatedId) && relatedId != doc.Id
-                    && c.Data.Documents.Any(x => x.Id == relatedId) && !doc.RelatedDocuments.Any(x => x.RelatedDocumentId == relatedId))
+                var related = long.TryParse(item.Split('|').Last(), out long relatedId) && relatedId != doc.Id ? c.Data.Documents.FirstOrDefault(x => x.Id == relatedId) : null;
+                if (related != null && !doc.RelatedDocuments.Any(x => x.RelatedDocumentId == relatedId))
                 {
                     doc.RelatedDocuments.Add(new CxRelatedDocument { Id = _store.NextId(), DocumentId = doc.Id, RelatedDocumentId = relatedId, Code = item.Contains('|') ? item.Split('|').First() : null });
+                }
+                if (related != null && !related.RelatedDocuments.Any(x => x.RelatedDocumentId == doc.Id))
+                {
+                    related.RelatedDocuments.Add(new CxRelatedDocument { Id = _store.NextId(), DocumentId = relatedId, RelatedDocumentId = doc.Id, Code = item.Contains('|') ? item.Split('|').First() : null });
+                    related.Timestamp = _store.NextTimestamp();
                 }
             }
         }
@@ -1127,6 +1132,11 @@ namespace LORDAVIO.Stubs.CXApiServer
                 }
                 var ids = (linkList ?? string.Empty).Split(',', StringSplitOptions.RemoveEmptyEntries).Select(x => x.Split('|').Last().Trim()).ToList();
                 doc.RelatedDocuments.RemoveAll(x => ids.Contains(x.RelatedDocumentId.ToString()));
+                foreach (var related in c.Data.Documents.Where(x => ids.Contains(x.Id.ToString())))
+                {
+                    related.RelatedDocuments.RemoveAll(x => x.RelatedDocumentId == doc.Id);
+                    related.Timestamp = _store.NextTimestamp();
+                }
                 doc.Timestamp = _store.NextTimestamp();
                 return true;
             }

@@ -1,5 +1,6 @@
 using System.Text;
 using Android.Gms.Maps.Model;
+using Android.Content;
 using Android.Locations;
 using AndroidX.Core.Content;
 using Java.Util;

@@ -95,6 +95,7 @@ namespace Android.App
         public IWindowManager WindowManager => (IWindowManager)GetSystemService(WindowService);
         public LayoutInflater LayoutInflater => LayoutInflater.From(this);
         public bool IsFinishing { get; internal set; }
+        public Android.Content.PM.ScreenOrientation RequestedOrientation { get; set; } = Android.Content.PM.ScreenOrientation.Unspecified;
         public bool IsDestroyed => LifeState == State.Destroyed;
         public virtual View CurrentFocus => Window.DecorView.FindFocus();
         public FragmentManager FragmentManager => fragmentManager ??= new FragmentManager();

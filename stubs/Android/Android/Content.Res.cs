@@ -150,6 +150,10 @@ namespace Android
             public const string AccessCoarseLocation = "android.permission.ACCESS_COARSE_LOCATION";
             public const string WriteExternalStorage = "android.permission.WRITE_EXTERNAL_STORAGE";
             public const string Internet = "android.permission.INTERNET";
+            public const string ReadExternalStorage = "android.permission.READ_EXTERNAL_STORAGE";
+            public const string ReadMediaAudio = "android.permission.READ_MEDIA_AUDIO";
+            public const string ReadMediaImages = "android.permission.READ_MEDIA_IMAGES";
+            public const string ReadMediaVideo = "android.permission.READ_MEDIA_VIDEO";
         }
     }
 }

@@ -23,6 +23,7 @@ namespace Android.Content
         public const string ConnectivityService = "connectivity";
         public const string InputMethodService = "input_method";
         public const string WindowService = "window";
+        public const string LocationService = "location";
         public const string LayoutInflaterService = "layout_inflater";
         public const string NotificationService = "notification";
 
@@ -36,6 +37,7 @@ namespace Android.Content
         public virtual ContentResolver ContentResolver => ContentResolver.Instance;
         public virtual Android.OS.Looper MainLooper => Android.OS.Looper.MainLooper;
         public virtual Android.Content.Res.Resources.Theme Theme => null;
+        public int GetColor(int id) => Resources.GetColor(id);
 
         public virtual void SetTheme(int resid) { }
         public Android.Content.Res.TypedArray ObtainStyledAttributes(int[] attrs) => new Android.Content.Res.TypedArray();
@@ -73,6 +75,7 @@ namespace Android.Content
         public const string ActionMain = "android.intent.action.MAIN";
         public const string ActionSend = "android.intent.action.SEND";
         public const string ActionGetContent = "android.intent.action.GET_CONTENT";
+        public const string ActionPick = "android.intent.action.PICK";
         public const string ActionBatteryChanged = "android.intent.action.BATTERY_CHANGED";
         public const string CategoryLauncher = "android.intent.category.LAUNCHER";
         public const string CategoryDefault = "android.intent.category.DEFAULT";
@@ -126,6 +129,8 @@ namespace Android.Content
         public Intent PutExtra(string name, string[] value) { Bag.Values[name] = value; return this; }
         public Intent PutExtra(string name, Android.OS.Bundle value) { Bag.Values[name] = value; return this; }
         public Intent PutExtras(Android.OS.Bundle extras) { Bag.PutAll(extras); return this; }
+        public Intent PutExtra(string name, Android.OS.IParcelable value) { Bag.Values[name] = value; return this; }
+        public Java.Lang.Object GetParcelableExtra(string name) => Extras != null && Extras.Values.TryGetValue(name, out var v) ? v as Java.Lang.Object : null;
 
         public bool HasExtra(string name) => Extras?.ContainsKey(name) == true;
         public string GetStringExtra(string name) => Extras?.Get<string>(name, null);
@@ -271,5 +276,12 @@ namespace Android.Content
         internal static readonly ContentResolver Instance = new ContentResolver();
         public Stream OpenInputStream(Android.Net.Uri uri) => File.OpenRead(uri.Path);
         public string GetType(Android.Net.Uri uri) => null;
+        /// <summary>The device has no content providers: a query finds no table (null, as Android answers for an unknown authority).</summary>
+        public Android.Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder) => null;
+    }
+
+    public static class ContentUris
+    {
+        public static Android.Net.Uri WithAppendedId(Android.Net.Uri contentUri, long id) => Android.Net.Uri.Parse(contentUri.ToString().TrimEnd('/') + "/" + id);
     }
 }

@@ -3,7 +3,7 @@ using Android.Device;
 
 namespace Android.Net
 {
-    public abstract class Uri : Java.Lang.Object
+    public abstract class Uri : Java.Lang.Object, Android.OS.IParcelable
     {
         public static readonly Uri Empty = new StringUri(string.Empty);
         public static Uri Parse(string uriString) => new StringUri(uriString);

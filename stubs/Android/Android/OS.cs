@@ -4,6 +4,8 @@ using System.Threading;
 
 namespace Android.OS
 {
+    public interface IParcelable : Android.Runtime.IJavaObject { }
+
     public sealed class Looper : Java.Lang.Object
     {
         [ThreadStatic] private static Looper current;
@@ -246,7 +248,7 @@ namespace Android.OS
     public interface IBinder : Android.Runtime.IJavaObject { }
     public class Binder : Java.Lang.Object, IBinder { internal static readonly Binder WindowToken = new Binder(); }
 
-    public enum BuildVersionCodes { JellyBeanMr1 = 17, Lollipop = 21, M = 23, N = 24, O = 26, P = 28, Q = 29, R = 30, S = 31, Tiramisu = 33, UpsideDownCake = 34 }
+    public enum BuildVersionCodes { JellyBeanMr1 = 17, Kitkat = 19, Lollipop = 21, M = 23, N = 24, O = 26, P = 28, Q = 29, R = 30, S = 31, Tiramisu = 33, UpsideDownCake = 34 }
 
     public static class Build
     {

@@ -86,6 +86,13 @@ namespace Android.Text.Method
     public interface IMovementMethod : Android.Runtime.IJavaObject { }
     public interface IKeyListener : Android.Runtime.IJavaObject { }
     public class LinkMovementMethod : Java.Lang.Object, IMovementMethod { public static IMovementMethod Instance { get; } = new LinkMovementMethod(); }
+    /// <summary>A key listener that takes digits, and a sign and a decimal point when asked.</summary>
+    public class DigitsKeyListener : Java.Lang.Object, IKeyListener
+    {
+        public DigitsKeyListener(bool sign, bool decimalPoint) { Sign = sign; DecimalPoint = decimalPoint; }
+        public bool Sign { get; }
+        public bool DecimalPoint { get; }
+    }
 }
 
 namespace Android.Text.Style

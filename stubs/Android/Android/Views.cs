@@ -248,6 +248,14 @@ namespace Android.Views
         {
             if (child.Parent != null) throw new Java.Lang.IllegalStateException("The specified child already has a parent. You must call removeView() on the child's parent first.");
             child.Parent = this;
+            // As Android's generateDefaultLayoutParams: a child added without layout params gets its parent's kind.
+            child.LayoutParameters ??= this switch
+            {
+                Android.Widget.LinearLayout => new Android.Widget.LinearLayout.LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent),
+                Android.Widget.RelativeLayout => new Android.Widget.RelativeLayout.LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent),
+                Android.Widget.FrameLayout => new Android.Widget.FrameLayout.LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent),
+                _ => new MarginLayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent),
+            };
             if (index < 0 || index > children.Count) children.Add(child); else children.Insert(index, child);
         }
         public virtual void AddView(View child, LayoutParams lp) { child.LayoutParameters = lp; AddView(child, -1); }

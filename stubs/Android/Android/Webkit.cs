@@ -1,4 +1,4 @@
-// The Android stand-in: Android.Webkit — the device has no web view, so it holds no cookies.
+// The Android stand-in: Android.Webkit — the device shows no web pages, so it holds no cookies.
 namespace Android.Webkit
 {
     public class CookieManager : Java.Lang.Object
@@ -7,5 +7,12 @@ namespace Android.Webkit
         public void RemoveAllCookie() { }
         public void RemoveSessionCookie() { }
         public void Flush() { }
+    }
+
+    /// <summary>A web page view; the device shows no pages in it.</summary>
+    public class WebView : Android.Views.ViewGroup
+    {
+        public WebView(Android.Content.Context context) : base(context) { }
+        public WebView(Android.Content.Context context, Android.Util.IAttributeSet attrs) : base(context, attrs) { }
     }
 }

@@ -291,6 +291,17 @@ namespace Android.Widget
 
 namespace Android.Database
 {
+    public interface ICursor : Android.Runtime.IJavaObject
+    {
+        bool MoveToFirst();
+        bool MoveToNext();
+        int GetColumnIndex(string columnName);
+        int GetColumnIndexOrThrow(string columnName);
+        string GetString(int columnIndex);
+        long GetLong(int columnIndex);
+        void Close();
+    }
+
     public abstract class DataSetObserver : Java.Lang.Object
     {
         public virtual void OnChanged() { }

@@ -50,11 +50,43 @@ namespace Android.Device
         public bool NetworkOn { get; private set; } = true;
         public bool NetworkIsWifi { get; private set; } = true;
         public int BatteryLevel { get; set; } = 100;
+        /// <summary>The device's location setting: latitude, longitude and accuracy in metres; null means no fix.</summary>
+        public (double Latitude, double Longitude, float Accuracy)? Location { get; set; }
+        internal Android.Locations.Location CurrentFix(string provider) => Location is { } l ? new Android.Locations.Location(provider) { Latitude = l.Latitude, Longitude = l.Longitude, Accuracy = l.Accuracy } : null;
         private readonly Queue<string> scans = new Queue<string>();
 
         /// <summary>Puts a code in front of the camera: the next barcode scan reads it.</summary>
         public void QueueScan(string text) { lock (scans) scans.Enqueue(text); }
         internal string TakeScan() { lock (scans) return scans.Count > 0 ? scans.Dequeue() : null; }
+        private readonly Queue<string> cameraFiles = new Queue<string>();
+        private readonly Queue<string> pickFiles = new Queue<string>();
+
+        /// <summary>Puts a photo or video in front of the camera: the next capture writes a copy of this file.</summary>
+        public void QueueCameraFile(string path) { lock (cameraFiles) cameraFiles.Enqueue(path); }
+        /// <summary>Puts a file in the gallery and file chooser: the next pick or file choice answers with it.</summary>
+        public void QueuePickFile(string path) { lock (pickFiles) pickFiles.Enqueue(path); }
+
+        /// <summary>The device's own camera and file chooser answer their intents from the files given to the device; null for any other app.</summary>
+        private (Result, Intent)? AnswerSystemApp(Intent intent)
+        {
+            switch (intent.Action)
+            {
+                case Android.Provider.MediaStore.ActionImageCapture:
+                case Android.Provider.MediaStore.ActionVideoCapture:
+                    string shot;
+                    lock (cameraFiles) shot = cameraFiles.Count > 0 ? cameraFiles.Dequeue() : null;
+                    if (shot == null || intent.GetParcelableExtra(Android.Provider.MediaStore.ExtraOutput) is not Android.Net.Uri output) return (Result.Canceled, null);
+                    Directory.CreateDirectory(Path.GetDirectoryName(output.Path));
+                    File.Copy(shot, output.Path, true);
+                    return (Result.Ok, null);
+                case Intent.ActionGetContent:
+                case Intent.ActionPick:
+                    string picked;
+                    lock (pickFiles) picked = pickFiles.Count > 0 ? pickFiles.Dequeue() : null;
+                    return picked == null ? (Result.Canceled, null) : (Result.Ok, new Intent().SetData(Android.Net.Uri.FromFile(new Java.IO.File(picked))));
+            }
+            return null;
+        }
 
         private Java.IO.File Folder(string name)
         {
@@ -145,8 +177,9 @@ namespace Android.Device
             if (type == null)
             {
                 // No activity of this app handles it: it goes to another app (browser, store, camera), which the user leaves at once.
-                Console.Error.WriteLine($"[device] intent for another app: {intent.Action} {intent.Data}");
-                if (caller != null && requestCode >= 0) Post(() => { caller.PendingResult = (requestCode, Result.Canceled, null); Reconcile(); });
+                var answer = AnswerSystemApp(intent);
+                if (answer == null) Console.Error.WriteLine($"[device] intent for another app: {intent.Action} {intent.Data}");
+                if (caller != null && requestCode >= 0) Post(() => { caller.PendingResult = (requestCode, answer?.Item1 ?? Result.Canceled, answer?.Item2); Reconcile(); });
                 return;
             }
             Post(() =>
@@ -248,6 +281,8 @@ namespace Android.Device
         internal IList<Android.Content.PM.ResolveInfo> ResolveActivities(Intent intent)
         {
             var type = intent.ActivityType ?? (intent.Component == null ? null : AppAssembly.GetType(intent.Component.ClassName));
+            if (type == null && intent.Action is Android.Provider.MediaStore.ActionImageCapture or Android.Provider.MediaStore.ActionVideoCapture or Intent.ActionGetContent or Intent.ActionPick)
+                return new List<Android.Content.PM.ResolveInfo> { new Android.Content.PM.ResolveInfo { ActivityInfo = new Android.Content.PM.ActivityInfo { Name = intent.Action, PackageName = "android" } } };
             return type == null ? new List<Android.Content.PM.ResolveInfo>()
                 : new List<Android.Content.PM.ResolveInfo> { new Android.Content.PM.ResolveInfo { ActivityInfo = new Android.Content.PM.ActivityInfo { Name = type.FullName, PackageName = PackageName } } };
         }
@@ -308,6 +343,7 @@ namespace Android.Device
                     Context.ConnectivityService => new Android.Net.ConnectivityManager(),
                     Context.InputMethodService => new Android.Views.InputMethods.InputMethodManager(),
                     Context.WindowService => new WindowManager(),
+                    Context.LocationService => new Android.Locations.LocationManager(),
                     _ => null,
                 };
                 if (s != null) services[name] = s;
@@ -520,7 +556,7 @@ namespace Android.Device
 
         /// <summary>
         /// Runs the commands read from <paramref name="input"/> (one a line) and writes their answers:
-        /// print | tap ID [n] | type ID TEXT | ime ID done|next|search|go|send | pick ID ROW | back | wait MS | net on|off|wifi|mobile | scan TEXT | quit
+        /// print | tap ID [n] | type ID TEXT | ime ID done|next|search|go|send | pick ID ROW | back | wait MS | net on|off|wifi|mobile | scan TEXT | camera PATH | file PATH | gps LAT LNG [ACCURACY]|off | quit
         /// (ID is a view's id name as "print" shows it, or the type name of a view that has no id.)
         /// </summary>
         public void Run(TextReader input, TextWriter output)
@@ -543,8 +579,11 @@ namespace Android.Device
                         case "wait": Wait(int.Parse(parts[1])); break;
                         case "net": SetNetwork(parts[1] != "off", parts[1] != "mobile"); break;
                         case "scan": QueueScan(line.Trim().Substring(5)); break;
+                        case "camera": QueueCameraFile(line.Trim().Substring(7)); break;
+                        case "file": QueuePickFile(line.Trim().Substring(5)); break;
+                        case "gps": Location = parts[1] == "off" ? null : (double.Parse(parts[1], System.Globalization.CultureInfo.InvariantCulture), double.Parse(parts[2], System.Globalization.CultureInfo.InvariantCulture), parts.Length > 3 ? float.Parse(parts[3], System.Globalization.CultureInfo.InvariantCulture) : 5f); break;
                         case "quit": return;
-                        default: output.WriteLine("commands: print | tap ID [n] | type ID TEXT | ime ID ACTION | pick ID ROW | back | wait MS | net on|off|wifi|mobile | scan TEXT | quit"); break;
+                        default: output.WriteLine("commands: print | tap ID [n] | type ID TEXT | ime ID ACTION | pick ID ROW | back | wait MS | net on|off|wifi|mobile | scan TEXT | camera PATH | file PATH | gps LAT LNG [ACCURACY]|off | quit"); break;
                     }
                 }
                 catch (Exception e) when (e is CommandException || e is IndexOutOfRangeException || e is FormatException || e is ArgumentException)

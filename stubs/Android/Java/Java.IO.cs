@@ -9,6 +9,17 @@ namespace Java.IO
         public File(string pathname) { Path = pathname; }
         public File(string parent, string child) { Path = System.IO.Path.Combine(parent ?? "", child); }
         public File(File parent, string child) : this(parent?.Path, child) { }
+        /// <summary>Creates a new empty file in the folder, named from the prefix, a unique number and the suffix (".tmp" when null).</summary>
+        public static File CreateTempFile(string prefix, string suffix, File directory)
+        {
+            var dir = directory?.Path ?? System.IO.Path.GetTempPath();
+            while (true)
+            {
+                var path = System.IO.Path.Combine(dir, prefix + Random.Shared.NextInt64(long.MaxValue) + (suffix ?? ".tmp"));
+                try { using (new System.IO.FileStream(path, System.IO.FileMode.CreateNew)) { } return new File(path); }
+                catch (System.IO.IOException) when (System.IO.File.Exists(path)) { }
+            }
+        }
 
         public string Path { get; }
         public string AbsolutePath => System.IO.Path.GetFullPath(Path);

@@ -111,6 +111,14 @@ namespace Java.Lang
         public override string ToString() => sb.ToString();
     }
 
+    public static class Math
+    {
+        public static int Abs(int a) => System.Math.Abs(a);
+        public static long Abs(long a) => System.Math.Abs(a);
+        public static float Abs(float a) => System.Math.Abs(a);
+        public static double Abs(double a) => System.Math.Abs(a);
+    }
+
     public interface IRunnable { void Run(); }
 
     public class Runnable : Object, IRunnable

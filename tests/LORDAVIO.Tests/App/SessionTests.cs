@@ -19,7 +19,7 @@ namespace LORDAVIO.Tests.App
         }
 
         /// <summary>The app on its own device (own load context) over a files folder; the login screen is up.</summary>
-        private static dynamic StartApp(string folder)
+        internal static dynamic StartApp(string folder)
         {
             var context = new StartTests.AppLoadContext();
             dynamic device = Activator.CreateInstance(context.LoadFromAssemblyName(new AssemblyName("Android")).GetType("Android.Device.AndroidDevice"), folder);
@@ -28,7 +28,7 @@ namespace LORDAVIO.Tests.App
             return device;
         }
 
-        private static string WaitFor(dynamic device, string text)
+        internal static string WaitFor(dynamic device, string text)
         {
             for (int i = 0; i < 60; i++)
             {
@@ -46,6 +46,11 @@ namespace LORDAVIO.Tests.App
 
         private void LogIn(dynamic device, string email, string password)
         {
+            LogIn(device, url, email, password);
+        }
+
+        internal static void LogIn(dynamic device, string url, string email, string password)
+        {
             if (!device.Screen().Contains("#edit_spinner_edit_text"))
             {
                 device.Tap("api_other_btn");
@@ -54,6 +59,17 @@ namespace LORDAVIO.Tests.App
             device.Type("userEmail", email);
             device.Type("userPassword", password);
             device.Tap("login_button");
+        }
+
+        /// <summary>A fresh device logged in as Anna with the first project chosen: the home screen is up.</summary>
+        internal static dynamic StartInProject(string url, string name)
+        {
+            var device = StartApp(Directory.CreateTempSubdirectory("lordavio-" + name + "-").FullName);
+            LogIn(device, url, "anna.field@site.example", "Field#2026");
+            WaitFor(device, "== ProjectListActivity ==");
+            device.Pick("project_list_view", 0);
+            WaitFor(device, "== MainActivity ==");
+            return device;
         }
 
         [Fact]

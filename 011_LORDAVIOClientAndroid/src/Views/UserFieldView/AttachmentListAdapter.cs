@@ -1,9 +1,11 @@
 using AndroidX.Annotations;
 using LORDAVIO.Client.Android.Manager;
-using LORDAVIO.Client.Android.UIHelper.Controls;
 using LORDAVIO.Client.Android.UIHelper.UIManagers;
 using LORDAVIO.Client.Connector.CXApi;
 using System.Drawing;
+using Android.Content;
+using Android.Views;
+using Android.Widget;
 
 namespace LORDAVIO.Client.Android.Views.UserFieldView
 {
@@ -231,7 +233,7 @@ namespace LORDAVIO.Client.Android.Views.UserFieldView
                     {
                         IsAllDownloaded = false;
                     }
-                    DownloadAttachmentManager.AddTask(_userfieldView.DownloadAttachmentTag, attach.Id, i, isDownload);
+                    DownloadAttachmentManager.AddTask(_userfieldView.DownloadAttachmentTag, attach.Id, i, isDownload, null);
                 }
             }
         }

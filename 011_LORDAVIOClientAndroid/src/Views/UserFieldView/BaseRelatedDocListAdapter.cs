@@ -1,5 +1,8 @@
 using AndroidX.Annotations;
 using LORDAVIO.Client.Connector.CXApi;
+using Android.Content;
+using Android.Views;
+using Android.Widget;
 
 namespace LORDAVIO.Client.Android.Views.UserFieldView
 {

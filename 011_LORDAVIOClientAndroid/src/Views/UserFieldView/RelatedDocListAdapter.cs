@@ -1,10 +1,11 @@
 using AndroidX.Annotations;
 using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Connector.CXApi;
-using LORDAVIO.Client.Android.UIHelper.Controls;
 using LORDAVIO.Client.Android.UIHelper;
 using LORDAVIO.Client.Android.UIHelper.UIManagers;
-using LORDAVIO.Client.Core.Query;
+using Android.Content;
+using Android.Views;
+using Android.Widget;
 
 namespace LORDAVIO.Client.Android.Views.UserFieldView
 {

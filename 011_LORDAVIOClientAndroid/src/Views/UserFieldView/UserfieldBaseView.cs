@@ -5,9 +5,7 @@ using Android.Views.Animations;
 using Android.Widget;
 using AndroidX.Fragment.App;
 using Java.Util;
-using LORDAVIO.Client.Core.Document.UserfieldValueConfigurations;
 using LORDAVIO.Client.Core.Document.UserfieldValueSavers;
-using LORDAVIO.Client.Core.Preferences;
 using LORDAVIO.Client.Core.Project;
 using LORDAVIO.Client.Connector.CXApi;
 using Fragment = Android.App.Fragment;
@@ -127,7 +125,7 @@ namespace LORDAVIO.Client.Android.Views.UserFieldView
                 // The lock toggle appears only for fields outside a table, and only in edit mode
                 // or when the view model asks for the lock.
                 if (string.IsNullOrEmpty(this.UserfieldValue.TableName) &&
-                    (activity.DocumentEditType == LORDAVIO.Client.Connector.Enums.DocumentEditType.Edit ||
+                    (activity.DocumentEditType == DocumentEditType.Edit ||
                        activity.ViewModel.ShowLock))
                 {
                     this._lockButton.Visibility = ViewStates.Visible;

@@ -11,12 +11,10 @@ using Android.Views;
 using Android.Widget;
 
 using AndroidX.Fragment.App;
-using AndroidX.ViewPager.Widget;
 
 using LORDAVIO.Client.Android.Manager;
 using LORDAVIO.Client.Android.UIHelper;
 using LORDAVIO.Client.Android.UIHelper.UIManagers;
-using LORDAVIO.Client.Android.Views.Controls;
 using LORDAVIO.Client.Connector.CXApi;
 
 namespace LORDAVIO.Client.Android.Views.UserFieldView

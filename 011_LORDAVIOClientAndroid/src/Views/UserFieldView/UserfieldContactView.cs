@@ -11,7 +11,6 @@ using Android.Views;
 using Android.Widget;
 using LORDAVIO.Client.Android.UIHelper;
 using LORDAVIO.Client.Android.UIHelper.BindRepositories;
-using LORDAVIO.Client.Android.UIHelper.CustomView.AlertControl;
 using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Core;

@@ -2,10 +2,12 @@ using LORDAVIO.Client.Android.UIHelper.UIManagers;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Core.Document.UserfieldValueSavers;
 using LORDAVIO.Client.Core.Register;
-using LORDAVIO.Client.Core.Query;
 using LORDAVIO.Client.Core;
 using AndroidX.Fragment.App;
 using Android.OS;
+using Android.Content;
+using Android.Views;
+using Android.Widget;
 
 namespace LORDAVIO.Client.Android.Views.UserFieldView
 {

@@ -1,0 +1,107 @@
+using System.Linq;
+using System.Threading;
+using LORDAVIO.Client.Connector;
+using LORDAVIO.Client.Connector.CXApi;
+using LORDAVIO.Client.Core;
+using LORDAVIO.Stubs.CXApiServer;
+using LORDAVIO.Tests.Server;
+using Xunit;
+
+namespace LORDAVIO.Tests.App
+{
+    /// <summary>
+    /// Jobs 9, 11 and 12 on the Android stand-in device against the CXApi stand-in: the document detail screen opened
+    /// from the Me tab's notification (DEF-0002, for approval), what it saves read back from the stand-in.
+    /// </summary>
+    public class DocumentDetailTests : IClassFixture<CXApiServerFixture>
+    {
+        private readonly string url;
+
+        public DocumentDetailTests(CXApiServerFixture server)
+        {
+            url = server.Url;
+        }
+
+        private static dynamic OpenNotifiedDocument(string url, string name)
+        {
+            var device = SessionTests.StartInProject(url, name);
+            device.Wait(8000); // the project's download brings the notifications
+            device.Tap("BtnRight");
+            OpenNotifiedDocument(device);
+            return device;
+        }
+
+        private static void OpenNotifiedDocument(dynamic device)
+        {
+            SessionTests.WaitFor(device, "#notificationList_listView SlideListView (3 rows)");
+            device.Pick("notificationList_listView", 2);
+            SessionTests.WaitFor(device, "#doc_detail_tab TextView \"Details\"");
+            device.Wait(3000);
+        }
+
+        /// <summary>The stand-in as another client sees it: Anna logged in to North Wharf.</summary>
+        private (ServerSide.IProjectCentre client, RequestItem request) StandIn()
+        {
+            var manager = new ServiceManager(new WinsMutiRequestProxyInitializer(url));
+            var login = manager.serviceClient.LoginUserByEmailToProject("anna.field@site.example", Store.EncodePassword("Field#2026"), ApiClientType.AndroidMobile, false, "NORTHWHARF");
+            return (manager.serviceClient, new RequestItem { Session = login.Session });
+        }
+
+        [Fact]
+        public void ACommentSubmittedOnTheDetailTabReachesTheStandIn()
+        {
+            var device = OpenNotifiedDocument(url, "comment");
+            device.Tap("text_comment");
+            device.Type("text_comment", "Frame re-squared, please check");
+            device.Tap("text_edit_comment");
+
+            var (client, request) = StandIn();
+            Assert.True(SpinWait.SpinUntil(() => client.GetDocumentLogs(request, 502).Any(x => x.Note.Contains("Frame re-squared")), 30000));
+        }
+
+        [Fact]
+        public void AStatusActionMovesTheDocumentToItsNextStatusAtTheStandIn()
+        {
+            var device = OpenNotifiedDocument(url, "workflow");
+            device.Tap("header_right_iv");
+            SessionTests.WaitFor(device, "Button \"Approve\"");
+            device.Tap("Button", 0);
+            SessionTests.WaitFor(device, "Workflow Confirmation");
+            device.Tap("Button", 1);
+
+            var (client, request) = StandIn();
+            Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 502).PrjDocSettingDocStatusId == 403, 30000));
+        }
+
+        [Fact]
+        public void ANewDocumentSavedAppearsAtTheStandInAndOneAssociatedLinksBothWays()
+        {
+            var device = OpenNotifiedDocument(url, "new");
+            device.Tap("header_right_iv");
+            device.Tap("Button", 2); // Save and Create New
+            SessionTests.WaitFor(device, "#inputText EditText \"\" hint \"Title\"");
+            device.Type("inputText", "Skirting loose in unit 4");
+            device.Pick("doc_detail_tab_list", 6); // Action: Anna, found among the contacts
+            device.Type("EditText", "Anna");
+            device.Pick("contact_list_view", 1);
+            device.Tap("header_right_tv"); // Done
+            device.Tap("header_right_iv");
+            device.Tap("Button", 0); // Save and Close
+
+            var (client, request) = StandIn();
+            CxDocument created = null;
+            Assert.True(SpinWait.SpinUntil(() => (created = client.GetDocumentIds(request, 301).Select(x => client.GetDocument(request, x.Id)).FirstOrDefault(x => x.Title == "Skirting loose in unit 4")) != null, 30000));
+
+            OpenNotifiedDocument(device);
+            device.Tap("doc_related_tab");
+            device.Tap("ImageView", 0); // the title bar's associate icon
+            device.Tap("tab_recent");
+            device.Pick("doclist", 0);
+            device.Tap("associateButton");
+            device.Tap("Button", 1);
+
+            Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 502).RelatedDocuments.Any(x => x.RelatedDocumentId == created.Id)
+                && client.GetDocument(request, created.Id).RelatedDocuments.Any(x => x.RelatedDocumentId == 502), 30000));
+        }
+    }
+}
