@@ -88,11 +88,13 @@ namespace LORDAVIO.Client.Android
     public enum DocumentTabType
     {
         Status = 0, Due = 1, Created = 2,
+        All = 3,
     }
 
     public enum SelectedSegment
     {
-        Name = 0, Company = 1, Group = 2, List = 3
+        Name = 0, Company = 1, Group = 2, List = 3,
+        Member = Name, Consultant = Company
     }
 
     public enum ViewType
@@ -102,6 +104,9 @@ namespace LORDAVIO.Client.Android
         SECTION = Header,
         Head = Header,
         Item = Normal,
+        Section = Header, Row = Normal,
+        HeaderView = Header, ItemView = Normal,
+        HeaderType = Header
     }
 
     /// <summary>

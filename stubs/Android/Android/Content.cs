@@ -128,6 +128,7 @@ namespace Android.Content
         public Intent PutExtra(string name, float value) { Bag.Values[name] = value; return this; }
         public Intent PutExtra(string name, string[] value) { Bag.Values[name] = value; return this; }
         public Intent PutExtra(string name, Android.OS.Bundle value) { Bag.Values[name] = value; return this; }
+        public Intent PutExtra(string name, Android.Net.Uri value) { Bag.Values[name] = value; return this; }
         public Intent PutExtras(Android.OS.Bundle extras) { Bag.PutAll(extras); return this; }
         public Intent PutExtra(string name, Android.OS.IParcelable value) { Bag.Values[name] = value; return this; }
         public Java.Lang.Object GetParcelableExtra(string name) => Extras != null && Extras.Values.TryGetValue(name, out var v) ? v as Java.Lang.Object : null;
@@ -276,8 +277,7 @@ namespace Android.Content
         internal static readonly ContentResolver Instance = new ContentResolver();
         public Stream OpenInputStream(Android.Net.Uri uri) => File.OpenRead(uri.Path);
         public string GetType(Android.Net.Uri uri) => null;
-        /// <summary>The device has no content providers: a query finds no table (null, as Android answers for an unknown authority).</summary>
-        public Android.Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder) => null;
+        public Android.Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder) => Android.Provider.MediaStore.Query(uri, projection, selection, selectionArgs, sortOrder);
     }
 
     public static class ContentUris

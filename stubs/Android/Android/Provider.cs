@@ -18,42 +18,6 @@ namespace Android.Provider
         }
     }
 
-    /// <summary>The media store's names and tables. The device has no media provider, so its tables are empty.</summary>
-    public static class MediaStore
-    {
-        public const string ActionImageCapture = "android.media.action.IMAGE_CAPTURE";
-        public const string ActionVideoCapture = "android.media.action.VIDEO_CAPTURE";
-        public const string ExtraOutput = "output";
-
-        public static class Images
-        {
-            public static class Media
-            {
-                public static Android.Net.Uri ExternalContentUri { get; } = Android.Net.Uri.Parse("content://media/external/images/media");
-                public static class InterfaceConsts
-                {
-                    public const string DisplayName = "_display_name";
-                    public const string Data = "_data";
-                }
-            }
-        }
-
-        public static class Video
-        {
-            public static class Media { public static Android.Net.Uri ExternalContentUri { get; } = Android.Net.Uri.Parse("content://media/external/video/media"); }
-        }
-
-        public static class Audio
-        {
-            public static class Media { public static Android.Net.Uri ExternalContentUri { get; } = Android.Net.Uri.Parse("content://media/external/audio/media"); }
-        }
-
-        public static class Files
-        {
-            public static class FileColumns { public const string Data = "_data"; }
-        }
-    }
-
     /// <summary>Document provider URIs. The device has no document provider, so no URI is a document URI.</summary>
     public static class DocumentsContract
     {

@@ -273,6 +273,7 @@ namespace Android.Widget
         }
         public Android.Graphics.Drawables.Drawable Divider { get; set; }
         public int DividerHeight { get; set; }
+        public Android.Graphics.Drawables.Drawable OverscrollFooter { get; set; }
         public int HeaderViewsCount => headers.Count;
         public void AddHeaderView(View v) { headers.Add(v); Adapter = inner; }
         public void AddHeaderView(View v, Java.Lang.Object data, bool isSelectable) => AddHeaderView(v);
@@ -291,17 +292,6 @@ namespace Android.Widget
 
 namespace Android.Database
 {
-    public interface ICursor : Android.Runtime.IJavaObject
-    {
-        bool MoveToFirst();
-        bool MoveToNext();
-        int GetColumnIndex(string columnName);
-        int GetColumnIndexOrThrow(string columnName);
-        string GetString(int columnIndex);
-        long GetLong(int columnIndex);
-        void Close();
-    }
-
     public abstract class DataSetObserver : Java.Lang.Object
     {
         public virtual void OnChanged() { }

@@ -101,6 +101,7 @@ namespace Java.Lang
     public class ClassNotFoundException : ReflectiveOperationException { public ClassNotFoundException(string message) : base(message) { } }
     public class NoSuchFieldException : ReflectiveOperationException { public NoSuchFieldException(string message) : base(message) { } }
     public class InterruptedException : Exception { public InterruptedException() { } }
+    public class OutOfMemoryError : Throwable { public OutOfMemoryError() { } public OutOfMemoryError(string message) : base(message) { } }
     public class NumberFormatException : IllegalArgumentException { public NumberFormatException(string message) : base(message) { } }
     public sealed class StringBuilder : Object
     {
@@ -109,14 +110,6 @@ namespace Java.Lang
         public StringBuilder Append(object o) { sb.Append(o); return this; }
         public int Length() => sb.Length;
         public override string ToString() => sb.ToString();
-    }
-
-    public static class Math
-    {
-        public static int Abs(int a) => System.Math.Abs(a);
-        public static long Abs(long a) => System.Math.Abs(a);
-        public static float Abs(float a) => System.Math.Abs(a);
-        public static double Abs(double a) => System.Math.Abs(a);
     }
 
     public interface IRunnable { void Run(); }
@@ -156,7 +149,8 @@ namespace Java.Lang
         private static readonly Runtime runtime = new Runtime();
         public static Runtime GetRuntime() => runtime;
         public void Gc() => GC.Collect();
-        public long MaxMemory() => GC.GetGCMemoryInfo().TotalAvailableMemoryBytes;
+        /// <summary>The app's heap limit: the machine's memory, capped at 512 MB as a phone's large heap is (apps size caches from it as an int).</summary>
+        public long MaxMemory() => System.Math.Min(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes, 512L * 1024 * 1024);
     }
 
     /// <summary>java.lang.System. Exit ends nothing here: the device keeps running (a crash handler must not end the host).</summary>
