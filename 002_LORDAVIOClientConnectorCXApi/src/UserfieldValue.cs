@@ -485,28 +485,28 @@ namespace LORDAVIO.Client.Connector.CXApi {
         }
         
         /// <summary>
-        /// Gives the value its id and points its option, document, attachment and contact values at it.
+        /// Points its option, document, attachment and contact values at this value (its Id). DocumentManager's save
+        /// calls it with the next free id after giving the value its own, so the value's Id is left as it is.
         /// </summary>
         public void SetId(int id) {
-            this.Id = id;
             if (this.UserfieldOptionValues != null) {
                 foreach (var optionValue in this.UserfieldOptionValues) {
-                    optionValue.UserfieldValueId = id;
+                    optionValue.UserfieldValueId = this.Id;
                 }
             }
             if (this.UserfieldDocumentValues != null) {
                 foreach (var documentValue in this.UserfieldDocumentValues) {
-                    documentValue.UserfieldValueId = id;
+                    documentValue.UserfieldValueId = this.Id;
                 }
             }
             if (this.UserfieldAttachmentValues != null) {
                 foreach (var attachmentValue in this.UserfieldAttachmentValues) {
-                    attachmentValue.UserfieldValueId = id;
+                    attachmentValue.UserfieldValueId = this.Id;
                 }
             }
             if (this.ContactPrjEntities != null) {
                 foreach (var contactValue in this.ContactPrjEntities) {
-                    contactValue.UserfieldValueId = id;
+                    contactValue.UserfieldValueId = this.Id;
                 }
             }
         }

@@ -1,9 +1,13 @@
 using System.ComponentModel;
 using Android.Content;
 using Android.OS;
+using Android.Provider;
 using Android.Views;
 using Android.Widget;
+using AndroidX.Core.Content;
 using AndroidX.Fragment.App;
+using LORDAVIO.Client.Android.Manager;
+using LORDAVIO.Client.Android.UIHelper;
 using LORDAVIO.Client.Android.Views;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Core;
@@ -232,14 +236,176 @@ namespace LORDAVIO.Client.Android
             Common.ShowMessage(Activity, title, message);
         }
 
-        // Staging (issue 12): a list row's attachment sheet and status-action sheet run through the detail presenter
-        // (docPresenter, DocumentContract.Presenter), which joins with the document detail; until then they do nothing.
+        // The camera's and the file chooser's request codes for an attachment of `document` (the pages' own codes differ).
+        private const int REQ_ATTACH_PHOTO = 1101;
+        private const int REQ_ATTACH_FILE = 1102;
+        // The list-control or grid row and user field that a chosen file is for; 0, null, 0 for the attachment list.
+        private int attachRowIndex;
+        private string attachTableName;
+        private int attachUserfieldId;
+
+        private string TempPhotoPath => Path.Combine(Activity.GetExternalFilesDir(null).AbsolutePath, "temp.jpg");
+
+        /// <summary>
+        /// The attachment sheet of a list row's document: a photo, an image of the gallery or a file is added to it.
+        /// </summary>
         protected void TakeAttachment()
         {
+            new AlertView(null, null, "Cancel", new string[] { "Take Photo", "Camera Roll", "Choose File" }, null, Activity, AlertViewStyle.ActionSheet, (s, e) =>
+            {
+                if (e == 2)
+                {
+                    TakeFile();
+                }
+                else if (e >= 0)
+                {
+                    TakePhotoOrImage(e == 0);
+                }
+            }, false).Show();
         }
 
+        /// <summary>
+        /// The workflow sheet of a list row's document: its button actions to a status of statusList; one applied
+        /// through docPresenter is saved with the document.
+        /// </summary>
         protected void ShowStatusAction()
         {
+            docPresenter.RefreshActionButton();
+            var statusNames = statusList.Select(x => x.DocumentStatus.Name).ToList();
+            var actions = docPresenter.ViewModel.StatusActionList.Where(x => x.Type == ActionType.ButtonCriterion && statusNames.Contains(x.StatusValue)).ToList();
+            if (!actions.Any())
+            {
+                PopUpMSG("", "There is no workflow action for this document.");
+                return;
+            }
+            var sheet = new ActionSheet(Activity);
+            foreach (var action in actions)
+            {
+                sheet.AddItem(action.DisplayText, (s, e) =>
+                {
+                    sheet.Dismiss();
+                    docPresenter.HandleStatusActionClick(action, string.Empty, address => AddAddressee(address, "A", -1), address => AddAddressee(address, "C", 0));
+                    SaveDocumentAndAttachment();
+                });
+            }
+            sheet.Show();
+        }
+
+        private void AddAddressee(CxAddressee address, string code, int sequence)
+        {
+            if (document.Addresses.Any(x => x.PrjUserCode == address.PrjUserCode && x.Code == code))
+                return;
+            address.Code = code;
+            address.Sequence = sequence;
+            var list = document.Addresses.ToList();
+            list.Add(address);
+            document.Addresses = list;
+        }
+
+        /// <summary>
+        /// The photo sheet: a photo taken with the camera or an image of the gallery is added to the document.
+        /// </summary>
+        protected void TakePhoto()
+        {
+            new AlertView(null, null, "Cancel", new string[] { "Take Photo", "Camera Roll" }, null, Activity, AlertViewStyle.ActionSheet, (s, e) =>
+            {
+                if (e >= 0)
+                {
+                    TakePhotoOrImage(e == 0);
+                }
+            }, false).Show();
+        }
+
+        /// <summary>
+        /// The camera (added when it returns) or the gallery screen (added when an image is picked).
+        /// </summary>
+        private void TakePhotoOrImage(bool isCamera)
+        {
+            attachRowIndex = 0;
+            attachTableName = null;
+            attachUserfieldId = 0;
+            if (!isCamera)
+            {
+                var loadImageFragment = new LoadImageFragment();
+                loadImageFragment.CompleteImageSelect += (o, path) => AddAttachment(path, DateTime.Now.ToString("dd-MM-yyyy hh-mm-ss tt"));
+                loadImageFragment.Show(FragmentManager, "LoadImage");
+                return;
+            }
+            if (!Utility.HasCamera(Activity))
+            {
+                Toast.MakeText(Activity, "No Available Camera", ToastLength.Short).Show();
+                return;
+            }
+            var intent = new Intent(MediaStore.ActionImageCapture);
+            intent.PutExtra(MediaStore.ExtraOutput, FileProvider.GetUriForFile(Context, Context.PackageName + ".fileprovider", new Java.IO.File(TempPhotoPath)));
+            StartActivityForResult(intent, REQ_ATTACH_PHOTO);
+        }
+
+        /// <summary>
+        /// Chooses a file for the document's attachment list.
+        /// </summary>
+        protected void TakeFile()
+        {
+            ChooseFile(0, null, 0);
+        }
+
+        /// <summary>
+        /// Chooses a file for the document; a user field's row (its table and field) gets it as its value too.
+        /// </summary>
+        protected void ChooseFile(int ufvalueRowIndex, string tableName, int prjDocSettingUserfieldId)
+        {
+            attachRowIndex = ufvalueRowIndex;
+            attachTableName = tableName;
+            attachUserfieldId = prjDocSettingUserfieldId;
+            var intent = new Intent(Intent.ActionGetContent);
+            intent.SetType("*/*");
+            intent.AddCategory(Intent.CategoryOpenable);
+            if (Utility.HasActivityForInten(Activity, intent))
+            {
+                StartActivityForResult(intent, REQ_ATTACH_FILE);
+            }
+            else
+            {
+                Toast.MakeText(Activity, "No Available File Explorer", ToastLength.Short).Show();
+            }
+        }
+
+        public override void OnActivityResult(int requestCode, int resultCode, Intent data)
+        {
+            base.OnActivityResult(requestCode, resultCode, data);
+            if (resultCode != (int)global::Android.App.Result.Ok)
+                return;
+            if (requestCode == REQ_ATTACH_PHOTO)
+            {
+                AddAttachment(TempPhotoPath, DateTime.Now.ToString("dd-MM-yyyy hh-mm-ss tt"));
+                SaveFileToCXFolderAsync(TempPhotoPath);
+            }
+            else if (requestCode == REQ_ATTACH_FILE)
+            {
+                var chosen = new FileChooseHelper(Activity).GetChooseFileResultPath(data.Data);
+                AddAttachment(chosen.Item1, chosen.Item2);
+            }
+        }
+
+        /// <summary>
+        /// Stores the file as a new attachment of the document and adds it through docPresenter; a list row's document
+        /// is saved at once, on the detail an image opens for markup (its return links it to the user field).
+        /// </summary>
+        private void AddAttachment(string path, string name)
+        {
+            var docId = document.Id < 0 && document.OriginalDocumentId > 0 ? document.OriginalDocumentId : document.Id;
+            string fileName;
+            using (var stream = File.OpenRead(path))
+            {
+                fileName = CXApplication.Current.FileService.SaveNewAttachment(CXApplication.Current.Session.PrjUserId, docId, name + Path.GetExtension(path).ToLower(), stream);
+            }
+            var attachment = docPresenter.AddPhotoToAttachments(fileName, attachRowIndex, attachTableName, attachUserfieldId);
+            if (IsAutoSaveDocument)
+            {
+                SaveDocumentAndAttachment();
+                return;
+            }
+            DocAttachmentActivity.StartActivity(Activity, AttachmentDisplayMode.Markup, document, document.AttachmentList, attachment.Id, true, attachRowIndex, attachTableName, attachUserfieldId);
         }
 
         /// <summary>

@@ -106,7 +106,8 @@ namespace LORDAVIO.Client.Android
         Item = Normal,
         Section = Header, Row = Normal,
         HeaderView = Header, ItemView = Normal,
-        HeaderType = Header
+        HeaderType = Header,
+        Cell = Normal
     }
 
     /// <summary>

@@ -84,9 +84,17 @@ namespace LORDAVIO.Client.Android
             }
         }
 
+        /// <summary>
+        /// A new attachment (first shown for markup) goes back by its id, so the document links it to its user field.
+        /// </summary>
         public override void OnBackPressed()
         {
-            SetResult(Result.Ok);
+            var data = new Intent();
+            if (Intent.GetBooleanExtra("isFistEnter", false) && CurrentAttachment != null)
+            {
+                data.PutExtra("AttachmentID", CurrentAttachment.Id);
+            }
+            SetResult(Result.Ok, data);
             base.OnBackPressed();
         }
     }

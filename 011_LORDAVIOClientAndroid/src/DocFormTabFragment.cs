@@ -183,16 +183,17 @@ namespace LORDAVIO.Client.Android
             }
             switch (item.PrjDocSettingUserField.UserField.Type)
             {
-                case UserFieldType.Alphanumeric:
-                    SelectedUserfieldType = Connector.CXApi.UserFieldType.Alphanumeric;
+                case UserFieldType.Text:
+                    // The editors and savers read the field types under the contract's names (Text, Number, Select).
+                    SelectedUserfieldType = Connector.CXApi.UserFieldType.Text;
                     this.GoToTextNumCurrView(item, FilterType.No);
                     break;
-                case UserFieldType.Integer:
-                    SelectedUserfieldType = Connector.CXApi.UserFieldType.Integer;
+                case UserFieldType.Number:
+                    SelectedUserfieldType = Connector.CXApi.UserFieldType.Number;
                     this.GoToTextNumCurrView(item, FilterType.No);
                     break;
                 case UserFieldType.Numeric:
-                    SelectedUserfieldType = Connector.CXApi.UserFieldType.Numeric;
+                    SelectedUserfieldType = Connector.CXApi.UserFieldType.Number;
                     this.GoToTextNumCurrView(item, FilterType.No);
                     break;
                 case UserFieldType.Date:
@@ -213,7 +214,7 @@ namespace LORDAVIO.Client.Android
                     break;
                 case UserFieldType.GPSCoordinate:
                 // GPS coordinate and combobox fields share the list selector.
-                case UserFieldType.Combobox:
+                case UserFieldType.Select:
                     SelectedUserfieldType = Connector.CXApi.UserFieldType.List;
                     this.GoToSelectFieldView(item, subItemIndex, false);
                     break;
@@ -231,6 +232,8 @@ namespace LORDAVIO.Client.Android
                     SelectedUserfieldType = Connector.CXApi.UserFieldType.List;
                     return;
                 case UserFieldType.Signature:
+                    // The signature dialogs edit the activity's selected field.
+                    _Activity.SelectUserfieldValue = item;
                     // Use the select view if the field already has a signature or the user holds
                     // one of the field's signature type. Otherwise a new one must be added.
                     if (item.UserSignatureId.HasValue || this._Activity.SignatureUserFieldList.FirstOrDefault(x => x.UserFieldBaseId == item.PrjDocSettingUserField.UserFieldBaseId) is SignatureUserField suf && this._Activity.UserSignatureList.Any(x => x.SignatureType == LORDAVIO.Client.Connector.Utilities.ToSignatureType(suf.SignatureType)))

@@ -86,9 +86,9 @@ namespace LORDAVIO.Client.Android
             }
             switch (FormType)
             {
-                case UserFieldType.String:
+                case UserFieldType.Text:
                     break;
-                case UserFieldType.Numeric:
+                case UserFieldType.Number:
                 case UserFieldType.Money:
                     {
                         // Allows digits and a decimal point but no sign, so negative numbers
@@ -204,7 +204,7 @@ namespace LORDAVIO.Client.Android
             }
             switch (FormType)
             {
-                case UserFieldType.String:
+                case UserFieldType.Text:
                     {
                         if (SourceFragment is DocFormTabFragment)
                         {
@@ -239,7 +239,7 @@ namespace LORDAVIO.Client.Android
                         }
                     }
                     break;
-                case UserFieldType.Numeric:
+                case UserFieldType.Number:
                     {
                         // For numbers and money, a value that parses is normalised through
                         // decimal.ToString. An empty value clears the field. Text that is not

@@ -1547,6 +1547,7 @@ namespace LORDAVIO.Client.Android
                         _ufMapView.Show();
                         break;
                     case UserFieldType.UFSignature:
+                        _Activity.SelectUserfieldValue = ufValue;
                         var suf = _Activity.SignatureUserFieldList.FirstOrDefault(x => x.UserFieldBaseId == ufValue.PrjDocSettingUserField.UserFieldBaseId);
                         // The signature picker opens if the field already has a signature or the
                         // user has one of the required type. Otherwise the add-signature view

@@ -124,9 +124,9 @@ namespace LORDAVIO.Client.Android
         private PCDrawingImageView currentDrawingImageView;
 
         // Associate dialog.
-        private bool associateDialogIsShow;
-        private CxDocument curDocument;
-        private Dialog mDialog;
+        internal bool associateDialogIsShow;
+        internal CxDocument curDocument;
+        internal Dialog mDialog;
         private ListView doclist;
         private Button cancelBtn;
         private Button associateBtn;
@@ -201,7 +201,7 @@ namespace LORDAVIO.Client.Android
             StatusSheet.OnItemClick += HandleSheetItemClick;
         }
 
-        /// <summary>Shows the page of a tab: the tab's fragment replaces the one in the content frame.</summary>
+        /// <summary>Shows the page of a tab in the content frame; the other pages are hidden.</summary>
         public void OnClick(View v)
         {
             if (ViewModel == null || !ViewModel.IsReady)
@@ -222,7 +222,17 @@ namespace LORDAVIO.Client.Android
             {
                 tab.Selected = tab == v;
             }
-            SupportFragmentManager.BeginTransaction().Replace(Resource.Id.doc_detail_content, page).CommitNow();
+            // Each page is added once and then shown or hidden, so the pages (the detail page's photo and file
+            // actions from the title bar included) stay attached with their state.
+            var transaction = SupportFragmentManager.BeginTransaction();
+            foreach (var other in new Fragment[] { DetailPage, FormPage, GridPage, ListControlPage, AttachmentPage, RelatedPage })
+            {
+                if (other != page && other.IsAdded)
+                {
+                    transaction.Hide(other);
+                }
+            }
+            (page.IsAdded ? transaction.Show(page) : transaction.Add(Resource.Id.doc_detail_content, page)).CommitNow();
             // The title bar's right action: on the related tab it associates forms (HandleAssociate), else it saves.
             RightText.Text = tabIndex == 4 ? "Associate" : "Save";
             SetTitleBar(tabIndex);

@@ -11,6 +11,7 @@ using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.IOS.Common;
 
+using CXApi = LORDAVIO.Client.Connector.CXApi;
 namespace LORDAVIO.Client.Android
 {
     public class PublicationSpaceSearchAdatper : IndexAdapter

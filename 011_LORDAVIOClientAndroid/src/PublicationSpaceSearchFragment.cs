@@ -11,6 +11,7 @@ using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Connector.ClientObjects;
 using LORDAVIO.Client.Core.Document.UserfieldValueSavers;
 using LORDAVIO.IOS.Common;
+using SearchContract = LORDAVIO.Client.Android.Contract.SearchContract;
 
 namespace LORDAVIO.Client.Android
 {

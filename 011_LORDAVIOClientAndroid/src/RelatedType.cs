@@ -8,4 +8,12 @@ namespace LORDAVIO.Client.Android
     {
         Form = 1
     }
+
+    /// <summary>
+    /// The same offset as the document search's association names it.
+    /// </summary>
+    public enum RelatedDocumentType
+    {
+        Link = RelatedType.Form
+    }
 }

@@ -430,15 +430,15 @@ namespace LORDAVIO.Stubs.CXApiServer
             setting.PrjDocSettingSecurity = new PrjDocSettingSecurity { Id = setting.Id, PrjUserId = user.Id, PrjDocSettingId = setting.Id, IsViewable = true, CanEditTitle = true, CanEditDueDate = true, CanCloseReopen = true };
             foreach (var status in setting.PrjDocSettingDocStatusList ?? new List<PrjDocSettingDocStatus>())
             {
-                status.PrjDocSettingDocStatusSecurity = new PrjDocSettingDocStatusSecurity { Id = status.Id, PrjUserId = user.Id, PrjDocSettingDocStatusId = status.Id, IsViewable = true, CanViewAuthor = true, CanViewNotAuthor = true };
+                status.PrjDocSettingDocStatusSecurity = new PrjDocSettingDocStatusSecurity { Id = status.Id, PrjUserId = user.Id, PrjDocSettingDocStatusId = status.Id, IsViewable = true, CanViewAuthor = true, CanViewNotAuthor = false };
                 foreach (var action in status.Actions ?? new List<StatusAction>())
                 {
-                    action.statusActionSecurity = new StatusActionSecurity { Id = action.Id, PrjUserId = user.Id, StatusActionId = action.Id, IsViewable = true, CanViewAuthor = true, CanViewNotAuthor = true };
+                    action.statusActionSecurity = new StatusActionSecurity { Id = action.Id, PrjUserId = user.Id, StatusActionId = action.Id, IsViewable = true, CanViewAuthor = true, CanViewNotAuthor = false };
                 }
             }
             foreach (var field in setting.PrjDocSettingUserFieldList ?? new List<PrjDocSettingUserField>())
             {
-                field.PrjDocSettingUfSecurity = new PrjDocSettingUFSecurity { Id = field.Id, PrjUserId = user.Id, PrjDocSettingUFId = field.Id, IsViewable = true, IsEditable = true, CanViewAuthor = true, CanViewNotAuthor = true, CanEditAuthor = true, CanEditNotAuthor = true };
+                field.PrjDocSettingUfSecurity = new PrjDocSettingUFSecurity { Id = field.Id, PrjUserId = user.Id, PrjDocSettingUFId = field.Id, IsViewable = true, IsEditable = true, CanViewAuthor = true, CanViewNotAuthor = false, CanEditAuthor = true, CanEditNotAuthor = false };
             }
         }
 

@@ -275,7 +275,7 @@ public class DocumetListSearchFragment : BaseFragment, IView, IBaseView<Presente
                     act.mDialog.Dismiss();
                     act.associateDialogIsShow = false;
                     // Refresh new Related Document
-                    act.RelatedPage?.LoadRelatedDocuments(isNetworkAvailable: false);
+                    act.RelatedPage?.LoadRelatedDocuments(false);
 
                 }
             }, cancelable: false)

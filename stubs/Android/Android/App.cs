@@ -10,6 +10,7 @@ namespace Android.App
     public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
 
     public enum DialogFragmentStyle { Normal = 0, NoTitle = 1, NoFrame = 2, NoInput = 3 }
+    public enum StyleFlags { Normal = 0, NoTitle = 1, NoFrame = 2, NoInput = 3 }
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Assembly)]
     public sealed class ApplicationAttribute : Attribute
@@ -226,6 +227,7 @@ namespace Android.App
                 if (!created) { created = true; OnCreate(null); }
                 OnStart();
                 IsShowing = true;
+                Window.Dismissed = false;
                 ShowEvent?.Invoke(this, EventArgs.Empty);
             }
             AndroidDevice.Current.ShowDialog(this);
@@ -236,6 +238,7 @@ namespace Android.App
             if (!IsShowing) return;
             IsShowing = false;
             hidden = false;
+            Window.Dismissed = true;
             AndroidDevice.Current.HideDialog(this);
             OnStop();
             DismissEvent?.Invoke(this, EventArgs.Empty);

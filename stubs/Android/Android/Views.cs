@@ -336,6 +336,8 @@ namespace Android.Views
         internal DecorFrame Decor { get; }
         internal ViewGroup ContentParent { get; }
         internal View FocusedView { get; set; }
+        /// <summary>A dismissed dialog's window: its views are off the screen, so its lists (like lists in no window) lay out no rows.</summary>
+        internal bool Dismissed { get; set; }
         public Context Context { get; }
         public View DecorView => Decor;
         public View CurrentFocus => FocusedView;

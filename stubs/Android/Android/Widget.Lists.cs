@@ -214,7 +214,7 @@ namespace Android.Widget
         {
             if (layoutPending) return;
             layoutPending = true;
-            Post(() => { if (layoutPending) LayoutRows(); });
+            Post(() => { if (layoutPending && Window is { Dismissed: false }) LayoutRows(); });
         }
 
         /// <summary>The row view at an adapter position, laying it out first when it is off the screen.</summary>

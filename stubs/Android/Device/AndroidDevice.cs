@@ -179,7 +179,8 @@ namespace Android.Device
                 // No activity of this app handles it: it goes to another app (browser, store, camera), which the user leaves at once.
                 var answer = AnswerSystemApp(intent);
                 if (answer == null) Console.Error.WriteLine($"[device] intent for another app: {intent.Action} {intent.Data}");
-                if (caller != null && requestCode >= 0) Post(() => { caller.PendingResult = (requestCode, answer?.Item1 ?? Result.Canceled, answer?.Item2); Reconcile(); });
+                // The other app covers the caller (paused) and returns at once: the result comes before its OnResume.
+                if (caller != null && requestCode >= 0) Post(() => { caller.PendingResult = (requestCode, answer?.Item1 ?? Result.Canceled, answer?.Item2); Pause(caller, stop: false); Reconcile(); });
                 return;
             }
             Post(() =>

@@ -10,8 +10,9 @@ using Xunit;
 namespace LORDAVIO.Tests.App
 {
     /// <summary>
-    /// Jobs 9, 11 and 12 on the Android stand-in device against the CXApi stand-in: the document detail screen opened
-    /// from the Me tab's notification (DEF-0002, for approval), what it saves read back from the stand-in.
+    /// Jobs 9, 11, 12 and 15 on the Android stand-in device against the CXApi stand-in: the document detail screen opened
+    /// from the Me tab's notification (DEF-0002, for approval) or as a new document from the Defect list, what it saves
+    /// read back from the stand-in.
     /// </summary>
     public class DocumentDetailTests : IClassFixture<CXApiServerFixture>
     {
@@ -48,22 +49,28 @@ namespace LORDAVIO.Tests.App
         }
 
         [Fact]
-        public void ACommentSubmittedOnTheDetailTabReachesTheStandIn()
+        public void ADueDateAndACommentSavedOnTheDetailTabReachTheStandIn()
         {
             var device = OpenNotifiedDocument(url, "comment");
+            var (client, request) = StandIn();
+            var due = client.GetDocument(request, 502).DueDate;
+            device.Pick("doc_detail_tab_list", 5); // Due Date
+            device.Drag("day_listview", 10, 300, 10, 100);
+            device.Wait(1000);
+            device.Tap("header_right_tv"); // Done
             device.Tap("text_comment");
             device.Type("text_comment", "Frame re-squared, please check");
             device.Tap("text_edit_comment");
 
-            var (client, request) = StandIn();
-            Assert.True(SpinWait.SpinUntil(() => client.GetDocumentLogs(request, 502).Any(x => x.Note.Contains("Frame re-squared")), 30000));
+            Assert.True(SpinWait.SpinUntil(() => client.GetDocumentLogs(request, 502).Any(x => x.Note.Contains("Frame re-squared"))
+                && client.GetDocument(request, 502).DueDate.Date > due.Date, 30000));
         }
 
         [Fact]
         public void AStatusActionMovesTheDocumentToItsNextStatusAtTheStandIn()
         {
             var device = OpenNotifiedDocument(url, "workflow");
-            device.Tap("header_right_iv");
+            device.Pick("doc_detail_tab_list", 4); // Status: its workflow actions
             SessionTests.WaitFor(device, "Button \"Approve\"");
             device.Tap("Button", 0);
             SessionTests.WaitFor(device, "Workflow Confirmation");
@@ -76,9 +83,14 @@ namespace LORDAVIO.Tests.App
         [Fact]
         public void ANewDocumentSavedAppearsAtTheStandInAndOneAssociatedLinksBothWays()
         {
-            var device = OpenNotifiedDocument(url, "new");
-            device.Tap("header_right_iv");
-            device.Tap("Button", 2); // Save and Create New
+            var device = SessionTests.StartInProject(url, "new");
+            device.Tap("moduleTabLayout");
+            SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Site forms\"");
+            device.Pick("module_list", 2);
+            SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Defect\"");
+            device.Pick("list_Project_List", 2);
+            SessionTests.WaitFor(device, "Door frame out of square");
+            device.Tap("toobar_button_new_document");
             SessionTests.WaitFor(device, "#inputText EditText \"\" hint \"Title\"");
             device.Type("inputText", "Skirting loose in unit 4");
             device.Pick("doc_detail_tab_list", 6); // Action: Anna, found among the contacts
@@ -92,16 +104,39 @@ namespace LORDAVIO.Tests.App
             CxDocument created = null;
             Assert.True(SpinWait.SpinUntil(() => (created = client.GetDocumentIds(request, 301).Select(x => client.GetDocument(request, x.Id)).FirstOrDefault(x => x.Title == "Skirting loose in unit 4")) != null, 30000));
 
+            device.Tap("meTabLayout");
+            device.Tap("BtnRight");
             OpenNotifiedDocument(device);
             device.Tap("doc_related_tab");
             device.Tap("ImageView", 0); // the title bar's associate icon
             device.Tap("tab_recent");
-            device.Pick("doclist", 0);
+            SessionTests.WaitFor(device, "#REF TextView \"" + created.Reference + "\"");
+            device.Pick("doclist", 1); // the recent documents: DEF-0001, then the new one
             device.Tap("associateButton");
             device.Tap("Button", 1);
 
             Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 502).RelatedDocuments.Any(x => x.RelatedDocumentId == created.Id)
                 && client.GetDocument(request, created.Id).RelatedDocuments.Any(x => x.RelatedDocumentId == 502), 30000));
+        }
+
+        /// <summary>Job 15: the Action editor's add button opens the contacts; a search finds Anna, and picked she is the Action.</summary>
+        [Fact]
+        public void AContactSearchFindsAUserAndPickingItSetsTheAddressee()
+        {
+            var device = OpenNotifiedDocument(url, "contacts");
+            device.Tap("collaborator_hand_icon", 0); // Action: ACM-BSITE, so its editor opens
+            device.Tap("layout__search_bar_add");
+            SessionTests.WaitFor(device, "#contact_list ListView");
+            device.Type("layout__search_bar_edit", "Anna");
+            SessionTests.WaitFor(device, "#item_value TextView \"Anna Field\"");
+            device.Pick("contact_list", 2);
+            SessionTests.WaitFor(device, "#action_info_item_text TextView \"Anna Field\"");
+            device.Tap("abportActionContacts"); // Done
+            device.Tap("header_right_iv");
+            device.Tap("Button", 1); // Save and Close
+
+            var (client, request) = StandIn();
+            Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 502).Addresses.Any(x => x.Code == "A" && x.Sequence == -1 && x.PrjUserCode == "LDV-AFIELD"), 30000));
         }
     }
 }

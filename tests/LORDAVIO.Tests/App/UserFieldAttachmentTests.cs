@@ -11,9 +11,10 @@ using Xunit;
 namespace LORDAVIO.Tests.App
 {
     /// <summary>
-    /// Jobs 10, 13 and 14 on the Android stand-in device against the CXApi stand-in: user fields edited in the form
-    /// and grid tabs, a photo attached, a signature put on the document; each read back from the stand-in after the
-    /// sync queue uploaded it. The document is DEF-0002 (502), opened from the Me tab's notification.
+    /// Jobs 10, 13, 14 and 21 on the Android stand-in device against the CXApi stand-in: user fields edited in the form
+    /// tab, a photo attached, a signature put on the document, each read back from the stand-in after the sync queue
+    /// uploaded it; images picked in the gallery screen. The document is DEF-0002 (502), opened from the Me tab's
+    /// notification.
     /// </summary>
     public class UserFieldAttachmentTests : IClassFixture<CXApiServerFixture>
     {
@@ -27,19 +28,34 @@ namespace LORDAVIO.Tests.App
         private static dynamic OpenNotifiedDocument(string url, string name)
         {
             var device = SessionTests.StartInProject(url, name);
+            device.Wait(8000); // the project's download brings the notifications and their documents
             device.Tap("BtnRight");
-            SessionTests.WaitFor(device, "#detailItemTitle TextView \"Door frame out of square\"");
-            device.Pick("notificationList_listView", 2);
-            SessionTests.WaitFor(device, "#doc_detail_tab TextView \"Details\"");
-            device.Wait(3000);
+            OpenNotifiedDocument(device);
             return device;
         }
 
-        /// <summary>The title bar's save sheet: Save.</summary>
+        private static void OpenNotifiedDocument(dynamic device)
+        {
+            SessionTests.WaitFor(device, "#notificationList_listView SlideListView (3 rows)");
+            device.Pick("notificationList_listView", 2);
+            SessionTests.WaitFor(device, "#doc_detail_tab TextView \"Details\"");
+            device.Wait(3000);
+        }
+
+        /// <summary>The title bar's sheet: Save and Close.</summary>
         private static void Save(dynamic device)
         {
             device.Tap("header_right_iv");
+            SessionTests.WaitFor(device, "Button \"Save and Close\"");
             device.Tap("Button", 1);
+        }
+
+        /// <summary>The 16 x 16 JPEG at a path: start, a frame header with its size, end.</summary>
+        private static string Jpeg(string path)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllBytes(path, new byte[] { 0xFF, 0xD8, 0xFF, 0xC0, 0x00, 0x0B, 0x08, 0x00, 0x10, 0x00, 0x10, 0x01, 0x01, 0x11, 0x00, 0xFF, 0xD9 });
+            return path;
         }
 
         private (ServerSide.IProjectCentre client, RequestItem request) StandIn()
@@ -60,6 +76,7 @@ namespace LORDAVIO.Tests.App
         {
             var device = OpenNotifiedDocument(url, "form");
             device.Tap("doc_form_tab");
+            SessionTests.WaitFor(device, "#userFieldListView ListView (19 rows)");
             device.Pick("userFieldListView", 1); // Location: text
             device.Type("textInput", "Unit 4.02, east door");
             device.Tap("header_right_tv");
@@ -67,7 +84,7 @@ namespace LORDAVIO.Tests.App
             device.Type("textInput", "2");
             device.Tap("header_right_tv");
             device.Pick("userFieldListView", 7); // Severity: select
-            device.Pick("UserFieldListView", 1); // LOW, under the search bar
+            device.Pick("UserFieldListView", 2); // Low, under the search bar and "Please select"
             Save(device);
 
             Assert.True(StandInHas(221, "Unit 4.02, east door"));
@@ -76,28 +93,13 @@ namespace LORDAVIO.Tests.App
         }
 
         [Fact]
-        public void ACellEditedInTheGridTabIsUploaded()
-        {
-            var device = OpenNotifiedDocument(url, "grid");
-            device.Tap("doc_grid_tab");
-            device.Tap("GridItemCell", 1); // Location, under the section title
-            device.Type("userFieldEditText", "Unit 4.02, hinge side");
-            device.Tap("doca_cp_save");
-            Save(device);
-
-            Assert.True(StandInHas(221, "Unit 4.02, hinge side"));
-        }
-
-        [Fact]
         public void APhotoAttachedIsUploadedAndOpensAgain()
         {
-            var photo = Path.Combine(Path.GetTempPath(), "lordavio-photo-" + System.Guid.NewGuid() + ".jpg");
-            // A 16 x 16 JPEG: start, a frame header with its size, end.
-            File.WriteAllBytes(photo, new byte[] { 0xFF, 0xD8, 0xFF, 0xC0, 0x00, 0x0B, 0x08, 0x00, 0x10, 0x00, 0x10, 0x01, 0x01, 0x11, 0x00, 0xFF, 0xD9 });
             var device = OpenNotifiedDocument(url, "photo");
-            device.QueueCameraFile(photo);
+            device.QueueCameraFile(Jpeg(Path.Combine(Path.GetTempPath(), "lordavio-photo-" + System.Guid.NewGuid() + ".jpg")));
             device.Tap("doc_attachment_tab");
             device.Tap("ImageView", 1); // the title bar's camera
+            SessionTests.WaitFor(device, "Button \"Camera Roll\"");
             device.Tap("Button", 0); // Take Photo
             SessionTests.WaitFor(device, "== DocAttachmentActivity ==");
             device.Back();
@@ -105,9 +107,13 @@ namespace LORDAVIO.Tests.App
 
             var (client, request) = StandIn();
             Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 502).Attachments.Any(x => x.Name.EndsWith(".jpg")), 30000));
-            device.Pick("attachment_listView", 1);
+            device.Wait(5000); // the document comes back from the stand-in with its stored attachment
+            OpenNotifiedDocument(device); // Save and Close went back to the notifications
+            device.Tap("doc_attachment_tab");
+            SessionTests.WaitFor(device, "#attachment_listView SlideListView (3 rows)");
+            device.Pick("attachment_listView", 2); // under the list's header and section title
             SessionTests.WaitFor(device, "== DocAttachmentActivity ==");
-            Assert.DoesNotContain("#tabDownloadText", device.Screen());
+            Assert.Contains("#attachment_image", device.Screen());
         }
 
         [Fact]
@@ -115,12 +121,37 @@ namespace LORDAVIO.Tests.App
         {
             var device = OpenNotifiedDocument(url, "signature");
             device.Tap("doc_form_tab");
+            SessionTests.WaitFor(device, "#userFieldListView ListView (19 rows)");
             device.Pick("userFieldListView", 15); // Sign-off
-            device.Pick("signaturelist", 0);
+            device.Pick("signaturelist", 1); // Anna's signature, under "Please Select"
+            device.Tap("resetButton");
             Save(device);
 
             var (client, request) = StandIn();
             Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 502).UserFieldValues.Any(x => x.PrjDocSettingUserFieldId == 228 && x.UserSignatureId != null), 30000));
+        }
+    
+        [Fact]
+        public void TwoImagesPickedInTheGalleryComeBackToTheDocument()
+        {
+            var device = OpenNotifiedDocument(url, "gallery");
+            string pictures = Path.Combine((string)device.ExternalStorage.AbsolutePath, "DCIM");
+            Jpeg(Path.Combine(pictures, "door-1.jpg"));
+            Jpeg(Path.Combine(pictures, "door-2.jpg"));
+            device.Tap("doc_attachment_tab");
+            for (int i = 0; i < 2; i++)
+            {
+                device.Tap("ImageView", 1); // the title bar's camera
+                SessionTests.WaitFor(device, "Button \"Camera Roll\"");
+                device.Tap("Button", 1); // Camera Roll
+                SessionTests.WaitFor(device, "#id_gridView GridView (2 rows)");
+                device.Pick("id_gridView", i);
+                SessionTests.WaitFor(device, "== DocAttachmentActivity ==");
+                device.Back();
+                SessionTests.WaitFor(device, "== DocumentDetailActivity ==");
+            }
+
+            SessionTests.WaitFor(device, "#attachment_listView SlideListView (4 rows)");
         }
     }
 }

@@ -51,7 +51,40 @@ namespace LORDAVIO.Client.Android.Contract.DocumentContract
             {
                 ViewModel.DocumentStatusList = LoadStatusList(document);
             }
+            if (document != null)
+            {
+                CompleteUserFieldValues(document);
+            }
             view?.SetPresenter(this);
+        }
+
+        /// <summary>
+        /// Each user field of the form type (outside list tables) gets a value on the document, an empty one where it has
+        /// none, so the form shows and edits it; a stored value's source text is its UFValue (the save sends Value back).
+        /// </summary>
+        private void CompleteUserFieldValues(CxDocument document)
+        {
+            foreach (var uf in document.UserFieldValues.Where(x => string.IsNullOrEmpty(x.Value)))
+            {
+                uf.Value = uf.UFValue;
+            }
+            foreach (var field in document.PrjDocSetting.PrjDocSettingUserFieldList.Where(x => string.IsNullOrEmpty(x.TableName)
+                && !document.UserFieldValues.Any(v => v.PrjDocSettingUserFieldId == x.Id)))
+            {
+                var uf = documentManager.GenerateUserfieldValue(document.Id, string.Empty, 0, document.PrjDocSetting, field.UserField.Type, field.Id);
+                if (uf != null)
+                {
+                    uf.RowStatus = RowStatusType.Normal;
+                    // A new value takes its id when the document is saved (one each).
+                    uf.Id = 0;
+                    document.UserFieldValues.Add(uf);
+                }
+            }
+            // A select field's options (none for other fields), which its picker lists and its display text is made from.
+            foreach (var uf in document.UserFieldValues.Where(x => x.PrjDocSettingUserField != null && !x.FieldOptions.Any()))
+            {
+                uf.FieldOptions = Ioc.Resolve<IUserfieldService>().GetUserfieldOptionsByUserfieldId(uf.PrjDocSettingUserField.UserFieldBaseId, false);
+            }
         }
 
         public PrjDocSetting PrjDocSetting => ViewModel.Document?.PrjDocSetting;
@@ -95,10 +128,17 @@ namespace LORDAVIO.Client.Android.Contract.DocumentContract
                 }
             }
             document.IsCanNotReply = document.CanNotReply();
+            CompleteUserFieldValues(document);
 
             ViewModel.Document = document;
             ViewModel.PositiveDocument = positiveDocument;
             ViewModel.DocumentStatusList = LoadStatusList(document);
+            // A new document starts in its form type's status for new documents.
+            if (document.PrjDocSettingDocStatus == null)
+            {
+                document.PrjDocSettingDocStatus = ViewModel.DocumentStatusList.FirstOrDefault(x => x.DocumentStatus.IsDefaultForNewDocument) ?? ViewModel.DocumentStatusList.FirstOrDefault();
+                document.PrjDocSettingDocStatusId = document.PrjDocSettingDocStatus?.Id ?? 0;
+            }
             ViewModel.DueDate = document.DueDate;
             ViewModel.OriginalDocumentFieldList = document.UserFieldValues.Select(x => x.Clone()).ToList();
             LoadDisplayUserfieldList();
