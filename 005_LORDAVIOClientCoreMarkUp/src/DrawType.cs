@@ -25,6 +25,7 @@ public enum DrawType
     ARROW = Arrow,
     Freehand = FreeHand,
     Pencil = FreeHand,
+    Pen = FreeHand,
     QRCODE = QRCode,
     MoveText,
     Move = MoveText,

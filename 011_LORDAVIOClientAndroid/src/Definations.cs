@@ -15,6 +15,7 @@ namespace LORDAVIO.Client.Android
     {
         Move=0,
         Remove=1,
+        Add = Move,
     }
 
     /// <summary>
@@ -55,6 +56,7 @@ namespace LORDAVIO.Client.Android
         None=0,
         Arrow=1,
         CheckMark=2,
+        DisclosureIndicator = Arrow,
     }
     /// <summary>
     /// Identifies which fragment started a flow.
@@ -78,6 +80,10 @@ namespace LORDAVIO.Client.Android
     {
         CreateNew = 0,
         Editor = 1,
+        Default = 2,
+        ReadOnly = 3,
+        NewDocument = CreateNew,
+        Edit = Editor,
     }
     public enum DocumentTabType
     {
@@ -95,9 +101,13 @@ namespace LORDAVIO.Client.Android
     {
         Header,Normal,
         HEADER = Header,
+        SECTION = Header,
+        Head = Header,
+        Item = Normal,
         Section = Header, Row = Normal,
         HeaderView = Header, ItemView = Normal,
-        HeaderType = Header
+        HeaderType = Header,
+        Cell = Normal
     }
 
     /// <summary>
@@ -107,7 +117,8 @@ namespace LORDAVIO.Client.Android
     {
         Delete = 0,
         Up,
-        down
+        down,
+        None
     }
 
 

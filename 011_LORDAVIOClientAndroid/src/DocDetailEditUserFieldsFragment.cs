@@ -8,7 +8,6 @@ using Android.Util;
 using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
-using AndroidX.RecyclerView.Widget;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Android.UIHelper;
 using Android.Text;

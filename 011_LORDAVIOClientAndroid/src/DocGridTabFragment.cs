@@ -22,36 +22,25 @@ using LORDAVIO.Client.Core.DocumentConfig;
 using LORDAVIO.Client.Core.File;
 using LORDAVIO.Client.Core.Document;
 using LORDAVIO.Client.Core.Document.UserfieldValueSavers;
-using LORDAVIO.Client.Core.UserSignature;
-using LORDAVIO.Client.Core.SystemBlackList;
 using Android.Text;
-using LORDAVIO.Client.Android.Adapters;
 using LORDAVIO.Client.Android.Manager;
 using LORDAVIO.Client.Android.UIHelper;
 using LORDAVIO.Client.Android.UIHelper.BindRepositories;
 using LORDAVIO.Client.Android.Views;
 using LORDAVIO.Client.Android.Views.UserFieldView;
-using LORDAVIO.Client.Android.Db;
 using LORDAVIO.Client.Android.Contract;
 using LORDAVIO.Client.Android.Contract.DocumentContract;
-using LORDAVIO.Client.Android.Contract.DocumentAttachmentContract;
 using AndroidX.Fragment.App;
 using LORDAVIO.Client.Android.UIHelper.UIManagers;
 using LORDAVIO.Client.Sync;
 using LORDAVIO.Client.Sync.QueueManagers.SyncRequests;
 using LORDAVIO.Client.QueueManager;
-using LORDAVIO.Client.Android.DI;
 using LORDAVIO.Client.Android.UIHelper.PageReloaders;
 using LORDAVIO.Mobile.Common.Manager;
 using LORDAVIO.Mobile.Common.Helper;
-using LORDAVIO.Mobile.Common.ViewModel.UserFieldView;
-using LORDAVIO.Client.Contract.Model.Layout;
 using Newtonsoft.Json;
-using LORDAVIO.Client.Contract.Constant;
-using LORDAVIO.Client.Contract.Helper;
 using LORDAVIO.IOS.Common;
 using System.Threading;
-using LORDAVIO.Client.Contract.Model;
 using Color = Android.Graphics.Color;
 
 namespace LORDAVIO.Client.Android
@@ -1558,6 +1547,7 @@ namespace LORDAVIO.Client.Android
                         _ufMapView.Show();
                         break;
                     case UserFieldType.UFSignature:
+                        _Activity.SelectUserfieldValue = ufValue;
                         var suf = _Activity.SignatureUserFieldList.FirstOrDefault(x => x.UserFieldBaseId == ufValue.PrjDocSettingUserField.UserFieldBaseId);
                         // The signature picker opens if the field already has a signature or the
                         // user has one of the required type. Otherwise the add-signature view

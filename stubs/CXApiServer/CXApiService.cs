@@ -430,15 +430,15 @@ namespace LORDAVIO.Stubs.CXApiServer
             setting.PrjDocSettingSecurity = new PrjDocSettingSecurity { Id = setting.Id, PrjUserId = user.Id, PrjDocSettingId = setting.Id, IsViewable = true, CanEditTitle = true, CanEditDueDate = true, CanCloseReopen = true };
             foreach (var status in setting.PrjDocSettingDocStatusList ?? new List<PrjDocSettingDocStatus>())
             {
-                status.PrjDocSettingDocStatusSecurity = new PrjDocSettingDocStatusSecurity { Id = status.Id, PrjUserId = user.Id, PrjDocSettingDocStatusId = status.Id, IsViewable = true, CanViewAuthor = true, CanViewNotAuthor = true };
+                status.PrjDocSettingDocStatusSecurity = new PrjDocSettingDocStatusSecurity { Id = status.Id, PrjUserId = user.Id, PrjDocSettingDocStatusId = status.Id, IsViewable = true, CanViewAuthor = true, CanViewNotAuthor = false };
                 foreach (var action in status.Actions ?? new List<StatusAction>())
                 {
-                    action.statusActionSecurity = new StatusActionSecurity { Id = action.Id, PrjUserId = user.Id, StatusActionId = action.Id, IsViewable = true, CanViewAuthor = true, CanViewNotAuthor = true };
+                    action.statusActionSecurity = new StatusActionSecurity { Id = action.Id, PrjUserId = user.Id, StatusActionId = action.Id, IsViewable = true, CanViewAuthor = true, CanViewNotAuthor = false };
                 }
             }
             foreach (var field in setting.PrjDocSettingUserFieldList ?? new List<PrjDocSettingUserField>())
             {
-                field.PrjDocSettingUfSecurity = new PrjDocSettingUFSecurity { Id = field.Id, PrjUserId = user.Id, PrjDocSettingUFId = field.Id, IsViewable = true, IsEditable = true, CanViewAuthor = true, CanViewNotAuthor = true, CanEditAuthor = true, CanEditNotAuthor = true };
+                field.PrjDocSettingUfSecurity = new PrjDocSettingUFSecurity { Id = field.Id, PrjUserId = user.Id, PrjDocSettingUFId = field.Id, IsViewable = true, IsEditable = true, CanViewAuthor = true, CanViewNotAuthor = false, CanEditAuthor = true, CanEditNotAuthor = false };
             }
         }
 
@@ -1104,15 +1104,20 @@ namespace LORDAVIO.Stubs.CXApiServer
             }
         }
 
-        /// <summary>Links the documents in a comma list of ids (or "code|id" items) to the document.</summary>
+        /// <summary>Links the documents in a comma list of ids (or "code|id" items) to the document, both ways.</summary>
         private void AddRelated(Caller c, CxDocument doc, string linkList)
         {
             foreach (var item in (linkList ?? string.Empty).Split(',', StringSplitOptions.RemoveEmptyEntries))
             {
-                if (long.TryParse(item.Split('|').Last(), out long relatedId) && relatedId != doc.Id
-                    && c.Data.Documents.Any(x => x.Id == relatedId) && !doc.RelatedDocuments.Any(x => x.RelatedDocumentId == relatedId))
+                var related = long.TryParse(item.Split('|').Last(), out long relatedId) && relatedId != doc.Id ? c.Data.Documents.FirstOrDefault(x => x.Id == relatedId) : null;
+                if (related != null && !doc.RelatedDocuments.Any(x => x.RelatedDocumentId == relatedId))
                 {
                     doc.RelatedDocuments.Add(new CxRelatedDocument { Id = _store.NextId(), DocumentId = doc.Id, RelatedDocumentId = relatedId, Code = item.Contains('|') ? item.Split('|').First() : null });
+                }
+                if (related != null && !related.RelatedDocuments.Any(x => x.RelatedDocumentId == doc.Id))
+                {
+                    related.RelatedDocuments.Add(new CxRelatedDocument { Id = _store.NextId(), DocumentId = relatedId, RelatedDocumentId = doc.Id, Code = item.Contains('|') ? item.Split('|').First() : null });
+                    related.Timestamp = _store.NextTimestamp();
                 }
             }
         }
@@ -1145,6 +1150,11 @@ namespace LORDAVIO.Stubs.CXApiServer
                 }
                 var ids = (linkList ?? string.Empty).Split(',', StringSplitOptions.RemoveEmptyEntries).Select(x => x.Split('|').Last().Trim()).ToList();
                 doc.RelatedDocuments.RemoveAll(x => ids.Contains(x.RelatedDocumentId.ToString()));
+                foreach (var related in c.Data.Documents.Where(x => ids.Contains(x.Id.ToString())))
+                {
+                    related.RelatedDocuments.RemoveAll(x => x.RelatedDocumentId == doc.Id);
+                    related.Timestamp = _store.NextTimestamp();
+                }
                 doc.Timestamp = _store.NextTimestamp();
                 return true;
             }

@@ -11,12 +11,26 @@ namespace Android.Provider
 {
     public static class MediaStore
     {
+        public const string ActionImageCapture = "android.media.action.IMAGE_CAPTURE";
+        public const string ActionVideoCapture = "android.media.action.VIDEO_CAPTURE";
+        public const string ExtraOutput = "output";
+
+        public static class Audio
+        {
+            public static class Media { public static Android.Net.Uri ExternalContentUri { get; } = Android.Net.Uri.Parse("content://media/external/audio/media"); }
+        }
+
+        public static class Files
+        {
+            public static class FileColumns { public const string Data = "_data"; }
+        }
+
         public static class Images
         {
             public static class Media
             {
                 public static readonly Android.Net.Uri ExternalContentUri = Android.Net.Uri.Parse("content://media/external/images/media");
-                public static class InterfaceConsts { public const string Id = "_id", Data = "_data", Title = "title", DateAdded = "date_added", DateModified = "date_modified", MimeType = "mime_type"; }
+                public static class InterfaceConsts { public const string Id = "_id", Data = "_data", DisplayName = "_display_name", Title = "title", DateAdded = "date_added", DateModified = "date_modified", MimeType = "mime_type"; }
             }
         }
 

@@ -6,6 +6,10 @@ namespace Java.Lang
     {
         public static int Round(float a) => (int)System.Math.Floor(a + 0.5f);
         public static int Max(int a, int b) => System.Math.Max(a, b);
+        public static int Abs(int a) => System.Math.Abs(a);
+        public static long Abs(long a) => System.Math.Abs(a);
+        public static float Abs(float a) => System.Math.Abs(a);
+        public static double Abs(double a) => System.Math.Abs(a);
     }
 
     public partial class Object
