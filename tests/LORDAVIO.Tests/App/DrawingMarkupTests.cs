@@ -12,7 +12,7 @@ namespace LORDAVIO.Tests.App
     /// <summary>
     /// Jobs 19 and 20 on the Android stand-in device against the CXApi stand-in: the drawings tab's defect plan opens
     /// as its revision file in the drawing viewer; markup drawn there is undone and saved up to the server; a defect
-    /// pin opens a new document of the chosen form type.
+    /// pin creates a document of the chosen form type.
     /// </summary>
     public class DrawingMarkupTests : IClassFixture<CXApiServerFixture>
     {
@@ -72,7 +72,7 @@ namespace LORDAVIO.Tests.App
         }
 
         [Fact]
-        public void ADefectPinOpensANewDocumentOfTheChosenFormType()
+        public void ADefectPinCreatesADocumentOfTheChosenFormType()
         {
             var device = OpenPlan(url, "defect");
             SessionTests.WaitFor(device, "#drawing_toolbox_view PCDrawingToolBoxView");
@@ -83,7 +83,19 @@ namespace LORDAVIO.Tests.App
             device.Type("searchView_query", "def");
             SessionTests.WaitFor(device, "#criteria_picker_value TextView \"Defect\"");
             device.Pick("event_type_list_view", 0);
-            SessionTests.WaitFor(device, "== DocumentDetailActivity ==");
+            SessionTests.WaitFor(device, "#inputText EditText \"\" hint \"Title\"");
+            device.Type("inputText", "Pinned on A-101");
+            device.Pick("doc_detail_tab_list", 6); // Action: Anna, found among the contacts
+            device.Type("EditText", "Anna");
+            device.Pick("contact_list_view", 1);
+            device.Tap("header_right_tv"); // Done
+            device.Tap("header_right_iv");
+            device.Tap("Button", 0); // Save and Close
+
+            var manager = new ServiceManager(new WinsMutiRequestProxyInitializer(url));
+            var login = manager.serviceClient.LoginUserByEmailToProject("anna.field@site.example", Store.EncodePassword("Field#2026"), ApiClientType.AndroidMobile, false, "NORTHWHARF");
+            var request = new RequestItem { Session = login.Session };
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => manager.serviceClient.GetDocumentIds(request, 301).Any(x => manager.serviceClient.GetDocument(request, x.Id).Title == "Pinned on A-101"), 30000));
         }
     }
 }
