@@ -1,9 +1,6 @@
 using System.Linq;
 using System.Threading;
-using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Connector.CXApi;
-using LORDAVIO.Client.Core;
-using LORDAVIO.Stubs.CXApiServer;
 using LORDAVIO.Tests.Server;
 using Xunit;
 
@@ -16,14 +13,16 @@ namespace LORDAVIO.Tests.App
     /// </summary>
     public class DocumentDetailTests : IClassFixture<CXApiServerFixture>
     {
+        private readonly CXApiServerFixture server;
         private readonly string url;
 
         public DocumentDetailTests(CXApiServerFixture server)
         {
+            this.server = server;
             url = server.Url;
         }
 
-        private static dynamic OpenNotifiedDocument(string url, string name)
+        internal static dynamic OpenNotifiedDocument(string url, string name)
         {
             var device = SessionTests.StartInProject(url, name);
             device.Wait(8000); // the project's download brings the notifications
@@ -32,7 +31,7 @@ namespace LORDAVIO.Tests.App
             return device;
         }
 
-        private static void OpenNotifiedDocument(dynamic device)
+        internal static void OpenNotifiedDocument(dynamic device)
         {
             SessionTests.WaitFor(device, "#notificationList_listView SlideListView (3 rows)");
             device.Pick("notificationList_listView", 2);
@@ -40,19 +39,11 @@ namespace LORDAVIO.Tests.App
             device.Wait(3000);
         }
 
-        /// <summary>The stand-in as another client sees it: Anna logged in to North Wharf.</summary>
-        private (ServerSide.IProjectCentre client, RequestItem request) StandIn()
-        {
-            var manager = new ServiceManager(new WinsMutiRequestProxyInitializer(url));
-            var login = manager.serviceClient.LoginUserByEmailToProject("anna.field@site.example", Store.EncodePassword("Field#2026"), ApiClientType.AndroidMobile, false, "NORTHWHARF");
-            return (manager.serviceClient, new RequestItem { Session = login.Session });
-        }
-
         [Fact]
         public void ADueDateAndACommentSavedOnTheDetailTabReachTheStandIn()
         {
             var device = OpenNotifiedDocument(url, "comment");
-            var (client, request) = StandIn();
+            var (client, request) = server.StandIn();
             var due = client.GetDocument(request, 502).DueDate;
             device.Pick("doc_detail_tab_list", 5); // Due Date
             device.Drag("day_listview", 10, 300, 10, 100);
@@ -76,7 +67,7 @@ namespace LORDAVIO.Tests.App
             SessionTests.WaitFor(device, "Workflow Confirmation");
             device.Tap("Button", 1);
 
-            var (client, request) = StandIn();
+            var (client, request) = server.StandIn();
             Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 502).PrjDocSettingDocStatusId == 403, 30000));
         }
 
@@ -100,7 +91,7 @@ namespace LORDAVIO.Tests.App
             device.Tap("header_right_iv");
             device.Tap("Button", 0); // Save and Close
 
-            var (client, request) = StandIn();
+            var (client, request) = server.StandIn();
             CxDocument created = null;
             Assert.True(SpinWait.SpinUntil(() => (created = client.GetDocumentIds(request, 301).Select(x => client.GetDocument(request, x.Id)).FirstOrDefault(x => x.Title == "Skirting loose in unit 4")) != null, 30000));
 
@@ -135,7 +126,7 @@ namespace LORDAVIO.Tests.App
             device.Tap("header_right_iv");
             device.Tap("Button", 1); // Save and Close
 
-            var (client, request) = StandIn();
+            var (client, request) = server.StandIn();
             Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 502).Addresses.Any(x => x.Code == "A" && x.Sequence == -1 && x.PrjUserCode == "LDV-AFIELD"), 30000));
         }
     }

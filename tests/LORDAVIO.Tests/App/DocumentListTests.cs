@@ -2,38 +2,20 @@ using System.Linq;
 using System.Threading.Tasks;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Stubs.CXApiServer;
-using Microsoft.AspNetCore.Builder;
-using Microsoft.Extensions.DependencyInjection;
+using LORDAVIO.Tests.Server;
 using Xunit;
 
 namespace LORDAVIO.Tests.App
 {
-    /// <summary>The CXApi stand-in with its store at hand, so that a test can change the server's data.</summary>
-    public class StoreServerFixture : IAsyncLifetime
-    {
-        private WebApplication app;
-        public string Url { get; private set; }
-        public Store Store => app.Services.GetRequiredService<Store>();
-
-        public async Task InitializeAsync()
-        {
-            app = Program.Build(new[] { "--urls", "http://127.0.0.1:0" });
-            await app.StartAsync();
-            Url = app.Urls.First() + Program.ServicePath;
-        }
-
-        public Task DisposeAsync() => app.StopAsync();
-    }
-
     /// <summary>
     /// Jobs 6, 7, 15 and 24 on the Android stand-in device against the CXApi stand-in: modules down to a document list,
     /// the list (search, refresh), the contact picker, and a change made offline.
     /// </summary>
-    public class DocumentListTests : IClassFixture<StoreServerFixture>
+    public class DocumentListTests : IClassFixture<CXApiServerFixture>
     {
-        private readonly StoreServerFixture server;
+        private readonly CXApiServerFixture server;
 
-        public DocumentListTests(StoreServerFixture server)
+        public DocumentListTests(CXApiServerFixture server)
         {
             this.server = server;
         }

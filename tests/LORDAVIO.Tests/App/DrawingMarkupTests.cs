@@ -16,10 +16,12 @@ namespace LORDAVIO.Tests.App
     /// </summary>
     public class DrawingMarkupTests : IClassFixture<CXApiServerFixture>
     {
+        private readonly CXApiServerFixture server;
         private readonly string url;
 
         public DrawingMarkupTests(CXApiServerFixture server)
         {
+            this.server = server;
             url = server.Url;
         }
 
@@ -92,10 +94,8 @@ namespace LORDAVIO.Tests.App
             device.Tap("header_right_iv");
             device.Tap("Button", 0); // Save and Close
 
-            var manager = new ServiceManager(new WinsMutiRequestProxyInitializer(url));
-            var login = manager.serviceClient.LoginUserByEmailToProject("anna.field@site.example", Store.EncodePassword("Field#2026"), ApiClientType.AndroidMobile, false, "NORTHWHARF");
-            var request = new RequestItem { Session = login.Session };
-            Assert.True(System.Threading.SpinWait.SpinUntil(() => manager.serviceClient.GetDocumentIds(request, 301).Any(x => manager.serviceClient.GetDocument(request, x.Id).Title == "Pinned on A-101"), 30000));
+            var (client, request) = server.StandIn();
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => client.GetDocumentIds(request, 301).Any(x => client.GetDocument(request, x.Id).Title == "Pinned on A-101"), 30000));
         }
     }
 }

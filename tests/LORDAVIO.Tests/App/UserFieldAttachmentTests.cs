@@ -1,10 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Threading;
-using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Connector.CXApi;
-using LORDAVIO.Client.Core;
-using LORDAVIO.Stubs.CXApiServer;
 using LORDAVIO.Tests.Server;
 using Xunit;
 
@@ -18,28 +15,13 @@ namespace LORDAVIO.Tests.App
     /// </summary>
     public class UserFieldAttachmentTests : IClassFixture<CXApiServerFixture>
     {
+        private readonly CXApiServerFixture server;
         private readonly string url;
 
         public UserFieldAttachmentTests(CXApiServerFixture server)
         {
+            this.server = server;
             url = server.Url;
-        }
-
-        private static dynamic OpenNotifiedDocument(string url, string name)
-        {
-            var device = SessionTests.StartInProject(url, name);
-            device.Wait(8000); // the project's download brings the notifications and their documents
-            device.Tap("BtnRight");
-            OpenNotifiedDocument(device);
-            return device;
-        }
-
-        private static void OpenNotifiedDocument(dynamic device)
-        {
-            SessionTests.WaitFor(device, "#notificationList_listView SlideListView (3 rows)");
-            device.Pick("notificationList_listView", 2);
-            SessionTests.WaitFor(device, "#doc_detail_tab TextView \"Details\"");
-            device.Wait(3000);
         }
 
         /// <summary>The title bar's sheet: Save and Close.</summary>
@@ -58,23 +40,16 @@ namespace LORDAVIO.Tests.App
             return path;
         }
 
-        private (ServerSide.IProjectCentre client, RequestItem request) StandIn()
-        {
-            var manager = new ServiceManager(new WinsMutiRequestProxyInitializer(url));
-            var login = manager.serviceClient.LoginUserByEmailToProject("anna.field@site.example", Store.EncodePassword("Field#2026"), ApiClientType.AndroidMobile, false, "NORTHWHARF");
-            return (manager.serviceClient, new RequestItem { Session = login.Session });
-        }
-
         private bool StandInHas(int userFieldId, string value)
         {
-            var (client, request) = StandIn();
+            var (client, request) = server.StandIn();
             return SpinWait.SpinUntil(() => client.GetDocument(request, 502).UserFieldValues.Any(x => x.PrjDocSettingUserFieldId == userFieldId && x.UFValue == value), 30000);
         }
 
         [Fact]
         public void TextNumberAndSelectFieldsEditedInTheFormTabAreUploaded()
         {
-            var device = OpenNotifiedDocument(url, "form");
+            var device = DocumentDetailTests.OpenNotifiedDocument(url, "form");
             device.Tap("doc_form_tab");
             SessionTests.WaitFor(device, "#userFieldListView ListView (19 rows)");
             device.Pick("userFieldListView", 1); // Location: text
@@ -95,7 +70,7 @@ namespace LORDAVIO.Tests.App
         [Fact]
         public void APhotoAttachedIsUploadedAndOpensAgain()
         {
-            var device = OpenNotifiedDocument(url, "photo");
+            var device = DocumentDetailTests.OpenNotifiedDocument(url, "photo");
             device.QueueCameraFile(Jpeg(Path.Combine(Path.GetTempPath(), "lordavio-photo-" + System.Guid.NewGuid() + ".jpg")));
             device.Tap("doc_attachment_tab");
             device.Tap("ImageView", 1); // the title bar's camera
@@ -105,10 +80,10 @@ namespace LORDAVIO.Tests.App
             device.Back();
             Save(device);
 
-            var (client, request) = StandIn();
+            var (client, request) = server.StandIn();
             Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 502).Attachments.Any(x => x.Name.EndsWith(".jpg")), 30000));
             device.Wait(5000); // the document comes back from the stand-in with its stored attachment
-            OpenNotifiedDocument(device); // Save and Close went back to the notifications
+            DocumentDetailTests.OpenNotifiedDocument(device); // Save and Close went back to the notifications
             device.Tap("doc_attachment_tab");
             SessionTests.WaitFor(device, "#attachment_listView SlideListView (3 rows)");
             device.Pick("attachment_listView", 2); // under the list's header and section title
@@ -119,7 +94,7 @@ namespace LORDAVIO.Tests.App
         [Fact]
         public void ASignaturePutOnItsFieldIsSavedWithTheDocument()
         {
-            var device = OpenNotifiedDocument(url, "signature");
+            var device = DocumentDetailTests.OpenNotifiedDocument(url, "signature");
             device.Tap("doc_form_tab");
             SessionTests.WaitFor(device, "#userFieldListView ListView (19 rows)");
             device.Pick("userFieldListView", 15); // Sign-off
@@ -127,14 +102,14 @@ namespace LORDAVIO.Tests.App
             device.Tap("resetButton");
             Save(device);
 
-            var (client, request) = StandIn();
+            var (client, request) = server.StandIn();
             Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 502).UserFieldValues.Any(x => x.PrjDocSettingUserFieldId == 228 && x.UserSignatureId != null), 30000));
         }
     
         [Fact]
         public void TwoImagesPickedInTheGalleryComeBackToTheDocument()
         {
-            var device = OpenNotifiedDocument(url, "gallery");
+            var device = DocumentDetailTests.OpenNotifiedDocument(url, "gallery");
             string pictures = Path.Combine((string)device.ExternalStorage.AbsolutePath, "DCIM");
             Jpeg(Path.Combine(pictures, "door-1.jpg"));
             Jpeg(Path.Combine(pictures, "door-2.jpg"));

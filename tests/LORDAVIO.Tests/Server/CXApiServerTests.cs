@@ -5,6 +5,7 @@ using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Core;
 using LORDAVIO.Stubs.CXApiServer;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace LORDAVIO.Tests.Server
@@ -16,6 +17,9 @@ namespace LORDAVIO.Tests.Server
         private WebApplication _app;
         public string Url { get; private set; }
 
+        /// <summary>The server's data, for a test that changes them.</summary>
+        public Store Store => _app.Services.GetRequiredService<Store>();
+
         public async Task InitializeAsync()
         {
             _app = Program.Build(new[] { "--urls", "http://127.0.0.1:0" });
@@ -26,6 +30,14 @@ namespace LORDAVIO.Tests.Server
         public Task DisposeAsync()
         {
             return _app.StopAsync();
+        }
+
+        /// <summary>The stand-in as another client sees it: Anna logged in to North Wharf.</summary>
+        public (ServerSide.IProjectCentre client, RequestItem request) StandIn()
+        {
+            var manager = new ServiceManager(new WinsMutiRequestProxyInitializer(Url));
+            var login = manager.serviceClient.LoginUserByEmailToProject("anna.field@site.example", Store.EncodePassword("Field#2026"), ApiClientType.AndroidMobile, false, "NORTHWHARF");
+            return (manager.serviceClient, new RequestItem { Session = login.Session });
         }
     }
 
