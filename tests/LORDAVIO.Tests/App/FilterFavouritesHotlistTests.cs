@@ -42,6 +42,7 @@ namespace LORDAVIO.Tests.App
             device.Type("EnterNameText", "Open defects");
             device.Tap("saveBtn");
             device.Tap("favouriteTabLayout");
+            device.Wait(5000); // the tab loads the device's favourites before a pull can refresh them
             device.Pull("favoriteLists");
             SessionTests.WaitFor(device, "#fav_ItemTitle TextView \"Open defects\"");
 
@@ -75,6 +76,7 @@ namespace LORDAVIO.Tests.App
         {
             var device = SessionTests.StartInProject(url, "favourites");
             device.Tap("favouriteTabLayout");
+            device.Wait(5000); // the tab loads the device's favourites before a pull can refresh them
             device.Pull("favoriteLists");
             SessionTests.WaitFor(device, "#fav_ItemTitle TextView \"My searches\"");
 
