@@ -41,6 +41,7 @@ namespace LORDAVIO.Tests.App
             device.Tap("Button", 0); // Pin as Favorite
             device.Type("EnterNameText", "Open defects");
             device.Tap("saveBtn");
+            SessionTests.WaitFor(device, "#favouriteTabLayout");
             device.Tap("favouriteTabLayout");
             device.Wait(5000); // the tab loads the device's favourites before a pull can refresh them
             device.Pull("favoriteLists");

@@ -122,6 +122,7 @@ namespace LORDAVIO.Tests.App
             WaitFor(first, "Riverbank Bridge");
             first.Pick("project_list_view", 1);
             WaitFor(first, "== MainActivity ==");
+            first.Wait(5000); // the first run finishes downloading the project before the app starts again
 
             var next = StartApp(folder);
             WaitFor(next, "== MainActivity ==");
