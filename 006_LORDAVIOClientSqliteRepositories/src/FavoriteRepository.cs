@@ -26,6 +26,9 @@ namespace LORDAVIO.Client.Sqlite.Repositories
                 // 4 it gets 5, and with none it gets 1.
                 if (fav.Id == 0)
                     fav.Id = favs.Count == 0 ? 1 : favs.Max(x => x.Id) + 1;
+                // A favourite with no sequence goes after the highest one (the list is in Sequence order).
+                if (fav.Sequence == 0)
+                    fav.Sequence = favs.Count == 0 ? 1 : favs.Max(x => x.Sequence) + 1;
 
                 if (favCriterias.Count() > 0)
                     criteriaMaxId = favCriterias.Max(x => x.Id);
@@ -54,7 +57,8 @@ namespace LORDAVIO.Client.Sqlite.Repositories
         }
 
         /// <summary>
-        /// Dummy favourites are filtered in memory after loading, so they are never returned here.
+        /// Dummy favourites are filtered in memory after loading, so they are never returned here;
+        /// the rest come in their Sequence order.
         /// </summary>
         public IList<Favourite> GetFavourites(int prjUserId)
         {
@@ -62,7 +66,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
                 .Query<Favourite>(SqliteSession
                 .CreateQuery<Favourite>()
                 .LoadOther(x => x.CreateListPropertyQueryPart<FavouriteCriterion>(m => m.Criterions))
-                .Where(x => x.PrjUserId == prjUserId)).ToList().Where(x => !x.IsDummy).ToList();
+                .Where(x => x.PrjUserId == prjUserId)).ToList().Where(x => !x.IsDummy).OrderBy(x => x.Sequence).ToList();
         }
 
         /// <summary>

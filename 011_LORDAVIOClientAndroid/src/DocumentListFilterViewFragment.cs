@@ -427,9 +427,9 @@ namespace LORDAVIO.Client.Android
                 {
                     case FilterType.MyReference:
 
-                        // Reference rows with id -17 get free-text entry. Other reference rows get
-                        // a radio list.
-                        if (item.DocumentField.PrjDocSettingUserField.Id == -17)
+                        // The reference row (FilterTypeId.Reference) gets free-text entry. Other
+                        // reference rows get a radio list.
+                        if (item.DocumentField.PrjDocSettingUserField.Id == (int)FilterTypeId.Reference)
                         {
 
                             GoToTextNumCurrView(item.DocumentField, FilterType.MyReference);
@@ -439,6 +439,14 @@ namespace LORDAVIO.Client.Android
                             GoToRadioFieldView(item.DocumentField, true);
                         }
 
+                        break;
+
+                    // The keyword box gets free-text entry; the search-in row picks its mode.
+                    case FilterType.Keyword:
+                        if (item.DocumentField.PrjDocSettingUserField.Id == (int)FilterTypeId.KeyWord)
+                            GoToTextNumCurrView(item.DocumentField, FilterType.Keyword);
+                        else
+                            GoToRadioFieldView(item.DocumentField, true);
                         break;
 
                     case FilterType.MyForm:

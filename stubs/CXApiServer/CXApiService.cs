@@ -520,6 +520,7 @@ namespace LORDAVIO.Stubs.CXApiServer
         /// <summary>
         /// Documents matching the filter's criteria: the setting (PROJECTDOCUMENTSETTINGID,
         /// ProjectDocSettingId, DOCUMENT_SETTING_ID), DOCUMENTSTATUS (PCR_OUTSTANDING: not closed),
+        /// MultiState (status names, PCR_OUTSTANDING: not closed, PCR_OVERDUE: not closed and past due),
         /// PRJDOCCODE (the author's code, "ABC-*" for codes starting "ABC-"), SearchString (reference
         /// or title), Code (reference) and usr_{id} (a user field's value); at most MaxNumber of them.
         /// </summary>
@@ -544,6 +545,11 @@ namespace LORDAVIO.Stubs.CXApiServer
                             {
                                 docs = docs.Where(x => !(StatusOf(c, x)?.DocumentStatus?.IsClose ?? false));
                             }
+                            break;
+                        case "MultiState":
+                            var states = value.ToUpper().Split(',');
+                            docs = docs.Where(x => states.Contains((StatusOf(c, x)?.DocumentStatus?.Name ?? string.Empty).ToUpper())
+                                || (states.Contains("PCR_OUTSTANDING") || states.Contains("PCR_OVERDUE") && x.DueDate > DateTime.MinValue && x.DueDate < DateTime.UtcNow) && !(StatusOf(c, x)?.DocumentStatus?.IsClose ?? false));
                             break;
                         case "PRJDOCCODE":
                             docs = docs.Where(x => value.EndsWith("*") ? (x.AuthorPrjUserCode ?? string.Empty).StartsWith(value.TrimEnd('*'), StringComparison.OrdinalIgnoreCase)

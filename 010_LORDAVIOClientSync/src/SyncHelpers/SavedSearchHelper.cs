@@ -143,7 +143,7 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
         }
 
         /// <summary>
-        /// Returns a new favourite that reuses the existing Id when one matches. Returns the
+        /// Returns a new favourite that reuses the existing Id and Sequence when one matches. Returns the
         /// existing favourite, now marked Deleted, or null if none exists, when any criterion
         /// cannot be mapped; in that case the search ends up removed rather than replaced.
         /// </summary>
@@ -329,6 +329,7 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
                     favourite.ViewStatues = existFavourite.ViewStatues;
                 }
                 favourite.Id = existFavourite.Id;
+                favourite.Sequence = existFavourite.Sequence;
             }
 
             return favourite;

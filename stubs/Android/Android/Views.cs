@@ -97,11 +97,12 @@ namespace Android.Views
         public int MinimumWidth { get; private set; }
         public int MinimumHeight { get; private set; }
         public bool DrawingCacheEnabled { get; set; }
-        public Bitmap DrawingCache => null;
+        /// <summary>A blank bitmap of the view's size while the cache is on (nothing is drawn on this device).</summary>
+        public Bitmap DrawingCache => DrawingCacheEnabled ? Bitmap.CreateBitmap(Math.Max(1, Width), Math.Max(1, Height), Bitmap.Config.Argb8888) : null;
         public int Left => 0;
-        public int Top => 0;
+        public int Top { get; private set; }
         public int Right => Width;
-        public int Bottom => Height;
+        public int Bottom => Top + Height;
         public int Width => MeasuredWidth;
         public int Height => MeasuredHeight;
         /// <summary>The part of the window the user sees: the whole screen (the soft keyboard covers nothing).</summary>
@@ -196,6 +197,8 @@ namespace Android.Views
         public void Measure(int widthMeasureSpec, int heightMeasureSpec) => OnMeasure(widthMeasureSpec, heightMeasureSpec);
         protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec) => SetMeasuredDimension(MeasureSpec.GetSize(widthMeasureSpec), MeasureSpec.GetSize(heightMeasureSpec));
         protected void SetMeasuredDimension(int measuredWidth, int measuredHeight) { MeasuredWidth = measuredWidth; MeasuredHeight = measuredHeight; }
+        /// <summary>A list places its row: at this top, with this size.</summary>
+        internal void PlaceRow(int top, int width, int height) { Top = top; SetMeasuredDimension(width, height); }
         public void Layout(int l, int t, int r, int b) { }
         protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom) { }
         protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh) { }

@@ -1,5 +1,5 @@
 // The Android stand-in: adapters and adapter views. A list lays out its rows (adapter.GetView) on the UI thread after
-// each change, a window of rows from FirstVisiblePosition, as a phone does; the device picks rows by position.
+// each change, a window of rows from FirstVisiblePosition, as a phone does (each row laid out 1/20 of the screen tall, the list filling the screen); the device picks rows by position.
 using System.Linq;
 using Android.Content;
 using Android.Database;
@@ -132,6 +132,8 @@ namespace Android.Widget
     {
         /// <summary>How many rows the device's screen shows at once.</summary>
         public const int ScreenRows = 20;
+        /// <summary>Every row is laid out this tall, stacked from the list's top (the screen's height over <see cref="ScreenRows"/>).</summary>
+        private static int RowHeight => Android.Device.AndroidDevice.Current.Metrics.HeightPixels / ScreenRows;
         private IListAdapter adapter;
         private readonly Observer observer;
         private bool layoutPending;
@@ -148,7 +150,7 @@ namespace Android.Widget
         public int VisibleItemCount => ChildCount;
         public const int InvalidPosition = -1;
 
-        /// <summary>The adapter position of the row under a point: rows stack from the top, each as tall as it measures.</summary>
+        /// <summary>The adapter position of the row under a point: rows stack from the top, each as tall as it is laid out.</summary>
         public int PointToPosition(int x, int y)
         {
             int top = 0;
@@ -192,6 +194,8 @@ namespace Android.Widget
         internal void LayoutRows()
         {
             layoutPending = false;
+            var screen = Android.Device.AndroidDevice.Current.Metrics;
+            SetMeasuredDimension(screen.WidthPixels, screen.HeightPixels);
             RemoveAllViews();
             var a = Adapter;
             int count = a?.Count ?? 0;
@@ -201,6 +205,7 @@ namespace Android.Widget
                 var row = a.GetView(i, null, this);
                 if (row == null) continue;
                 if (row.Parent is ViewGroup p) p.RemoveView(row);
+                row.PlaceRow(ChildCount * RowHeight, Width, RowHeight);
                 AddView(row);
             }
             if (EmptyView != null) EmptyView.Visibility = count == 0 ? ViewStates.Visible : ViewStates.Gone;

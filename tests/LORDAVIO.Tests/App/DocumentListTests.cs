@@ -8,8 +8,8 @@ using Xunit;
 namespace LORDAVIO.Tests.App
 {
     /// <summary>
-    /// Jobs 6, 7, 15 and 24 on the Android stand-in device against the CXApi stand-in: modules down to a document list,
-    /// the list (search, refresh), the contact picker, and a change made offline.
+    /// Jobs 6, 7, 8, 15 and 24 on the Android stand-in device against the CXApi stand-in: modules down to a document list,
+    /// the list (search, refresh, a user-field filter), the contact picker, and a change made offline.
     /// </summary>
     public class DocumentListTests : IClassFixture<CXApiServerFixture>
     {
@@ -70,6 +70,25 @@ namespace LORDAVIO.Tests.App
             string screen = SessionTests.WaitFor(device, "Door frame out of square");
             Assert.DoesNotContain("Cracked tile in lobby", screen);
             Assert.DoesNotContain("Loose handrail on stair 2", screen);
+        }
+
+        /// <summary>Job 8: the filter's user-field row opens its text editor, and the typed text narrows the list.</summary>
+        [Fact]
+        public void AUserFieldFilterKeepsOnlyTheDocumentsWhoseFieldMatches()
+        {
+            var device = OpenDefectList("ufilter");
+            SessionTests.WaitFor(device, "DEF-0002");
+
+            device.Tap("toobar_button_filter");
+            SessionTests.WaitFor(device, "#ModuleItem_Title TextView \"Location\"");
+            device.Pick("documentListFilterViewList", 11); // Location
+            SessionTests.WaitFor(device, "textInput");
+            device.Type("textInput", "Lobby");
+            device.Tap("header_right_tv");
+            device.Tap("searchButton");
+            string list = SessionTests.WaitFor(device, "\"1/"); // "1/n  Results": the refresh test may add a document
+            Assert.Contains("DEF-0001", list);
+            Assert.DoesNotContain("DEF-0002", list);
         }
 
         [Fact]

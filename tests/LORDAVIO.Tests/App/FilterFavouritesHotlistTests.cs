@@ -34,7 +34,8 @@ namespace LORDAVIO.Tests.App
             device.Pick("document_list_filter_status_list", 1);
             device.Tap("header_right_tv");
             device.Tap("searchButton");
-            string list = SessionTests.WaitFor(device, "1/2  Results");
+            // The total is the stand-in's count for the filter the favourite sends (FavouriteRequest): the status reached it.
+            string list = SessionTests.WaitFor(device, "1/1  Results");
             Assert.DoesNotContain("DEF-0002", list);
 
             device.Tap("toobar_button_favorite");
@@ -84,6 +85,36 @@ namespace LORDAVIO.Tests.App
             device.Tap("fav_ItemDeleteIcon");
             device.Tap("fav_ItemDeleteText");
             Assert.DoesNotContain("My searches", device.Screen());
+        }
+
+        [Fact]
+        public void AFavouriteDraggedAboveAnotherInEditModeKeepsItsPlaceWhenTheListReloads()
+        {
+            var device = SessionTests.StartInProject(url, "reorder");
+            device.Tap("moduleTabLayout");
+            SessionTests.WaitFor(device, "\"Site forms\"");
+            device.Pick("module_list", 2);
+            SessionTests.WaitFor(device, "\"Defect\"");
+            device.Pick("list_Project_List", 2);
+            SessionTests.WaitFor(device, "DEF-0002");
+            device.Tap("toobar_button_favorite");
+            device.Tap("Button", 0); // Pin as Favorite
+            device.Type("EnterNameText", "All defects");
+            device.Tap("saveBtn");
+            device.Tap("favouriteTabLayout");
+            device.Wait(5000); // the tab loads the device's favourites before a pull can refresh them
+            device.Pull("favoriteLists");
+            SessionTests.WaitFor(device, "#fav_ItemTitle TextView \"My searches\"");
+            device.Wait(5000); // the pull's downloads end and reload the list
+            string before = device.Screen();
+
+            // Edit mode: the second row is dragged (by its right half) over the first; rows are 96 px, the refresh header is row 0.
+            device.Tap("favorites_editionText");
+            device.Drag("favoriteLists", 1000, 240, 1000, 144);
+            device.Pull("favoriteLists"); // the downloads end by reloading the list from the device's database
+            device.Wait(5000);
+            string after = device.Screen();
+            Assert.NotEqual(before.IndexOf("\"All defects\"") < before.IndexOf("\"My searches\""), after.IndexOf("\"All defects\"") < after.IndexOf("\"My searches\""));
         }
     }
 }

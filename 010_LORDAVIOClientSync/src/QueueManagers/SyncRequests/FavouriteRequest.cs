@@ -125,6 +125,7 @@ namespace LORDAVIO.Client.Sync.QueueManagers.SyncRequests
                 switch (crit.FilterType)
                 {
                     case FilterType.FreeSearch:
+                    case FilterType.Keyword:
                         // The free-search text applies only for this field id. For field -18, only
                         // value "-2" switches to Normal search; any other combination adds
                         // nothing.
@@ -148,6 +149,7 @@ namespace LORDAVIO.Client.Sync.QueueManagers.SyncRequests
                         filter.CriterionList = SetCriterions(filter.CriterionList, "usr_" + crit.PrjDocSettingUfId, crit.Value);
                         break;
                     case FilterType.Status:
+                    case FilterType.Multivalue:
                         // Upper-cased comma list; "-1" and "-2" are replaced by named states and
                         // moved to the end, e.g. "a,-1" becomes "A,PCR_OUTSTANDING".
                         var statues = crit.Value.ToUpper().Split(',').ToList();

@@ -5,12 +5,12 @@ namespace LORDAVIO.Client.Connector
     /// </summary>
     public enum FilterTypeId
     {
-        KeyWord = 1,
-        KeyWordMood = 2,
+        KeyWord = -17,
+        KeyWordMood = -18,
         Status = 3,
         Document_Status = 4,
         Reference = 5,
-        Address = 6,
+        Address = -2,
         Attention = 7,
         Copy = 8,
         Info = 9,
