@@ -1368,7 +1368,7 @@ namespace LORDAVIO.Client.Android
                         {
                             viewHolder.DeleteAction = () =>
                             {
-                                DeleteAttachmentEvent?.Invoke(position, data);
+                                DeleteAttachmentEvent?.Invoke(item, data);
                             };
                         }
                     }

@@ -71,25 +71,38 @@ namespace LORDAVIO.Tests.App
             Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 502).PrjDocSettingDocStatusId == 403, 30000));
         }
 
-        [Fact]
-        public void ANewDocumentSavedAppearsAtTheStandInAndOneAssociatedLinksBothWays()
+        /// <summary>The Defect list from the Modules tab, its documents downloaded.</summary>
+        private dynamic OpenDefectList(string name)
         {
-            var device = SessionTests.StartInProject(url, "new");
+            var device = SessionTests.StartInProject(url, name);
             device.Tap("moduleTabLayout");
             SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Site forms\"");
             device.Pick("module_list", 2);
             SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Defect\"");
             device.Pick("list_Project_List", 2);
-            SessionTests.WaitFor(device, "Door frame out of square");
-            device.Tap("toobar_button_new_document");
+            SessionTests.WaitFor(device, "Cracked tile in lobby"); // DEF-0001, which no test here changes
+            return device;
+        }
+
+        /// <summary>On a new document's form: its title, Anna (found among the contacts) as its Action, then Save and Close (row 0) or Save and Create New (row 1).</summary>
+        private static void SaveNewDocument(dynamic device, string title, int row = 0)
+        {
             SessionTests.WaitFor(device, "#inputText EditText \"\" hint \"Title\"");
-            device.Type("inputText", "Skirting loose in unit 4");
-            device.Pick("doc_detail_tab_list", 6); // Action: Anna, found among the contacts
+            device.Type("inputText", title);
+            device.Pick("doc_detail_tab_list", 6); // Action
             device.Type("EditText", "Anna");
             device.Pick("contact_list_view", 1);
             device.Tap("header_right_tv"); // Done
             device.Tap("header_right_iv");
-            device.Tap("Button", 0); // Save and Close
+            device.Tap("Button", row);
+        }
+
+        [Fact]
+        public void ANewDocumentSavedAppearsAtTheStandInAndOneAssociatedLinksBothWays()
+        {
+            var device = OpenDefectList("new");
+            device.Tap("toobar_button_new_document");
+            SaveNewDocument(device, "Skirting loose in unit 4");
 
             var (client, request) = server.StandIn();
             CxDocument created = null;
@@ -108,6 +121,42 @@ namespace LORDAVIO.Tests.App
 
             Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 502).RelatedDocuments.Any(x => x.RelatedDocumentId == created.Id)
                 && client.GetDocument(request, created.Id).RelatedDocuments.Any(x => x.RelatedDocumentId == 502), 30000));
+        }
+
+        [Fact]
+        public void ASplitOffDocumentReachesTheStandInAndSaveAndNewOpensAnotherForm()
+        {
+            var device = OpenNotifiedDocument(url, "split");
+            device.Tap("header_right_iv");
+            string sheet = SessionTests.WaitFor(device, "- Button \"Split\"");
+            device.Tap("Button", sheet.Substring(sheet.IndexOf("== dialog")).Split("- Button ").Length - 2); // Split, the sheet's last row: a new Defect
+            SaveNewDocument(device, "Split off: door closer", 1); // and a new Defect's form opens
+            SessionTests.WaitFor(device, "#inputText EditText \"\" hint \"Title\"");
+
+            var (client, request) = server.StandIn();
+            Assert.True(SpinWait.SpinUntil(() => client.GetDocumentIds(request, 301).Select(x => client.GetDocument(request, x.Id))
+                .Any(x => x.Title == "Split off: door closer" && x.SplitFromDocumentId == 502), 30000));
+        }
+
+        [Fact]
+        public void ARemovedRelatedDocumentIsUnlinkedBothWaysAtTheStandIn()
+        {
+            var device = OpenDefectList("remove"); // DEF-0002's related DEF-0001 is downloaded
+            device.Tap("meTabLayout");
+            device.Tap("BtnRight");
+            OpenNotifiedDocument(device);
+            device.Tap("doc_related_tab");
+            SessionTests.WaitFor(device, "#tv_ref TextView \"DEF-0001\"");
+            device.Tap("ImageView", 0); // the title bar's associate icon
+            device.Tap("tab_associated");
+            string rows = ((string)device.Screen()).Split("#associatelist")[1]; // DEF-0001's row (the associate test may add one)
+            device.Pick("associatelist", rows.Substring(0, rows.IndexOf("\"DEF-0001\"")).Split("[row ").Length - 2);
+            device.Tap("removeButton");
+            device.Tap("Button", 1); // Remove
+
+            var (client, request) = server.StandIn();
+            Assert.True(SpinWait.SpinUntil(() => !client.GetDocument(request, 502).RelatedDocuments.Any(x => x.RelatedDocumentId == 501)
+                && !client.GetDocument(request, 501).RelatedDocuments.Any(x => x.RelatedDocumentId == 502), 30000));
         }
 
         /// <summary>Job 15: the Action editor's add button opens the contacts; a search finds Anna, and picked she is the Action.</summary>
