@@ -69,6 +69,7 @@ namespace LORDAVIO.Tests.App
             WaitFor(device, "North Wharf Apartments");
             device.Pick("project_list_view", 0);
             WaitFor(device, "== MainActivity ==");
+            device.Wait(2000); // the Me tab hooks its segment bar up once the UI thread is idle
             return device;
         }
 
