@@ -209,7 +209,7 @@ namespace LORDAVIO.Client.Connector.CXApi {
         MultipleDropdownList = 45,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        GPS = 46,
+        GPS = Coordinate,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Formatted_Numeric = 47,
@@ -248,7 +248,7 @@ namespace LORDAVIO.Client.Connector.CXApi {
         String = 57,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        SystemLocation = 58,
+        SystemLocation = Coordinate,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         ListControl = 59,
@@ -374,7 +374,7 @@ namespace LORDAVIO.Client.Connector.CXApi {
         HtmlBlock = 98,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        LatLng = 99,
+        LatLng = Coordinate,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         ContactMulti = 100,
@@ -407,7 +407,7 @@ namespace LORDAVIO.Client.Connector.CXApi {
         Alphanumeric = 109,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        Location = 110,
+        Location = Coordinate,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Integer = 111,

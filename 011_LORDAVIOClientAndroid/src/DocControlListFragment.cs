@@ -904,12 +904,13 @@ namespace LORDAVIO.Client.Android
         {
             switch (ufValue.PrjDocSettingUserField.UserField.Type)
             {
+                // The field types are read under the contract's names (Text, Number, Date, Select).
                 case UserFieldType.CurrencyField:
-                case UserFieldType.NumberField:
-                case UserFieldType.String:
+                case UserFieldType.Number:
+                case UserFieldType.Text:
                     GoToTextNumCurrView(ufValue);
                     break;
-                case UserFieldType.DateFiled:
+                case UserFieldType.Date:
                     GoToDateFieldView(ufValue);
                     break;
                 case UserFieldType.CheckBox:
@@ -921,7 +922,7 @@ namespace LORDAVIO.Client.Android
                 case UserFieldType.Contact:
                     GoToContactView(ufValue, _Activity.ProjectDocSetting);
                     break;
-                case UserFieldType.List:
+                case UserFieldType.Select:
                 case UserFieldType.Cascading:
                 case UserFieldType.TranslatedText:
                     GoToSelectFieldView(ufValue, EditRow);
@@ -1035,10 +1036,11 @@ namespace LORDAVIO.Client.Android
 
         public void UpdateUI()
         {
-            // Nothing is rebuilt until the fragment is added and a table name is set.
+            // The first table field names the table; nothing is rebuilt until the fragment is added and a table name is set.
+            if (IsAdded)
+                UpdateRelatedDocs();
             if (IsAdded && !string.IsNullOrEmpty(listTableName))
             {
-                UpdateRelatedDocs();
                 UpdatePopupWidowUI();
 
                 Task.Run(() =>

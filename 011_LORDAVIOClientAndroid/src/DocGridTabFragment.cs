@@ -1503,12 +1503,13 @@ namespace LORDAVIO.Client.Android
                 switch (ufValue.PrjDocSettingUserField.UserField.Type)
                 {
                     case UserFieldType.TextArea:
-                    case UserFieldType.TextField:
-                    case UserFieldType.NumericField:
+                    // The field types are read under the contract's names (Text, Number, Date, Select, Signature).
+                    case UserFieldType.Text:
+                    case UserFieldType.Number:
                         _ufTextView = new UserfieldTextView(_Activity, this, ufValue, true);
                         _ufTextView.Show();
                         break;
-                    case UserFieldType.DateTime:
+                    case UserFieldType.Date:
                         _ufDateView = new UserfieldDateView(_Activity, this, ufValue, true);
                         _ufDateView.Show();
                         break;
@@ -1524,7 +1525,7 @@ namespace LORDAVIO.Client.Android
                         _ufContactView = new UserfieldContactView(_Activity, this, ufValue);
                         _ufContactView.Show();
                         break;
-                    case UserFieldType.UFCombo:
+                    case UserFieldType.Select:
                     case UserFieldType.UFOption:
                     case UserFieldType.UFOptionFlow:
                         _ufSelectView = new UserfieldSelectView(_Activity, this, ufValue);
@@ -1546,7 +1547,7 @@ namespace LORDAVIO.Client.Android
                         _ufMapView = new UserfieldMapView(_Activity, this, ufValue, true);
                         _ufMapView.Show();
                         break;
-                    case UserFieldType.UFSignature:
+                    case UserFieldType.Signature:
                         _Activity.SelectUserfieldValue = ufValue;
                         var suf = _Activity.SignatureUserFieldList.FirstOrDefault(x => x.UserFieldBaseId == ufValue.PrjDocSettingUserField.UserFieldBaseId);
                         // The signature picker opens if the field already has a signature or the

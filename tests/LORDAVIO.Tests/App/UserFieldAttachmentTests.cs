@@ -9,7 +9,7 @@ namespace LORDAVIO.Tests.App
 {
     /// <summary>
     /// Jobs 10, 13, 14 and 21 on the Android stand-in device against the CXApi stand-in: user fields edited in the form
-    /// tab, a photo attached, a signature put on the document, each read back from the stand-in after the sync queue
+    /// tab, the grid tab (INS-0001) and the list-control table (RFI-0001), a photo attached, a signature put on the document, a new Defect's GPS field filled from the device's position and moved on the map, each read back from the stand-in after the sync queue
     /// uploaded it; images picked in the gallery screen. The document is DEF-0002 (502), opened from the Me tab's
     /// notification.
     /// </summary>
@@ -68,6 +68,54 @@ namespace LORDAVIO.Tests.App
         }
 
         [Fact]
+        public void ACellEditedInTheGridTabIsUploaded()
+        {
+            var device = SessionTests.StartInProject(url, "grid");
+            device.Tap("moduleTabLayout");
+            SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Site forms\"");
+            device.Pick("module_list", 2);
+            SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Inspection\"");
+            device.Pick("list_Project_List", 3); // Inspection: a form with a grid layout
+            SessionTests.WaitFor(device, "Stair 2 handrail check");
+            device.Tap("TextView", 2); // INS-0001's row, under the list's header and count
+            SessionTests.WaitFor(device, "#doc_grid_tab TextView \"Form\"");
+            device.Tap("doc_grid_tab");
+            SessionTests.WaitFor(device, "#cellData GridTextView \"Inspection\"");
+            device.Tap("cellData", 1); // Area: text, under the layout's label
+            device.Type("userFieldEditText", "Stair 2, top landing");
+            device.Tap("doca_cp_save");
+            device.Tap("header_right_iv");
+            SessionTests.WaitFor(device, "Button \"Save and Close\"");
+            device.Tap("Button", 0); // the form has no workflow buttons before it
+
+            var (client, request) = server.StandIn();
+            Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 511).UserFieldValues.Any(x => x.PrjDocSettingUserFieldId == 244 && x.UFValue == "Stair 2, top landing"), 30000));
+        }
+
+        [Fact]
+        public void ARowEditedInTheListControlTableIsUploaded()
+        {
+            var device = SessionTests.StartInProject(url, "listcontrol");
+            device.Tap("moduleTabLayout");
+            SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Site forms\"");
+            device.Pick("module_list", 2);
+            SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Request for information\"");
+            device.Pick("list_Project_List", 4);
+            SessionTests.WaitFor(device, "Balustrade fixing detail");
+            device.Tap("TextView", 2); // RFI-0001's row, under the list's header and count
+            SessionTests.WaitFor(device, "#doc_list_control_tab TextView \"List\"");
+            device.Tap("doc_list_control_tab");
+            SessionTests.WaitFor(device, "#column_header_textView TextView \"Check item\"");
+            device.Tap("CellFrame", 0); // row 1 of the Checks table
+            device.Type("textInput", "Anchor bolts, torqued");
+            device.Tap("header_right_tv");
+            Save(device);
+
+            var (client, request) = server.StandIn();
+            Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 503).UserFieldValues.Any(x => x.PrjDocSettingUserFieldId == 245 && x.RowIndex == 1 && x.UFValue == "Anchor bolts, torqued"), 30000));
+        }
+
+        [Fact]
         public void APhotoAttachedIsUploadedAndOpensAgain()
         {
             var device = DocumentDetailTests.OpenNotifiedDocument(url, "photo");
@@ -104,6 +152,39 @@ namespace LORDAVIO.Tests.App
 
             var (client, request) = server.StandIn();
             Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 502).UserFieldValues.Any(x => x.PrjDocSettingUserFieldId == 228 && x.UserSignatureId != null), 30000));
+        }
+
+        [Fact]
+        public void TheDeviceLocationFillsTheGpsFieldOfANewDocumentAndIsSaved()
+        {
+            var device = SessionTests.StartInProject(url, "gps");
+            device.Location = (51.5072, -0.1276, 5f);
+            device.Tap("moduleTabLayout");
+            SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Site forms\"");
+            device.Pick("module_list", 2);
+            SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Defect\"");
+            device.Pick("list_Project_List", 2);
+            SessionTests.WaitFor(device, "Door frame out of square");
+            device.Tap("toobar_button_new_document");
+            SessionTests.WaitFor(device, "#inputText EditText \"\" hint \"Title\"");
+            device.Type("inputText", "Gully cover cracked");
+            device.Pick("doc_detail_tab_list", 6); // Action: Anna
+            device.Type("EditText", "Anna");
+            device.Pick("contact_list_view", 1);
+            device.Tap("header_right_tv"); // Done
+            device.Tap("doc_form_tab");
+            SessionTests.WaitFor(device, "\"51.5072, -0.1276\""); // Position, filled from the fix
+            device.Tap("ic_check"); // the pin, moved on the map
+            SessionTests.WaitFor(device, "== MapActivity ==");
+            device.Type("map_coordinate", "51.5081, -0.1281");
+            device.Tap("header_right_tv"); // Done
+            SessionTests.WaitFor(device, "\"51.5081, -0.1281\"");
+            device.Tap("header_right_iv");
+            device.Tap("Button", 0); // Save and Close
+
+            var (client, request) = server.StandIn();
+            Assert.True(SpinWait.SpinUntil(() => client.GetDocumentIds(request, 301).Select(x => client.GetDocument(request, x.Id)).Any(x => x.Title == "Gully cover cracked"
+                && x.UserFieldValues.Any(v => v.PrjDocSettingUserFieldId == 229 && v.UserfieldPinValue?.Latitude == 51.5081 && v.UserfieldPinValue.Longitude == -0.1281)), 30000));
         }
     
         [Fact]

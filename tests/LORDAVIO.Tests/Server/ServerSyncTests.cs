@@ -54,7 +54,7 @@ namespace LORDAVIO.Tests.Server
             FullSyncHelper.FullSync();
             SyncFactory.DownloadProject(null, ProjectId);
             Assert.True(SpinWait.SpinUntil(() => Ioc.Resolve<IPrjUserService>().GetPrjUser(102) != null && Ioc.Resolve<IProjectService>().GetProject(ProjectId) != null
-                && Ioc.Resolve<IDocumentSettingService>().GetSimplePrjDocSettings(ProjectId, PrjUserId).Count == 2, 60000));
+                && Ioc.Resolve<IDocumentSettingService>().GetSimplePrjDocSettings(ProjectId, PrjUserId).Count == 3, 60000));
         }
 
         static RequestItem Request() => new RequestItem { Session = CXApplication.Current.Session };

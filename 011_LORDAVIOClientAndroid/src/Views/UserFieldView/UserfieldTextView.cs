@@ -10,7 +10,7 @@ using System;
 namespace LORDAVIO.Client.Android.Views.UserFieldView
 {
     /// <summary>
-    /// Free-text editor for CHAR, DIGIT and CURRENCY fields, checked against the field's limits on
+    /// Free-text editor for Text, Number and CURRENCY fields, checked against the field's limits on
     /// save.
     /// </summary>
     class UserfieldTextView : UserfieldBaseView
@@ -47,7 +47,7 @@ namespace LORDAVIO.Client.Android.Views.UserFieldView
 
             switch (UserfieldValue.PrjDocSettingUserField.UserField.Type)
             {
-                case LORDAVIO.Client.Connector.CXApi.UserFieldType.DIGIT:
+                case LORDAVIO.Client.Connector.CXApi.UserFieldType.Number:
                 case LORDAVIO.Client.Connector.CXApi.UserFieldType.CURRENCY:
                     // Digits with a decimal point and no sign, so negative amounts cannot be
                     // typed.
@@ -119,8 +119,8 @@ namespace LORDAVIO.Client.Android.Views.UserFieldView
             string value = userFieldEditText.Text;
             switch (UserfieldValue.PrjDocSettingUserField.UserField.Type)
             {
-                case LORDAVIO.Client.Connector.CXApi.UserFieldType.CHAR:
-                    // CHAR failures keep the typed text so it can be corrected. DIGIT and CURRENCY
+                case LORDAVIO.Client.Connector.CXApi.UserFieldType.Text:
+                    // Text failures keep the typed text so it can be corrected. Number and CURRENCY
                     // pass the default and clear the field instead.
                     if (SourceFragment is DocFormTabFragment)
                     {
@@ -163,7 +163,7 @@ namespace LORDAVIO.Client.Android.Views.UserFieldView
                     }
                     break;
 
-                case LORDAVIO.Client.Connector.CXApi.UserFieldType.DIGIT:
+                case LORDAVIO.Client.Connector.CXApi.UserFieldType.Number:
                     // decimal.ToString normalizes the input, so "007.50" is stored as "7.50". An
                     // empty value is stored as empty. Text that will not parse leaves the field
                     // untouched.
@@ -244,7 +244,7 @@ namespace LORDAVIO.Client.Android.Views.UserFieldView
                     }
                     break;
 
-                // Same flow as DIGIT, but the result is written to the money field.
+                // Same flow as Number, but the result is written to the money field.
                 case LORDAVIO.Client.Connector.CXApi.UserFieldType.CURRENCY:
                     decimal currency = 0;
                     if (SourceFragment is DocFormTabFragment)

@@ -385,9 +385,13 @@ namespace LORDAVIO.Mobile.Common.Manager
             switch (pdsUserfield.UserField.Type)
             {
                 case UserFieldType.ShortText:
+                // The contract's names of the text and number fields.
+                case UserFieldType.Text:
+                case UserFieldType.Number:
                 case UserFieldType.Numeric:
                 case UserFieldType.Currency:
                 case UserFieldType.Calculation:
+                case UserFieldType.Coordinate:
                     if (string.IsNullOrEmpty(fieldValue.Value))
                         fieldValue.DisplayText = string.Empty;
                     else
