@@ -21,9 +21,7 @@ namespace LORDAVIO.Tests.App
         public void APhotoDeletedBeforeSavingIsNotUploaded()
         {
             var device = DocumentDetailTests.OpenNotifiedDocument(server.Url, "attachment-delete");
-            string photo = Path.Combine(Path.GetTempPath(), "lordavio-delete-" + System.Guid.NewGuid() + ".jpg");
-            File.WriteAllBytes(photo, new byte[] { 0xFF, 0xD8, 0xFF, 0xC0, 0x00, 0x0B, 0x08, 0x00, 0x10, 0x00, 0x10, 0x01, 0x01, 0x11, 0x00, 0xFF, 0xD9 });
-            device.QueueCameraFile(photo);
+            device.QueueCameraFile(UserFieldAttachmentTests.Jpeg(Path.Combine(Path.GetTempPath(), "lordavio-delete-" + System.Guid.NewGuid() + ".jpg")));
             device.Tap("doc_attachment_tab");
             device.Tap("ImageView", 1); // the title bar's camera
             SessionTests.WaitFor(device, "Button \"Camera Roll\"");
@@ -35,9 +33,7 @@ namespace LORDAVIO.Tests.App
             SessionTests.WaitFor(device, "#attachment_listView SlideListView (2 rows)");
             var (client, request) = server.StandIn();
             long saved = client.GetDocument(request, 502).Timestamp;
-            device.Tap("header_right_iv");
-            SessionTests.WaitFor(device, "Button \"Save and Close\"");
-            device.Tap("Button", 1);
+            UserFieldAttachmentTests.Save(device);
 
             Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 502).Timestamp > saved, 30000));
             device.Wait(5000); // an attachment would follow the document

@@ -25,7 +25,7 @@ namespace LORDAVIO.Tests.App
         }
 
         /// <summary>The title bar's sheet: Save and Close.</summary>
-        private static void Save(dynamic device)
+        internal static void Save(dynamic device)
         {
             device.Tap("header_right_iv");
             SessionTests.WaitFor(device, "Button \"Save and Close\"");
@@ -33,7 +33,7 @@ namespace LORDAVIO.Tests.App
         }
 
         /// <summary>The 16 x 16 JPEG at a path: start, a frame header with its size, end.</summary>
-        private static string Jpeg(string path)
+        internal static string Jpeg(string path)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllBytes(path, new byte[] { 0xFF, 0xD8, 0xFF, 0xC0, 0x00, 0x0B, 0x08, 0x00, 0x10, 0x00, 0x10, 0x01, 0x01, 0x11, 0x00, 0xFF, 0xD9 });
