@@ -210,7 +210,7 @@ namespace Microsoft.Maui.Platform
             return view;
         }
 
-        /// <summary>The mirror of a MAUI view with swipe recognizers (a pull-to-refresh): a finger moved down over it (the device's `pull`) swipes down.</summary>
+        /// <summary>The mirror of a MAUI view with swipe recognizers (a pull-to-refresh, a list): a finger moved down over it (the device's `pull`) swipes down, moved up (a `drag` upward) swipes up.</summary>
         public class MauiSwipeView : ALinearLayout
         {
             private readonly View element;
@@ -224,9 +224,10 @@ namespace Microsoft.Maui.Platform
             public override bool OnTouchEvent(Android.Views.MotionEvent e)
             {
                 if (e.Action == Android.Views.MotionEventActions.Down) downY = e.GetY();
-                if (e.Action != Android.Views.MotionEventActions.Up || e.GetY() <= downY) return false;
-                foreach (var swipe in element.GestureRecognizers.OfType<SwipeGestureRecognizer>().Where(x => x.Direction.HasFlag(SwipeDirection.Down)).ToList())
-                    swipe.SendSwiped(element, SwipeDirection.Down);
+                if (e.Action != Android.Views.MotionEventActions.Up || e.GetY() == downY) return false;
+                var direction = e.GetY() > downY ? SwipeDirection.Down : SwipeDirection.Up;
+                foreach (var swipe in element.GestureRecognizers.OfType<SwipeGestureRecognizer>().Where(x => x.Direction.HasFlag(direction)).ToList())
+                    swipe.SendSwiped(element, direction);
                 return true;
             }
         }

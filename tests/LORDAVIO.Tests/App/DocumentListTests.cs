@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Stubs.CXApiServer;
@@ -21,9 +22,9 @@ namespace LORDAVIO.Tests.App
         }
 
         /// <summary>Modules tab, the "Site forms" folder, then its Defect form: the document list is up.</summary>
-        private dynamic OpenDefectList(string name)
+        internal static dynamic OpenDefectList(string url, string name)
         {
-            var device = SessionTests.StartInProject(server.Url, name);
+            var device = SessionTests.StartInProject(url, name);
             device.Tap("moduleTabLayout");
             SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Site forms\"");
             device.Pick("module_list", 2);
@@ -35,7 +36,7 @@ namespace LORDAVIO.Tests.App
         [Fact]
         public void AModuleOpensItsDocumentList()
         {
-            var device = OpenDefectList("modules");
+            var device = OpenDefectList(server.Url, "modules");
 
             string screen = SessionTests.WaitFor(device, "Cracked tile in lobby");
             Assert.Contains("#tv_header_title TextView \"Defect\"", screen);
@@ -46,7 +47,7 @@ namespace LORDAVIO.Tests.App
         [Fact]
         public void TheListShowsTheServersDocumentsARefreshBringsANewOneAndSearchingNarrowsIt()
         {
-            var device = OpenDefectList("doclist");
+            var device = OpenDefectList(server.Url, "doclist");
             SessionTests.WaitFor(device, "Cracked tile in lobby");
 
             var data = server.Store.Projects[0];
@@ -76,7 +77,7 @@ namespace LORDAVIO.Tests.App
         [Fact]
         public void AUserFieldFilterKeepsOnlyTheDocumentsWhoseFieldMatches()
         {
-            var device = OpenDefectList("ufilter");
+            var device = OpenDefectList(server.Url, "ufilter");
             SessionTests.WaitFor(device, "DEF-0002");
 
             device.Tap("toobar_button_filter");
@@ -89,6 +90,22 @@ namespace LORDAVIO.Tests.App
             string list = SessionTests.WaitFor(device, "\"1/"); // "1/n  Results": the refresh test may add a document
             Assert.Contains("DEF-0001", list);
             Assert.DoesNotContain("DEF-0002", list);
+        }
+
+        /// <summary>The title bar's group/sort button opens the sort menu; sorting by status puts "Open" (DEF-0001) before "For approval" (DEF-0002).</summary>
+        [Fact]
+        public void SortingByStatusReordersTheList()
+        {
+            var device = OpenDefectList(server.Url, "sort");
+            string screen = SessionTests.WaitFor(device, "Cracked tile in lobby");
+            Assert.True(screen.IndexOf("DEF-0002") < screen.IndexOf("DEF-0001")); // by reference, descending
+            int rows = int.Parse(Regex.Match(screen, "\"(\\d+)/\\d+  Results").Groups[1].Value);
+
+            device.Tap("header_right_iv", 1);
+            device.Tap("TextView", 8 + 6 * rows); // "Status": after the count, six texts a row, the two tabs, then the menu's fourth
+            screen = device.Screen();
+            Assert.DoesNotContain("Sort by", screen);
+            Assert.True(screen.IndexOf("DEF-0001") < screen.IndexOf("DEF-0002"));
         }
 
         [Fact]

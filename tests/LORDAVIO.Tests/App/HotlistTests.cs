@@ -6,7 +6,7 @@ namespace LORDAVIO.Tests.App
 {
     /// <summary>
     /// Job 17 on the Android stand-in device against the CXApi stand-in: DEF-0002, waiting for Anna's approval, approved
-    /// from the Me tab's hotlist.
+    /// or rejected from the Me tab's hotlist.
     /// </summary>
     public class HotlistTests : IClassFixture<CXApiServerFixture>
     {
@@ -31,6 +31,34 @@ namespace LORDAVIO.Tests.App
             var (client, request) = server.StandIn();
             Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 502).PrjDocSettingDocStatusId == 401, 30000)); // Open
             Assert.DoesNotContain("DEF-0002", device.Screen());
+        }
+
+        /// <summary>DEF-0002 rejected from the hotlist instead, on a stand-in of its own (the test above approves it).</summary>
+        public class Reject : IClassFixture<CXApiServerFixture>
+        {
+            private readonly CXApiServerFixture server;
+
+            public Reject(CXApiServerFixture server)
+            {
+                this.server = server;
+            }
+
+            [Fact]
+            public void ADocumentRejectedFromTheHotlistMovesToTheRejectStatusAtTheStandIn()
+            {
+                var device = SessionTests.StartInProject(server.Url, "hotreject");
+                device.Wait(8000);
+                device.Pull("hotList_listView");
+                SessionTests.WaitFor(device, "#textView1 TextView \"For Approval\"");
+                device.Pick("hotList_listView", 2);
+                SessionTests.WaitFor(device, "#documentReferenceTextView TextView \"DEF-0002\"");
+                device.Tap("reject_edit_button");
+                SessionTests.WaitFor(device, "Rejecting Doucment");
+                device.Tap("Button", 1); // Yes
+
+                var (client, request) = server.StandIn();
+                Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 502).PrjDocSettingDocStatusId == 404, 30000)); // Rejected, the quick-cancel status
+            }
         }
     }
 }

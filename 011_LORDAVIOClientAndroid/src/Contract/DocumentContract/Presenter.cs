@@ -153,8 +153,9 @@ namespace LORDAVIO.Client.Android.Contract.DocumentContract
             view?.SetViewModel(ViewModel);
             view?.CheckIsModernForm();
             view?.UpdateUI();
-            RefreshActionButton();
+            // The form's workflows go on the status sheet before the actions: with no action applying, that sheet is dropped.
             view?.InitFormWorkflowSheet(Ioc.Resolve<IDocumentSettingService>().GetFormWorkflows(document.PrjDocSettingId));
+            RefreshActionButton();
             view?.InitCustomSplitSheet();
             view?.SetTitleBar();
             view?.SetSaveForActionButton();
