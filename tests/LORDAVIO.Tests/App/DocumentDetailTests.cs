@@ -71,16 +71,11 @@ namespace LORDAVIO.Tests.App
             Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 502).PrjDocSettingDocStatusId == 403, 30000));
         }
 
-        /// <summary>The Defect list from the Modules tab, its documents downloaded.</summary>
+        /// <summary>The Defect list, once DEF-0001 (which no test here changes) is on it.</summary>
         private dynamic OpenDefectList(string name)
         {
-            var device = SessionTests.StartInProject(url, name);
-            device.Tap("moduleTabLayout");
-            SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Site forms\"");
-            device.Pick("module_list", 2);
-            SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Defect\"");
-            device.Pick("list_Project_List", 2);
-            SessionTests.WaitFor(device, "Cracked tile in lobby"); // DEF-0001, which no test here changes
+            var device = DocumentListTests.OpenDefectList(url, name);
+            SessionTests.WaitFor(device, "Cracked tile in lobby");
             return device;
         }
 
