@@ -1,4 +1,3 @@
-using System.IO;
 using System.Threading;
 using LORDAVIO.Tests.Server;
 using Xunit;
@@ -21,13 +20,7 @@ namespace LORDAVIO.Tests.App
         public void APhotoDeletedBeforeSavingIsNotUploaded()
         {
             var device = DocumentDetailTests.OpenNotifiedDocument(server.Url, "attachment-delete");
-            device.QueueCameraFile(UserFieldAttachmentTests.Jpeg(Path.Combine(Path.GetTempPath(), "lordavio-delete-" + System.Guid.NewGuid() + ".jpg")));
-            device.Tap("doc_attachment_tab");
-            device.Tap("ImageView", 1); // the title bar's camera
-            SessionTests.WaitFor(device, "Button \"Camera Roll\"");
-            device.Tap("Button", 0); // Take Photo
-            SessionTests.WaitFor(device, "== DocAttachmentActivity ==");
-            device.Back();
+            UserFieldAttachmentTests.TakePhoto(device);
             SessionTests.WaitFor(device, "#attachment_listView SlideListView (3 rows)");
             device.Tap("delete_button");
             SessionTests.WaitFor(device, "#attachment_listView SlideListView (2 rows)");

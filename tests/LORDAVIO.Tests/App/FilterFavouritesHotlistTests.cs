@@ -16,15 +16,23 @@ namespace LORDAVIO.Tests.App
             url = server.Url;
         }
 
+        /// <summary>The list on screen pinned as a favourite under a name, then the favourites tab, refreshed.</summary>
+        private static void PinAndRefreshFavourites(dynamic device, string name)
+        {
+            device.Tap("toobar_button_favorite");
+            device.Tap("Button", 0); // Pin as Favorite
+            device.Type("EnterNameText", name);
+            device.Tap("saveBtn");
+            SessionTests.WaitFor(device, "#favouriteTabLayout");
+            device.Tap("favouriteTabLayout");
+            device.Wait(5000); // the tab loads the device's favourites before a pull can refresh them
+            device.Pull("favoriteLists");
+        }
+
         [Fact]
         public void AStatusFilterKeepsOnlyMatchingDocumentsAndSavedAppearsInFavourites()
         {
-            var device = SessionTests.StartInProject(url, "filter");
-            device.Tap("moduleTabLayout");
-            SessionTests.WaitFor(device, "\"Site forms\"");
-            device.Pick("module_list", 2);
-            SessionTests.WaitFor(device, "\"Defect\"");
-            device.Pick("list_Project_List", 2);
+            var device = DocumentListTests.OpenDefectList(url, "filter");
             SessionTests.WaitFor(device, "DEF-0002");
 
             device.Tap("toobar_button_filter");
@@ -38,14 +46,7 @@ namespace LORDAVIO.Tests.App
             string list = SessionTests.WaitFor(device, "1/1  Results");
             Assert.DoesNotContain("DEF-0002", list);
 
-            device.Tap("toobar_button_favorite");
-            device.Tap("Button", 0); // Pin as Favorite
-            device.Type("EnterNameText", "Open defects");
-            device.Tap("saveBtn");
-            SessionTests.WaitFor(device, "#favouriteTabLayout");
-            device.Tap("favouriteTabLayout");
-            device.Wait(5000); // the tab loads the device's favourites before a pull can refresh them
-            device.Pull("favoriteLists");
+            PinAndRefreshFavourites(device, "Open defects");
             SessionTests.WaitFor(device, "#fav_ItemTitle TextView \"Open defects\"");
 
             // Opened from the favourites, it lists what the filter kept.
@@ -91,20 +92,9 @@ namespace LORDAVIO.Tests.App
         [Fact]
         public void AFavouriteDraggedAboveAnotherInEditModeKeepsItsPlaceWhenTheListReloads()
         {
-            var device = SessionTests.StartInProject(url, "reorder");
-            device.Tap("moduleTabLayout");
-            SessionTests.WaitFor(device, "\"Site forms\"");
-            device.Pick("module_list", 2);
-            SessionTests.WaitFor(device, "\"Defect\"");
-            device.Pick("list_Project_List", 2);
+            var device = DocumentListTests.OpenDefectList(url, "reorder");
             SessionTests.WaitFor(device, "DEF-0002");
-            device.Tap("toobar_button_favorite");
-            device.Tap("Button", 0); // Pin as Favorite
-            device.Type("EnterNameText", "All defects");
-            device.Tap("saveBtn");
-            device.Tap("favouriteTabLayout");
-            device.Wait(5000); // the tab loads the device's favourites before a pull can refresh them
-            device.Pull("favoriteLists");
+            PinAndRefreshFavourites(device, "All defects");
             SessionTests.WaitFor(device, "#fav_ItemTitle TextView \"My searches\"");
             device.Wait(5000); // the pull's downloads end and reload the list
             string before = device.Screen();

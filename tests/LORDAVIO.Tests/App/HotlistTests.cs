@@ -17,15 +17,22 @@ namespace LORDAVIO.Tests.App
             this.server = server;
         }
 
-        [Fact]
-        public void ADocumentApprovedFromTheHotlistMovesToItsNextStatusAtTheStandIn()
+        /// <summary>The Me tab's hotlist, its "For Approval" group open on DEF-0002.</summary>
+        private static dynamic OpenForApproval(string url, string name)
         {
-            var device = SessionTests.StartInProject(server.Url, "hotlist");
+            var device = SessionTests.StartInProject(url, name);
             device.Wait(8000); // the hotlist loads while the project downloads; a pull then refreshes it
             device.Pull("hotList_listView");
             SessionTests.WaitFor(device, "#textView1 TextView \"For Approval\"");
             device.Pick("hotList_listView", 2);
             SessionTests.WaitFor(device, "#documentReferenceTextView TextView \"DEF-0002\"");
+            return device;
+        }
+
+        [Fact]
+        public void ADocumentApprovedFromTheHotlistMovesToItsNextStatusAtTheStandIn()
+        {
+            var device = OpenForApproval(server.Url, "hotlist");
             device.Tap("approve_edit_button");
 
             var (client, request) = server.StandIn();
@@ -46,12 +53,7 @@ namespace LORDAVIO.Tests.App
             [Fact]
             public void ADocumentRejectedFromTheHotlistMovesToTheRejectStatusAtTheStandIn()
             {
-                var device = SessionTests.StartInProject(server.Url, "hotreject");
-                device.Wait(8000);
-                device.Pull("hotList_listView");
-                SessionTests.WaitFor(device, "#textView1 TextView \"For Approval\"");
-                device.Pick("hotList_listView", 2);
-                SessionTests.WaitFor(device, "#documentReferenceTextView TextView \"DEF-0002\"");
+                var device = OpenForApproval(server.Url, "hotreject");
                 device.Tap("reject_edit_button");
                 SessionTests.WaitFor(device, "Rejecting Doucment");
                 device.Tap("Button", 1); // Yes

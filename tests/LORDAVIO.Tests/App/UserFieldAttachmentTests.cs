@@ -32,8 +32,20 @@ namespace LORDAVIO.Tests.App
             device.Tap("Button", 1);
         }
 
+        /// <summary>The attachment tab of the open document: a photo (a 16 x 16 JPEG) taken with the title bar's camera, then back on the tab.</summary>
+        internal static void TakePhoto(dynamic device)
+        {
+            device.QueueCameraFile(Jpeg(Path.Combine(Path.GetTempPath(), "lordavio-photo-" + System.Guid.NewGuid() + ".jpg")));
+            device.Tap("doc_attachment_tab");
+            device.Tap("ImageView", 1); // the title bar's camera
+            SessionTests.WaitFor(device, "Button \"Camera Roll\"");
+            device.Tap("Button", 0); // Take Photo
+            SessionTests.WaitFor(device, "== DocAttachmentActivity ==");
+            device.Back();
+        }
+
         /// <summary>The 16 x 16 JPEG at a path: start, a frame header with its size, end.</summary>
-        internal static string Jpeg(string path)
+        private static string Jpeg(string path)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllBytes(path, new byte[] { 0xFF, 0xD8, 0xFF, 0xC0, 0x00, 0x0B, 0x08, 0x00, 0x10, 0x00, 0x10, 0x01, 0x01, 0x11, 0x00, 0xFF, 0xD9 });
@@ -119,13 +131,7 @@ namespace LORDAVIO.Tests.App
         public void APhotoAttachedIsUploadedAndOpensAgain()
         {
             var device = DocumentDetailTests.OpenNotifiedDocument(url, "photo");
-            device.QueueCameraFile(Jpeg(Path.Combine(Path.GetTempPath(), "lordavio-photo-" + System.Guid.NewGuid() + ".jpg")));
-            device.Tap("doc_attachment_tab");
-            device.Tap("ImageView", 1); // the title bar's camera
-            SessionTests.WaitFor(device, "Button \"Camera Roll\"");
-            device.Tap("Button", 0); // Take Photo
-            SessionTests.WaitFor(device, "== DocAttachmentActivity ==");
-            device.Back();
+            TakePhoto(device);
             Save(device);
 
             var (client, request) = server.StandIn();
