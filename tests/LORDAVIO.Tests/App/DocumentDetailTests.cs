@@ -74,7 +74,7 @@ namespace LORDAVIO.Tests.App
         /// <summary>The Defect list, once DEF-0001 (which no test here changes) is on it.</summary>
         private dynamic OpenDefectList(string name)
         {
-            var device = DocumentListTests.OpenDefectList(url, name);
+            var device = DocumentListTests.OpenFormList(url, name);
             SessionTests.WaitFor(device, "Cracked tile in lobby");
             return device;
         }

@@ -21,22 +21,22 @@ namespace LORDAVIO.Tests.App
             this.server = server;
         }
 
-        /// <summary>Modules tab, the "Site forms" folder, then its Defect form: the document list is up.</summary>
-        internal static dynamic OpenDefectList(string url, string name)
+        /// <summary>Modules tab, the "Site forms" folder, then one of its forms (Defect unless named, at its row): the document list is up.</summary>
+        internal static dynamic OpenFormList(string url, string name, string form = "Defect", int row = 2)
         {
             var device = SessionTests.StartInProject(url, name);
             device.Tap("moduleTabLayout");
             SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Site forms\"");
             device.Pick("module_list", 2);
-            SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Defect\"");
-            device.Pick("list_Project_List", 2);
+            SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"" + form + "\"");
+            device.Pick("list_Project_List", row);
             return device;
         }
 
         [Fact]
         public void AModuleOpensItsDocumentList()
         {
-            var device = OpenDefectList(server.Url, "modules");
+            var device = OpenFormList(server.Url, "modules");
 
             string screen = SessionTests.WaitFor(device, "Cracked tile in lobby");
             Assert.Contains("#tv_header_title TextView \"Defect\"", screen);
@@ -47,7 +47,7 @@ namespace LORDAVIO.Tests.App
         [Fact]
         public void TheListShowsTheServersDocumentsARefreshBringsANewOneAndSearchingNarrowsIt()
         {
-            var device = OpenDefectList(server.Url, "doclist");
+            var device = OpenFormList(server.Url, "doclist");
             SessionTests.WaitFor(device, "Cracked tile in lobby");
 
             var data = server.Store.Projects[0];
@@ -77,7 +77,7 @@ namespace LORDAVIO.Tests.App
         [Fact]
         public void AUserFieldFilterKeepsOnlyTheDocumentsWhoseFieldMatches()
         {
-            var device = OpenDefectList(server.Url, "ufilter");
+            var device = OpenFormList(server.Url, "ufilter");
             SessionTests.WaitFor(device, "DEF-0002");
 
             device.Tap("toobar_button_filter");
@@ -96,7 +96,7 @@ namespace LORDAVIO.Tests.App
         [Fact]
         public void SortingByStatusReordersTheList()
         {
-            var device = OpenDefectList(server.Url, "sort");
+            var device = OpenFormList(server.Url, "sort");
             string screen = SessionTests.WaitFor(device, "Cracked tile in lobby");
             Assert.True(screen.IndexOf("DEF-0002") < screen.IndexOf("DEF-0001")); // by reference, descending
             int rows = int.Parse(Regex.Match(screen, "\"(\\d+)/\\d+  Results").Groups[1].Value);

@@ -32,7 +32,7 @@ namespace LORDAVIO.Tests.App
         [Fact]
         public void AStatusFilterKeepsOnlyMatchingDocumentsAndSavedAppearsInFavourites()
         {
-            var device = DocumentListTests.OpenDefectList(url, "filter");
+            var device = DocumentListTests.OpenFormList(url, "filter");
             SessionTests.WaitFor(device, "DEF-0002");
 
             device.Tap("toobar_button_filter");
@@ -92,7 +92,7 @@ namespace LORDAVIO.Tests.App
         [Fact]
         public void AFavouriteDraggedAboveAnotherInEditModeKeepsItsPlaceWhenTheListReloads()
         {
-            var device = DocumentListTests.OpenDefectList(url, "reorder");
+            var device = DocumentListTests.OpenFormList(url, "reorder");
             SessionTests.WaitFor(device, "DEF-0002");
             PinAndRefreshFavourites(device, "All defects");
             SessionTests.WaitFor(device, "#fav_ItemTitle TextView \"My searches\"");

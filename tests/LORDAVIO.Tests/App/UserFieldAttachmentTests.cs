@@ -82,12 +82,7 @@ namespace LORDAVIO.Tests.App
         [Fact]
         public void ACellEditedInTheGridTabIsUploaded()
         {
-            var device = SessionTests.StartInProject(url, "grid");
-            device.Tap("moduleTabLayout");
-            SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Site forms\"");
-            device.Pick("module_list", 2);
-            SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Inspection\"");
-            device.Pick("list_Project_List", 3); // Inspection: a form with a grid layout
+            var device = DocumentListTests.OpenFormList(url, "grid", "Inspection", 3); // Inspection: a form with a grid layout
             SessionTests.WaitFor(device, "Stair 2 handrail check");
             device.Tap("TextView", 2); // INS-0001's row, under the list's header and count
             SessionTests.WaitFor(device, "#doc_grid_tab TextView \"Form\"");
@@ -107,12 +102,7 @@ namespace LORDAVIO.Tests.App
         [Fact]
         public void ARowEditedInTheListControlTableIsUploaded()
         {
-            var device = SessionTests.StartInProject(url, "listcontrol");
-            device.Tap("moduleTabLayout");
-            SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Site forms\"");
-            device.Pick("module_list", 2);
-            SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Request for information\"");
-            device.Pick("list_Project_List", 4);
+            var device = DocumentListTests.OpenFormList(url, "listcontrol", "Request for information", 4);
             SessionTests.WaitFor(device, "Balustrade fixing detail");
             device.Tap("TextView", 2); // RFI-0001's row, under the list's header and count
             SessionTests.WaitFor(device, "#doc_list_control_tab TextView \"List\"");
