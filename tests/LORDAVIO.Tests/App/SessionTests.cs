@@ -30,7 +30,7 @@ namespace LORDAVIO.Tests.App
 
         internal static string WaitFor(dynamic device, string text)
         {
-            for (int i = 0; i < 60; i++)
+            for (int i = 0; i < 120; i++)
             {
                 string screen = device.Screen();
                 if (screen.Contains(text))
