@@ -49,7 +49,7 @@ namespace LORDAVIO.Tests.App
             device.Tap("moduleTabLayout");
             device.QueueScan("CX-DOC-504");
             device.Tap("header_right_iv");
-            Assert.Contains("#value TextView \"CX-DOC-504\"", SessionTests.WaitFor(device, "== QRCodeScanResultActivity =="));
+            Assert.Contains("== QRCodeScanResultActivity ==", SessionTests.WaitFor(device, "#value TextView \"CX-DOC-504\""));
         }
 
         [Fact]

@@ -94,7 +94,7 @@ namespace LORDAVIO.Tests.App
             var device = StartApp(Directory.CreateTempSubdirectory("lordavio-session-").FullName);
 
             LogIn(device, "anna.field@site.example", "Field#2026");
-            Assert.Contains("Riverbank Bridge", WaitFor(device, "== ProjectListActivity =="));
+            Assert.Contains("== ProjectListActivity ==", WaitFor(device, "Riverbank Bridge"));
 
             device.Pick("project_list_view", 0);
             Assert.Contains("#settingTabLayout", WaitFor(device, "== MainActivity =="));
