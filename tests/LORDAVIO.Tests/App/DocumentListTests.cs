@@ -87,9 +87,8 @@ namespace LORDAVIO.Tests.App
             device.Type("textInput", "Lobby");
             device.Tap("header_right_tv");
             device.Tap("searchButton");
-            string list = SessionTests.WaitFor(device, "\"1/"); // "1/n  Results": the refresh test may add a document
-            Assert.Contains("DEF-0001", list);
-            Assert.DoesNotContain("DEF-0002", list);
+            SessionTests.WaitFor(device, "\"1/"); // "1/n  Results": the refresh test may add a document
+            Assert.DoesNotContain("DEF-0002", SessionTests.WaitFor(device, "DEF-0001")); // the rows follow the count
         }
 
         /// <summary>The title bar's group/sort button opens the sort menu; sorting by status puts "Open" (DEF-0001) before "For approval" (DEF-0002).</summary>
