@@ -96,7 +96,8 @@ namespace LORDAVIO.Tests.App
         public void SortingByStatusReordersTheList()
         {
             var device = OpenFormList(server.Url, "sort");
-            string screen = SessionTests.WaitFor(device, "Cracked tile in lobby");
+            SessionTests.WaitFor(device, "Cracked tile in lobby");
+            string screen = SessionTests.WaitFor(device, "  Results");
             Assert.True(screen.IndexOf("DEF-0002") < screen.IndexOf("DEF-0001")); // by reference, descending
             int rows = int.Parse(Regex.Match(screen, "\"(\\d+)/\\d+  Results").Groups[1].Value);
 
