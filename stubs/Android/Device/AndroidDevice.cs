@@ -61,8 +61,9 @@ namespace Android.Device
         private readonly Queue<string> cameraFiles = new Queue<string>();
         private readonly Queue<string> pickFiles = new Queue<string>();
 
-        /// <summary>Puts a photo or video in front of the camera: the next capture writes a copy of this file.</summary>
+        /// <summary>Puts a photo or video in front of the camera: the next capture writes a copy of this file, or the next barcode scan reads a code from it.</summary>
         public void QueueCameraFile(string path) { lock (cameraFiles) cameraFiles.Enqueue(path); }
+        internal string TakeCameraFile() { lock (cameraFiles) return cameraFiles.Count > 0 ? cameraFiles.Dequeue() : null; }
         /// <summary>Puts a file in the gallery and file chooser: the next pick or file choice answers with it.</summary>
         public void QueuePickFile(string path) { lock (pickFiles) pickFiles.Enqueue(path); }
 
@@ -73,8 +74,7 @@ namespace Android.Device
             {
                 case Android.Provider.MediaStore.ActionImageCapture:
                 case Android.Provider.MediaStore.ActionVideoCapture:
-                    string shot;
-                    lock (cameraFiles) shot = cameraFiles.Count > 0 ? cameraFiles.Dequeue() : null;
+                    string shot = TakeCameraFile();
                     if (shot == null || intent.GetParcelableExtra(Android.Provider.MediaStore.ExtraOutput) is not Android.Net.Uri output) return (Result.Canceled, null);
                     Directory.CreateDirectory(Path.GetDirectoryName(output.Path));
                     File.Copy(shot, output.Path, true);

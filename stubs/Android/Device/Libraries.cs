@@ -1,18 +1,9 @@
-// The Android stand-in: the Android libraries the app calls — ZXing.Net.Mobile's scanner (answers with the codes given
-// to the device) and Square's OkHttp (HttpClient underneath, to this machine only; other hosts and no network give an IOException).
+// The Android stand-in: the Android libraries the app calls — ZXing.Net.Mobile's scanner (answers with the code given
+// to the device as text, or read by ZXing.Net from the image put in front of the camera) and Square's OkHttp (HttpClient underneath, to this machine only; other hosts and no network give an IOException).
 using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Android.Device;
-
-namespace ZXing
-{
-    public class Result
-    {
-        public Result(string text) { Text = text; }
-        public string Text { get; }
-    }
-}
 
 namespace ZXing.Mobile
 {
@@ -21,8 +12,17 @@ namespace ZXing.Mobile
         public static void Initialize(Android.App.Application app) { }
         public bool UseCustomOverlay { get; set; }
         public Android.Views.View CustomOverlay { get; set; }
-        /// <summary>The next code queued on the device (command "scan TEXT"); null when none is there, as when the user backs out.</summary>
-        public Task<ZXing.Result> Scan() => Task.FromResult(AndroidDevice.Current.TakeScan() is { } text ? new ZXing.Result(text) : null);
+        /// <summary>
+        /// The next code queued on the device (command "scan TEXT"), else the code read from the next image in front of the
+        /// camera (command "camera PATH"); null when neither gives one, as when the user backs out.
+        /// </summary>
+        public Task<ZXing.Result> Scan() => Task.Run(() =>
+        {
+            if (AndroidDevice.Current.TakeScan() is { } text) return new ZXing.Result(text, null, null, ZXing.BarcodeFormat.QR_CODE);
+            if (AndroidDevice.Current.TakeCameraFile() is not { } path) return null;
+            var image = StbImageSharp.ImageResult.FromMemory(File.ReadAllBytes(path), StbImageSharp.ColorComponents.RedGreenBlueAlpha);
+            return new ZXing.BarcodeReaderGeneric().Decode(new ZXing.RGBLuminanceSource(image.Data, image.Width, image.Height, ZXing.RGBLuminanceSource.BitmapFormat.RGBA32));
+        });
     }
 }
 

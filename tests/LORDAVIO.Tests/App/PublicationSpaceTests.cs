@@ -47,7 +47,7 @@ namespace LORDAVIO.Tests.App
         {
             var device = SessionTests.StartInProject(url, "qrscan");
             device.Tap("moduleTabLayout");
-            device.QueueScan("CX-DOC-504");
+            device.QueueCameraFile(System.IO.Path.Combine(System.AppContext.BaseDirectory, "App", "CX-DOC-504.png"));
             device.Tap("header_right_iv");
             Assert.Contains("== QRCodeScanResultActivity ==", SessionTests.WaitFor(device, "#value TextView \"CX-DOC-504\""));
         }
