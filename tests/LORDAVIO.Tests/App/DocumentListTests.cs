@@ -114,6 +114,7 @@ namespace LORDAVIO.Tests.App
             var device = SessionTests.StartInProject(server.Url, "offline");
             device.Tap("BtnRight");
             SessionTests.WaitFor(device, "#detailItemTitle TextView \"Door frame out of square\"");
+            device.Wait(5000); // the row's document downloads after it and reloads the list: a reload landing after the tick-off brings the row back
             var notification = server.Store.Projects[0].Notifications.Single(x => x.DocumentId == 502);
 
             device.SetNetwork(false);
