@@ -278,6 +278,7 @@ namespace LORDAVIO.Client.Android
             foreach (var value in newUfValues)
             {
                 viewModel.DocumentFieldList.Add(value);
+                viewModel.Document.UserFieldValues.Add(value);
                 var saver = UserfieldValueSaverFactory.Create(value, value.DisplayText);
                 saver.TryAssignValue();
             }
@@ -309,6 +310,7 @@ namespace LORDAVIO.Client.Android
                 foreach (var value in newUfValues)
                 {
                     viewModel.DisableFieldList.Add(value);
+                    viewModel.Document.UserFieldValues.Add(value);
                 }
             }
 

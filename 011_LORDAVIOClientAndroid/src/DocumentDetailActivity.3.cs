@@ -42,6 +42,7 @@ namespace LORDAVIO.Client.Android
                     formWorkflows.Insert(0, new FormWorkflow { Id = 0, Name = "Status Based Workflow (System Generated)" });
                 }
                 workflowNames = formWorkflows.Select(x => x.Name).ToList();
+                this.formWorkflows = formWorkflows;
 
                 RunOnUiThread(() =>
                 {

@@ -94,6 +94,7 @@ namespace LORDAVIO.Client.Android
         private ActionsButton StatusSheet { get => _statusActionsheet; set => _statusActionsheet = value; }
         private ActionsButton saveActionsheet;
         private ActionsButton SplitSheet;
+        private IList<FormWorkflow> formWorkflows;
         private SaveDocumentType _saveDocumentType = SaveDocumentType.SaveAndClose;
         internal bool withAlert;
         private Dialog conflictWindow;
@@ -301,7 +302,8 @@ namespace LORDAVIO.Client.Android
 
         /// <summary>
         /// A row of the workflow or save sheet: a status button or a select action's option runs that workflow
-        /// action; the main row saves and closes; the other rows save and open a new form, split or switch layout.
+        /// action; the main row saves and closes; the other rows save and open a new form, split or switch layout; a
+        /// form workflow becomes the document's.
         /// </summary>
         private void HandleSheetItemClick(object sender, ActionButtonEventArg e)
         {
@@ -323,6 +325,13 @@ namespace LORDAVIO.Client.Android
             {
                 SaveLayoutSetting(CXApplication.Current.FormLayoutVersion == FormLayoutVersion.Version ? FormLayoutVersion.Legacy : FormLayoutVersion.Version);
                 CheckIsModernForm();
+            }
+            else if (e.IsFormWorkflow)
+            {
+                // The document takes the chosen workflow, and the sheet shows again with that workflow's actions.
+                Document.FormWorkflowId = formWorkflows[e.Position].Id;
+                Presenter.RefreshActionButton();
+                MoreButtonClick();
             }
             else if (e.Position < sheet.ButtonActions.Count)
             {

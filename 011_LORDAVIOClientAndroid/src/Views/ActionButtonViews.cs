@@ -1,4 +1,6 @@
 using Android.Content;
+using Android.Views;
+using Android.Widget;
 using LORDAVIO.Client.Connector.CXApi;
 using System;
 using System.Collections.Generic;
@@ -32,13 +34,15 @@ namespace LORDAVIO.Client.Android.Views
         public bool IsCreateNew { get; set; }
         public bool IsSplit { get; set; }
         public bool IsLayout { get; set; }
+        public bool IsFormWorkflow { get; set; }
     }
 
     /// <summary>
     /// The document's action sheet: its status buttons, then the options of its select actions (a null option is a
     /// group header), then the main row (save, or the split sheet's own form type), then save and new, split and the
     /// layout toggle where set. A tap closes the sheet and raises OnItemClick with the row's position (the main row
-    /// is one past the buttons and options).
+    /// is one past the buttons and options). Where set, the form's workflows stand above the rows (a tap raises the
+    /// workflow's position with IsFormWorkflow) and the users mapped to the select options below them.
     /// </summary>
     class ActionsButton
     {
@@ -52,6 +56,10 @@ namespace LORDAVIO.Client.Android.Views
         private bool showFormlayout;
         private bool showSave = true;
         private string formLayoutTitle = "Modern Form Layout";
+        private List<string> formWorkflowNames = new List<string>();
+        private bool showFormWorkflow;
+        private List<PrjUser> ufUsers = new List<PrjUser>();
+        private bool showUFStatus;
         private ActionSheet sheet;
 
         public event EventHandler<ActionButtonEventArg> OnItemClick;
@@ -76,10 +84,10 @@ namespace LORDAVIO.Client.Android.Views
         public void SetFormlayoutView(bool show) { showFormlayout = show; }
         public void SetSaveView(bool show) { showSave = show; }
         public void SetFormLayoutViewTitle(string text) { formLayoutTitle = text; }
-        public void SetmLstFWModels(List<string> workflowNames) { }
-        public void SetSpShowFormWorkflow(bool show) { }
-        public void SetmLstUFs(List<PrjUser> prjUsers) { }
-        public void SetSpShowUFStatus(bool show) { }
+        public void SetmLstFWModels(List<string> workflowNames) { formWorkflowNames = workflowNames; }
+        public void SetSpShowFormWorkflow(bool show) { showFormWorkflow = show; }
+        public void SetmLstUFs(List<PrjUser> prjUsers) { ufUsers = prjUsers; }
+        public void SetSpShowUFStatus(bool show) { showUFStatus = show; }
 
         /// <summary>The workflow's status buttons and the options of its select actions become the sheet's rows.</summary>
         public void SetmUFStatusInfo(List<UserFieldOption> options, List<StatusAction> buttonActions)
@@ -122,6 +130,24 @@ namespace LORDAVIO.Client.Android.Views
             if (showFormlayout)
             {
                 sheet.AddItem(formLayoutTitle, (s, e) => Raise(new ActionButtonEventArg { Position = rows.Count + 3, IsLayout = true }));
+            }
+            if (showFormWorkflow)
+            {
+                var workflowContainer = sheet.FindViewById<LinearLayout>(Resource.Id.container_form_workflow);
+                workflowContainer.Visibility = ViewStates.Visible;
+                for (int i = 0; i < formWorkflowNames.Count; i++)
+                {
+                    int position = i;
+                    var workflowView = new TextView(context) { Text = formWorkflowNames[i] };
+                    workflowView.Click += (s, e) => Raise(new ActionButtonEventArg { Position = position, IsFormWorkflow = true });
+                    workflowContainer.AddView(workflowView);
+                }
+            }
+            if (showUFStatus)
+            {
+                var usersView = sheet.FindViewById<TextView>(Resource.Id.text_uf_status);
+                usersView.Text = string.Join(", ", ufUsers.Select(x => x.GlobalUser != null ? x.GlobalUser.DisplayName : x.Description));
+                usersView.Visibility = ViewStates.Visible;
             }
             sheet.OnCancel = (s, e) => Raise(new ActionButtonEventArg { IsCancel = true });
             sheet.Show();

@@ -63,6 +63,9 @@ namespace LORDAVIO.Tests.App
             var device = OpenNotifiedDocument(url, "workflow");
             device.Pick("doc_detail_tab_list", 4); // Status: its workflow actions
             SessionTests.WaitFor(device, "Button \"Approve\"");
+            device.Tap("TextView", 1); // the form workflow "Defect review", under the system's one
+            string sheet = SessionTests.WaitFor(device, "Button \"Close out\"");
+            Assert.DoesNotContain("Button \"Approve\"", sheet);
             device.Tap("Button", 0);
             SessionTests.WaitFor(device, "Workflow Confirmation");
             device.Tap("Button", 1);

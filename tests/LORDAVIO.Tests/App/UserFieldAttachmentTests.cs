@@ -100,7 +100,7 @@ namespace LORDAVIO.Tests.App
         }
 
         [Fact]
-        public void ARowEditedInTheListControlTableIsUploaded()
+        public void ARowEditedAndARowAddedInTheListControlTableAreUploaded()
         {
             var device = DocumentListTests.OpenFormList(url, "listcontrol", "Request for information", 4);
             SessionTests.WaitFor(device, "Balustrade fixing detail");
@@ -111,10 +111,15 @@ namespace LORDAVIO.Tests.App
             device.Tap("CellFrame", 0); // row 1 of the Checks table
             device.Type("textInput", "Anchor bolts, torqued");
             device.Tap("header_right_tv");
+            device.Tap("add_new_row_btn");
+            device.Tap("CellFrame", 4); // row 2, the new one, after row 1's cell and its up, down and delete
+            device.Type("textInput", "Glass clamps checked");
+            device.Tap("header_right_tv");
             Save(device);
 
             var (client, request) = server.StandIn();
-            Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 503).UserFieldValues.Any(x => x.PrjDocSettingUserFieldId == 245 && x.RowIndex == 1 && x.UFValue == "Anchor bolts, torqued"), 30000));
+            Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 503).UserFieldValues.Any(x => x.PrjDocSettingUserFieldId == 245 && x.RowIndex == 1 && x.UFValue == "Anchor bolts, torqued")
+                && client.GetDocument(request, 503).UserFieldValues.Any(x => x.PrjDocSettingUserFieldId == 245 && x.RowIndex == 2 && x.UFValue == "Glass clamps checked"), 30000));
         }
 
         [Fact]
