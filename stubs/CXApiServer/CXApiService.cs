@@ -627,8 +627,18 @@ namespace LORDAVIO.Stubs.CXApiServer
             lock (_store)
             {
                 var c = Who(requestItem);
-                return c.Data.Documents.Where(x => requestedDocs.TryGetValue(x.Id, out long held) && x.Timestamp > held && MaySeeDocument(c, x)).ToList();
+                return c.Data.Documents.Where(x => requestedDocs.TryGetValue(x.Id, out long held) && x.Timestamp > held && MaySeeDocument(c, x)).Select(x => WithLogs(c, x)).ToList();
             }
+        }
+
+        /// <summary>The document with its logs, which the client reads from its FilteredLogs.</summary>
+        private static CxDocument WithLogs(Caller c, CxDocument doc)
+        {
+            if (doc != null)
+            {
+                doc.FilteredLogs = c.Data.DocumentLogs.Where(x => x.DocumentId == doc.Id).OrderBy(x => x.Id).ToList();
+            }
+            return doc;
         }
 
         public CxDocument GetDocument(RequestItem requestItem, long docId)
@@ -636,7 +646,7 @@ namespace LORDAVIO.Stubs.CXApiServer
             lock (_store)
             {
                 var c = Who(requestItem);
-                return c.Data.Documents.FirstOrDefault(x => x.Id == docId && MaySeeDocument(c, x));
+                return WithLogs(c, c.Data.Documents.FirstOrDefault(x => x.Id == docId && MaySeeDocument(c, x)));
             }
         }
 
@@ -1099,7 +1109,7 @@ namespace LORDAVIO.Stubs.CXApiServer
                 {
                     c.Data.DocumentLogs.Add(new CxDocumentLog
                     {
-                        Id = _store.NextId(), DocumentId = stored.Id, AddedDate = now, Note = stored.NewComment,
+                        Id = _store.NextId(), DocumentId = stored.Id, AddedDate = now, Note = stored.NewComment, LogType = DocLogType.ReceivedNoFwdIn,
                         PrjUserCode = c.User.PrjUserCode, DisplayUserName = c.User.GlobalUser?.DisplayName, StatusName = stored.PrjDocSettingDocStatus?.DocumentStatus?.Name
                     });
                     stored.NewComment = null;

@@ -612,7 +612,7 @@ namespace Android.Device
                         case "scan": QueueScan(line.Trim().Substring(5)); break;
                         case "camera": QueueCameraFile(line.Trim().Substring(7)); break;
                         case "file": QueuePickFile(line.Trim().Substring(5)); break;
-                        case "gps": Location = parts[1] == "off" ? null : (double.Parse(parts[1], System.Globalization.CultureInfo.InvariantCulture), double.Parse(parts[2], System.Globalization.CultureInfo.InvariantCulture), parts.Length > 3 ? float.Parse(parts[3], System.Globalization.CultureInfo.InvariantCulture) : 5f); break;
+                        case "gps": var g = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries); Location = g[1] == "off" ? null : (double.Parse(g[1], System.Globalization.CultureInfo.InvariantCulture), double.Parse(g[2], System.Globalization.CultureInfo.InvariantCulture), g.Length > 3 ? float.Parse(g[3], System.Globalization.CultureInfo.InvariantCulture) : 5f); break;
                         case "quit": return;
                         default: output.WriteLine("commands: print | tap ID [n] | type ID TEXT | ime ID ACTION | pick ID ROW | pull ID | drag ID X1 Y1 X2 Y2 | back | wait MS | net on|off|wifi|mobile | scan TEXT | camera PATH | file PATH | gps LAT LNG [ACCURACY]|off | quit"); break;
                     }

@@ -42,7 +42,18 @@ namespace LORDAVIO.Tests.App
         [Fact]
         public void ADueDateAndACommentSavedOnTheDetailTabReachTheStandIn()
         {
-            var device = OpenNotifiedDocument(url, "comment");
+            var device = OpenDefectList("comment"); // DEF-0001 first: its stored comments, date and select value show
+            device.Type("layout__search_bar_edit", "Cracked");
+            device.Ime("layout__search_bar_edit", "search");
+            device.Tap("TextView", 2); // DEF-0001's row, under the list's header and count
+            SessionTests.WaitFor(device, "#CommentItemDescription TextView \"Please replace by Friday\"");
+            SessionTests.WaitFor(device, "#CommentItemDescription TextView \"Raised during walk-through\"");
+            device.Tap("doc_form_tab");
+            Assert.Contains("#ModuleItem_Title TextView \"Medium\"", SessionTests.WaitFor(device, "#ModuleItem_Title TextView \"01/12/2026\""));
+            device.Back();
+            device.Tap("meTabLayout");
+            device.Tap("BtnRight");
+            OpenNotifiedDocument(device);
             var (client, request) = server.StandIn();
             var due = client.GetDocument(request, 502).DueDate;
             device.Pick("doc_detail_tab_list", 5); // Due Date

@@ -29,9 +29,13 @@ namespace LORDAVIO.Mobile.Common.Manager
             switch (userfield.PrjDocSettingUserField.UserField.Type)
             {
                 case UserFieldType.ShortText:
+                // The contract's names of the text, number and date fields.
+                case UserFieldType.Text:
+                case UserFieldType.Number:
                 case UserFieldType.Numeric:
                 case UserFieldType.Currency:
                 case UserFieldType.DateTime:
+                case UserFieldType.Date:
                 case UserFieldType.User:
                 case UserFieldType.UserSignature:
                 case UserFieldType.Calculation:
@@ -62,6 +66,7 @@ namespace LORDAVIO.Mobile.Common.Manager
                     break;
 
                 case UserFieldType.Option:
+                case UserFieldType.Select:
                 case UserFieldType.OptionByCode:
                 case UserFieldType.Cascading:
                     isEmpty = string.IsNullOrEmpty(userfield.Value);
@@ -264,7 +269,8 @@ namespace LORDAVIO.Mobile.Common.Manager
                 !string.IsNullOrEmpty(value) && userfield.PrjDocSettingUserField.UserField.MaxValue != null &&
                 userfield.PrjDocSettingUserField.UserField.MinValue != null)
             {
-                if (userfield.PrjDocSettingUserField.UserField.Type == UserFieldType.ShortText)
+                if (userfield.PrjDocSettingUserField.UserField.Type == UserFieldType.ShortText ||
+                    userfield.PrjDocSettingUserField.UserField.Type == UserFieldType.Text)
                 {
                     // The min and max checks are skipped when their bound is 0, so 0 means "no
                     // limit" on that side. Both bounds must still be non-null to reach this point.
@@ -285,6 +291,7 @@ namespace LORDAVIO.Mobile.Common.Manager
                     }
                 }
                 else if (userfield.PrjDocSettingUserField.UserField.Type == UserFieldType.Numeric ||
+                         userfield.PrjDocSettingUserField.UserField.Type == UserFieldType.Number ||
                          userfield.PrjDocSettingUserField.UserField.Type == UserFieldType.Currency)
                 {
                     double parsedValue = 0;
@@ -537,6 +544,7 @@ namespace LORDAVIO.Mobile.Common.Manager
                     break;
 
                 case UserFieldType.DateTime:
+                case UserFieldType.Date:
                     if (string.IsNullOrEmpty(fieldValue.Value))
                         fieldValue.DisplayText = string.Empty;
                     else
@@ -599,6 +607,7 @@ namespace LORDAVIO.Mobile.Common.Manager
                         fieldValue.FieldOptions = optionList;
 
                         if (pdsUserfield.UserField.Type == UserFieldType.Option ||
+                            pdsUserfield.UserField.Type == UserFieldType.Select ||
                             pdsUserfield.UserField.Type == UserFieldType.LongText ||
                             pdsUserfield.UserField.Type == UserFieldType.OptionByCode)
                         {
