@@ -26,7 +26,7 @@ namespace LORDAVIO.Client.Connector.CXApi {
         SNAP = 7,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        Attachment = 8,
+        Attachment = SNAP,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Comment = 9,

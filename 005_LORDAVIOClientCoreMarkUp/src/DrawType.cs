@@ -23,6 +23,7 @@ public enum DrawType
     TEXT = Text,
     InputField = Text,
     ARROW = Arrow,
+    SNAP = Pin,
     Freehand = FreeHand,
     Pencil = FreeHand,
     Pen = FreeHand,
@@ -30,6 +31,5 @@ public enum DrawType
     MoveText,
     Move = MoveText,
     Cloud,
-    SNAP,
     Scrabble
 }

@@ -169,7 +169,16 @@ namespace LORDAVIO.Client.Android
             var positiveDocument = documentId == 0 ? MyApplication.Current.GetTransVariable<CxDocument>(KEY_POSITIVE_DOCUMENT) : null;
             new Presenter(this, documentId, prjDocSettingId, new DocumentManager(), editType, positiveDocument, 0, null, null, null);
             ViewModel = Presenter.ViewModel;
-            System.Threading.Tasks.Task.Run(() => Presenter.LoadDocument());
+            // A defect pinned on a drawing starts with the pin's image as its attachment.
+            var defectAttachmentPath = Intent.GetStringExtra(PublicationSpaceRevisionFileActivity.DEF_ATT_PATH_KEY);
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                Presenter.LoadDocument();
+                if (defectAttachmentPath != null)
+                {
+                    AddPhotoToAttachments(defectAttachmentPath);
+                }
+            });
         }
 
         public void InitView()
@@ -383,7 +392,8 @@ namespace LORDAVIO.Client.Android
                 }
                 RunOnUiThread(() =>
                 {
-                    SetResult(Result.Ok, new Intent().PutExtra(DOCUMENT_ID, Document.Id));
+                    MyApplication.Current.Document = Document;
+                    SetResult(Result.Ok, new Intent().PutExtra("DocId", Document.Id).PutExtra("OriginalDocId", Document.OriginalDocumentId).PutExtra("UpdateDefect", true));
                     if (_saveDocumentType == SaveDocumentType.SaveAndCreateNew)
                     {
                         MyApplication.Current.PutTransVariable(KEY_POSITIVE_DOCUMENT, Document.Clone());

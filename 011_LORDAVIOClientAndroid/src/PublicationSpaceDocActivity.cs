@@ -59,6 +59,7 @@ namespace LORDAVIO.Client.Android
             SetContentView(Resource.Layout.activity_publication_space_doc);
             var revision = MyApplication.Current.GetTransVariable<Revision>(KEY_REVISION);
             CurrentRevision = Ioc.Resolve<IRevisionService>().GetRevisionById(revision.Id) ?? revision;
+            CurrentRevision.RevPermission = revision.RevPermission;
             var document = Ioc.Resolve<IDocumentService>().GetDocumentDirectly(CurrentRevision.RegisterDoc.DocumentId, false);
             if (document != null)
             {

@@ -11,8 +11,9 @@ namespace LORDAVIO.Tests.App
 {
     /// <summary>
     /// Jobs 19 and 20 on the Android stand-in device against the CXApi stand-in: the drawings tab's defect plan opens
-    /// as its revision file in the drawing viewer; markup drawn there is undone and saved up to the server; a defect
-    /// pin creates a document of the chosen form type.
+    /// as its revision file in the drawing viewer; markup drawn on the revision opened from the publication space is
+    /// undone and saved up to the server; a defect pin creates a document of the chosen form type, reaches the server
+    /// as a pin naming it, and counts on the plan at the next start.
     /// </summary>
     public class DrawingMarkupTests : IClassFixture<CXApiServerFixture>
     {
@@ -50,7 +51,17 @@ namespace LORDAVIO.Tests.App
         [Fact]
         public void TwoRectanglesDrawnOneUndoneAndSavedReachTheServerAsOneAnnotation()
         {
-            var device = OpenPlan(url, "markup");
+            // Opened from the publication space: Architectural, A-101's revision B, Open.
+            var device = SessionTests.StartInProject(url, "markup");
+            device.Tap("moduleTabLayout");
+            SessionTests.WaitFor(device, "\"Publication Space\"");
+            device.Pick("module_list", 1);
+            SessionTests.WaitFor(device, "#registerdocfolderlist_item_title TextView \"Architectural\"");
+            device.Pick("registerdocfolderlistpage_pinnedActivityExList", 3);
+            SessionTests.WaitFor(device, "#registerdocfolderlist_fileitem_title TextView \"Ground floor plan\"");
+            device.Pick("registerdocfolderlistpage_pinnedActivityExList", 3);
+            SessionTests.WaitFor(device, "== PublicationSpaceDocActivity ==");
+            device.Tap("pub_doc_open");
             SessionTests.WaitFor(device, "#drawing_toolbox_view PCDrawingToolBoxView");
 
             // The 16x12 image fills the 1080 px wide screen at 67.5 px a pixel, from y 555 down.
@@ -66,7 +77,7 @@ namespace LORDAVIO.Tests.App
             List<CxAnnotation> annotations = null;
             for (int i = 0; i < 20 && (annotations == null || annotations.Count == 0); i++, device.Wait(500))
             {
-                annotations = manager.GetAnnotationOnRevisions(new RequestItem { Session = login.Session }, new List<int> { 912 });
+                annotations = manager.GetAnnotationOnRevisions(new RequestItem { Session = login.Session }, new List<int> { 912 }).Where(x => x.DocumentId == 0).ToList(); // not the pin test's pin
             }
             var rectangle = Assert.Single(annotations);
             Assert.Equal(AnnotationType.RECTANGLE, rectangle.Type);
@@ -95,7 +106,18 @@ namespace LORDAVIO.Tests.App
             device.Tap("Button", 0); // Save and Close
 
             var (client, request) = server.StandIn();
-            Assert.True(System.Threading.SpinWait.SpinUntil(() => client.GetDocumentIds(request, 301).Any(x => client.GetDocument(request, x.Id).Title == "Pinned on A-101"), 30000));
+            CxDocument document = null;
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => (document = client.GetDocumentIds(request, 301).Select(x => client.GetDocument(request, x.Id)).FirstOrDefault(x => x.Title == "Pinned on A-101")) != null, 30000));
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => client.GetAnnotationOnRevisions(request, new List<int> { 912 }).Any(x => x.Type == AnnotationType.SNAP && x.DocumentId == document.Id), 30000));
+
+            // The next start on the same files folder counts the pinned defect on the plan.
+            var next = SessionTests.StartApp(device.FilesDir.Parent);
+            SessionTests.WaitFor(next, "== MainActivity ==");
+            next.Wait(2000);
+            next.Tap("drawingViewTabLayout");
+            SessionTests.WaitFor(next, "#Tv_Name TextView \"Uncategorised\"");
+            next.Pick("plans_list_view", 1);
+            SessionTests.WaitFor(next, "#Tv_Total TextView \"1 Total\"");
         }
     }
 }
