@@ -248,6 +248,14 @@ namespace Android.Views
         IViewParent IViewParent.Parent => Parent;
         public void RequestDisallowInterceptTouchEvent(bool disallowIntercept) { }
         public virtual bool OnInterceptTouchEvent(MotionEvent ev) => false;
+        /// <summary>A child's measure spec from its parent's, the padding and the child's wish (px, MatchParent or WrapContent), as Android works it out.</summary>
+        public static int GetChildMeasureSpec(int spec, int padding, int childDimension)
+        {
+            var mode = (MeasureSpecMode)(spec & unchecked((int)0xC0000000));
+            if (childDimension >= 0) return MeasureSpec.MakeMeasureSpec(childDimension, MeasureSpecMode.Exactly);
+            var childMode = mode == MeasureSpecMode.Unspecified ? mode : mode == MeasureSpecMode.Exactly && childDimension == LayoutParams.MatchParent ? mode : MeasureSpecMode.AtMost;
+            return MeasureSpec.MakeMeasureSpec(Math.Max(0, MeasureSpec.GetSize(spec) - padding), childMode);
+        }
 
         public virtual void AddView(View child) => AddView(child, -1);
         public virtual void AddView(View child, int index)
@@ -315,6 +323,7 @@ namespace Android.Views
         private LayoutInflater(Context context) { this.context = context; }
         public Context Context => context;
         public static LayoutInflater From(Context context) => new LayoutInflater(context);
+        public static LayoutInflater FromContext(Context context) => From(context);
         public View Inflate(int resource, ViewGroup root) => Inflate(resource, root, root != null);
         public View Inflate(int resource, ViewGroup root, bool attachToRoot) => LayoutInflation.Inflate(context, resource, root, attachToRoot);
     }

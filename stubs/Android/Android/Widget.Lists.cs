@@ -63,6 +63,8 @@ namespace Android.Widget
         private readonly IList<View> headers, footers;
         public HeaderViewListAdapter(IList<View> headers, IList<View> footers, IListAdapter adapter) { this.headers = headers; this.footers = footers; WrappedAdapter = adapter; }
         public IListAdapter WrappedAdapter { get; }
+        /// <summary>The header and footer views added as not selectable.</summary>
+        internal ICollection<View> Unselectable { get; init; } = new List<View>();
         public int Count => headers.Count + (WrappedAdapter?.Count ?? 0) + footers.Count;
         private int Inner(int position) => position - headers.Count;
         private bool IsInner(int position) => Inner(position) >= 0 && Inner(position) < (WrappedAdapter?.Count ?? 0);
@@ -75,7 +77,7 @@ namespace Android.Widget
         public bool HasStableIds => WrappedAdapter?.HasStableIds ?? false;
         public bool IsEmpty => WrappedAdapter?.IsEmpty ?? true;
         public bool AreAllItemsEnabled() => WrappedAdapter?.AreAllItemsEnabled() ?? true;
-        public bool IsEnabled(int position) => !IsInner(position) || WrappedAdapter.IsEnabled(Inner(position));
+        public bool IsEnabled(int position) => IsInner(position) ? WrappedAdapter.IsEnabled(Inner(position)) : !Unselectable.Contains(GetView(position, null, null));
         public void RegisterDataSetObserver(DataSetObserver observer) => WrappedAdapter?.RegisterDataSetObserver(observer);
         public void UnregisterDataSetObserver(DataSetObserver observer) => WrappedAdapter?.UnregisterDataSetObserver(observer);
     }
@@ -265,6 +267,7 @@ namespace Android.Widget
         private readonly List<View> headers = new List<View>();
         private readonly List<View> footers = new List<View>();
         private IListAdapter inner;
+        private readonly HashSet<View> unselectable = new HashSet<View>();
 
         public ListView(Context context) : base(context) { }
         public ListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -274,16 +277,16 @@ namespace Android.Widget
         public override IListAdapter Adapter
         {
             get => ListAdapter;
-            set { inner = value; ListAdapter = headers.Count + footers.Count > 0 ? new HeaderViewListAdapter(headers, footers, value) : value; }
+            set { inner = value; ListAdapter = headers.Count + footers.Count > 0 ? new HeaderViewListAdapter(headers, footers, value) { Unselectable = unselectable } : value; }
         }
         public Android.Graphics.Drawables.Drawable Divider { get; set; }
         public int DividerHeight { get; set; }
         public Android.Graphics.Drawables.Drawable OverscrollFooter { get; set; }
         public int HeaderViewsCount => headers.Count;
         public void AddHeaderView(View v) { headers.Add(v); Adapter = inner; }
-        public void AddHeaderView(View v, Java.Lang.Object data, bool isSelectable) => AddHeaderView(v);
+        public void AddHeaderView(View v, Java.Lang.Object data, bool isSelectable) { if (!isSelectable) unselectable.Add(v); AddHeaderView(v); }
         public void AddFooterView(View v) { footers.Add(v); Adapter = inner; }
-        public void AddFooterView(View v, Java.Lang.Object data, bool isSelectable) => AddFooterView(v);
+        public void AddFooterView(View v, Java.Lang.Object data, bool isSelectable) { if (!isSelectable) unselectable.Add(v); AddFooterView(v); }
         public void SetFooterDividersEnabled(bool enabled) { }
     }
 

@@ -527,7 +527,7 @@ namespace Android.Device
             Settle();
         }
 
-        /// <summary>Picks row <paramref name="row"/> (adapter position) of a list, grid or spinner.</summary>
+        /// <summary>Picks row <paramref name="row"/> (adapter position) of a list, grid or spinner; a list's row that its adapter marks not enabled takes no click.</summary>
         public void Pick(string idName, int row)
         {
             Run(() =>
@@ -537,6 +537,7 @@ namespace Android.Device
                 {
                     case AbsListView list:
                         if (row < 0 || row >= list.Count) throw new CommandException("#" + idName + " has " + list.Count + " rows.");
+                        if (!list.Adapter.IsEnabled(row)) throw new CommandException("Row " + row + " of #" + idName + " is not enabled: it takes no click.");
                         var rowView = list.RowAt(row);
                         list.PerformItemClick(rowView, row, list.GetItemIdAtPosition(row));
                         break;

@@ -210,7 +210,7 @@ namespace Microsoft.Maui.Platform
             return view;
         }
 
-        /// <summary>The mirror of a MAUI view with swipe recognizers (a pull-to-refresh, a list): a finger moved down over it (the device's `pull`) swipes down, moved up (a `drag` upward) swipes up.</summary>
+        /// <summary>The mirror of a MAUI view with swipe recognizers (a pull-to-refresh, a list): a finger moved down over it (the device's `pull`) swipes down, moved up (a `drag` upward) swipes up; a swipe it doesn't take goes on to the swipe view inside it.</summary>
         public class MauiSwipeView : ALinearLayout
         {
             private readonly View element;
@@ -225,10 +225,22 @@ namespace Microsoft.Maui.Platform
             {
                 if (e.Action == Android.Views.MotionEventActions.Down) downY = e.GetY();
                 if (e.Action != Android.Views.MotionEventActions.Up || e.GetY() == downY) return false;
-                var direction = e.GetY() > downY ? SwipeDirection.Down : SwipeDirection.Up;
-                foreach (var swipe in element.GestureRecognizers.OfType<SwipeGestureRecognizer>().Where(x => x.Direction.HasFlag(direction)).ToList())
+                return Swipe(e.GetY() > downY ? SwipeDirection.Down : SwipeDirection.Up);
+            }
+
+            private bool Swipe(SwipeDirection direction)
+            {
+                var swipes = element.GestureRecognizers.OfType<SwipeGestureRecognizer>().Where(x => x.Direction.HasFlag(direction)).ToList();
+                foreach (var swipe in swipes)
                     swipe.SendSwiped(element, direction);
-                return true;
+                return swipes.Count > 0 || Inner(this)?.Swipe(direction) == true;
+            }
+
+            private static MauiSwipeView Inner(Android.Views.ViewGroup group)
+            {
+                foreach (var child in group.Children.Where(c => c.Visibility == Android.Views.ViewStates.Visible))
+                    if ((child as MauiSwipeView ?? (child is Android.Views.ViewGroup g ? Inner(g) : null)) is { } inner) return inner;
+                return null;
             }
         }
 

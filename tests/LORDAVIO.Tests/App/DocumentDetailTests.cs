@@ -154,7 +154,7 @@ namespace LORDAVIO.Tests.App
                 && !client.GetDocument(request, 501).RelatedDocuments.Any(x => x.RelatedDocumentId == 502), 30000));
         }
 
-        /// <summary>Job 15: the Action editor's add button opens the contacts; a search finds Anna, and picked she is the Action.</summary>
+        /// <summary>Job 15: the Action editor's add button opens the contacts, in sections by company or by name; a search finds Anna, and picked she is the Action.</summary>
         [Fact]
         public void AContactSearchFindsAUserAndPickingItSetsTheAddressee()
         {
@@ -162,6 +162,12 @@ namespace LORDAVIO.Tests.App
             device.Tap("collaborator_hand_icon", 0); // Action: ACM-BSITE, so its editor opens
             device.Tap("layout__search_bar_add");
             SessionTests.WaitFor(device, "#contact_list ListView");
+            device.Tap("header_right_iv"); // the segment chooser: by company, then by name again
+            device.Tap("Button", 1);
+            SessionTests.WaitFor(device, "#text_head_item TextView \"Lordavio Builders\""); // Anna's company heads her section
+            device.Tap("header_right_iv");
+            device.Tap("Button", 0);
+            SessionTests.WaitFor(device, "#text_head_item TextView \"A\"");
             device.Type("layout__search_bar_edit", "Anna");
             SessionTests.WaitFor(device, "#item_value TextView \"Anna Field\"");
             device.Pick("contact_list", 2);

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -47,30 +48,48 @@ namespace LORDAVIO.Tests.App
         [Fact]
         public void TheListShowsTheServersDocumentsARefreshBringsANewOneAndSearchingNarrowsIt()
         {
-            var device = OpenFormList(server.Url, "doclist");
-            SessionTests.WaitFor(device, "Cracked tile in lobby");
-
             var data = server.Store.Projects[0];
-            lock (server.Store)
+            var added = new List<CxDocument>();
+            void Add(string reference, string title)
             {
-                var doc = new CxDocument
+                lock (server.Store)
                 {
-                    Id = server.Store.NextId(), PrjDocSettingId = 301, PrjDocSettingDocStatusId = 401, Reference = "DEF-0003",
-                    Title = "Loose handrail on stair 2", AuthorPrjUserCode = "LDV-AFIELD", IssuerPrjUserCode = "LDV-AFIELD",
-                    CreatedDate = DateTime.Now, IssuedDate = DateTime.Now, LastModifiedDate = DateTime.Now, DueDate = DateTime.Now.AddDays(7),
-                    Timestamp = server.Store.NextTimestamp()
-                };
-                data.Complete(doc);
-                data.Documents.Add(doc);
+                    var doc = new CxDocument
+                    {
+                        Id = server.Store.NextId(), PrjDocSettingId = 301, PrjDocSettingDocStatusId = 401, Reference = reference,
+                        Title = title, AuthorPrjUserCode = "LDV-AFIELD", IssuerPrjUserCode = "LDV-AFIELD",
+                        CreatedDate = DateTime.Now, IssuedDate = DateTime.Now, LastModifiedDate = DateTime.Now, DueDate = DateTime.Now.AddDays(7),
+                        Timestamp = server.Store.NextTimestamp()
+                    };
+                    data.Complete(doc);
+                    data.Documents.Add(doc);
+                    added.Add(doc);
+                }
             }
-            device.Pull("MauiSwipeView");
-            SessionTests.WaitFor(device, "Loose handrail on stair 2");
+            for (int i = 1; i <= 30; i++)
+            {
+                Add("DEF-" + (100 + i), "Snag " + i); // with the stand-in's two Defects, more than a page of 25
+            }
+            try
+            {
+                var device = OpenFormList(server.Url, "doclist");
+                SessionTests.WaitFor(device, "\"25/32  Results\"");
+                device.Drag("MauiSwipeView", 500, 900, 500, 300); // up over the list: its next page, the oldest
+                SessionTests.WaitFor(device, "\"32/32  Results\"");
+                SessionTests.WaitFor(device, "Cracked tile in lobby");
 
-            device.Type("layout__search_bar_edit", "Door");
-            device.Ime("layout__search_bar_edit", "search");
-            string screen = SessionTests.WaitFor(device, "Door frame out of square");
-            Assert.DoesNotContain("Cracked tile in lobby", screen);
-            Assert.DoesNotContain("Loose handrail on stair 2", screen);
+                Add("DEF-0003", "Loose handrail on stair 2");
+                device.Pull("MauiSwipeView");
+                SessionTests.WaitFor(device, "Loose handrail on stair 2");
+
+                device.Type("layout__search_bar_edit", "handrail");
+                device.Ime("layout__search_bar_edit", "search");
+                Assert.DoesNotContain("Snag ", SessionTests.WaitFor(device, "Loose handrail on stair 2"));
+            }
+            finally
+            {
+                lock (server.Store) data.Documents.RemoveAll(added.Contains); // the other tests list the stand-in's own Defects
+            }
         }
 
         /// <summary>Job 8: the filter's user-field row opens its text editor, and the typed text narrows the list.</summary>
