@@ -624,6 +624,8 @@ namespace LORDAVIO.Client.Android
         {
             if (!ShowOfflineMessage())
             {
+                // The server's answer names its API; one newer than the login's address flags the upgrade prompt.
+                MyApplication.Current.CheckApiVersionUpgrade(_sessionManger.AppUrl, _sessionManger.Session.LoginInfo.ServerVersion.ApiUrl);
                 HandleAfterLoggedInSucceeded();
             }
 

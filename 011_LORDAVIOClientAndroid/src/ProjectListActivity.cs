@@ -214,6 +214,11 @@ protected TextView indicatorText;
             // The chosen project is stored before MainActivity starts so that screen opens on it.
             MyApplication.Current.ChangeProjectInfo(projet);
             StartActivity(typeof(MainActivity));
+            if (isFromSetting)
+            {
+                // The home that opened settings closes on this Ok (MainActivity.OnActivityResult).
+                SetResult(Result.Ok);
+            }
             Finish();
             // Called after Finish, so this transition replaces the one set in the Finish override.
             this.OverridePendingTransition(Resource.Animation.zoom_enter, Resource.Animation.no_anim);

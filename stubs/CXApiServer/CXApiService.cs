@@ -185,7 +185,7 @@ namespace LORDAVIO.Stubs.CXApiServer
                     ProjectName = prjUser.Project?.Name,
                     ProjectTitle = prjUser.Project?.Title,
                     ServerVersionId = 1,
-                    ServerVersion = new CxServerVersion { Id = 1, ApiUrl = _http.HttpContext?.Request.Path.Value, ClientSchemaVersion = 2408.3 }
+                    ServerVersion = new CxServerVersion { Id = 1, ApiUrl = $"{_http.HttpContext?.Request.Scheme}://{_http.HttpContext?.Request.Host}/api/{_store.Versions.Api}/CXApi.svc", ClientSchemaVersion = 2408.3 }
                 }
             };
             return new LoginResponse { Validated = true, Session = session, PrjUsers = prjUsers };
@@ -816,7 +816,7 @@ namespace LORDAVIO.Stubs.CXApiServer
             }
         }
 
-        /// <summary>Latest revisions in the folder whose document reference, title or description holds the search text.</summary>
+        /// <summary>Latest revisions in the folder whose document reference or title holds the search text (what the client's list keeps).</summary>
         public List<ItemSync> GetSearchRevisions(RequestItem requestItem, int folderId, string searchString)
         {
             lock (_store)
@@ -843,7 +843,7 @@ namespace LORDAVIO.Stubs.CXApiServer
 
         private static bool RevisionHas(Revision r, string text)
         {
-            return Contains(r.RegisterDoc?.Document?.Reference, text) || Contains(r.RegisterDoc?.Document?.Title, text) || Contains(r.Description, text);
+            return Contains(r.RegisterDoc?.Document?.Reference, text) || Contains(r.RegisterDoc?.Document?.Title, text);
         }
 
         public FileResponse GetRevisionFile(RequestItem requestItem, int revisionId, int chunkId)

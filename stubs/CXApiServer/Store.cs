@@ -1,6 +1,6 @@
 // The stand-in for the remote CXApi service: its data, held in memory and loaded at start from
 // data.json (accounts with passwords, and per project its users, companies, roles, groups,
-// distribution list, folders, form settings, documents, revisions and their files).
+// distribution list, folders, form settings, documents, revisions and their files), and the versions it gives out.
 using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography;
@@ -74,6 +74,12 @@ namespace LORDAVIO.Stubs.CXApiServer
         }
     }
 
+    public class Versions
+    {
+        public string Api { get; set; }
+        public string StoreApp { get; set; }
+    }
+
     public class Store
     {
         /// <summary>Files go out in chunks of this many bytes, the size the client sends them in.</summary>
@@ -87,6 +93,9 @@ namespace LORDAVIO.Stubs.CXApiServer
 
         /// <summary>The latest timestamp handed out; every change takes the next one.</summary>
         public long Timestamp { get; set; }
+
+        /// <summary>The API version that a login's answer names, and the app version on the store's details page.</summary>
+        public Versions Versions { get; set; }
 
         private int _lastId;
 

@@ -1,5 +1,6 @@
 // The Android stand-in: the Android libraries the app calls — ZXing.Net.Mobile's scanner (answers with the code given
-// to the device as text, or read by ZXing.Net from the image put in front of the camera) and Square's OkHttp (HttpClient underneath, to this machine only; other hosts and no network give an IOException).
+// to the device as text, or read by ZXing.Net from the image put in front of the camera) and Square's OkHttp (HttpClient underneath, to this machine only; other hosts and no network give an IOException, unless
+// LORDAVIO_OUTSIDE_HOST names this machine's address to send other hosts to).
 using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -52,11 +53,14 @@ namespace Square.OkHttp3
             public Call(Request request) { this.request = request; }
             public Response Execute()
             {
-                // The device reaches only this machine (the stand-in servers); outside hosts fail as with no network.
-                if (!AndroidDevice.Current.NetworkOn || !request.Url.IsLoopback) throw new Java.Net.UnknownHostException("Unable to resolve host \"" + request.Url.Host + "\": No address associated with hostname");
+                // The device reaches only this machine (the stand-in servers); outside hosts fail as with no network, unless
+                // LORDAVIO_OUTSIDE_HOST names this machine's address (http://127.0.0.1:PORT) to send them to, path and query kept.
+                var outside = Environment.GetEnvironmentVariable("LORDAVIO_OUTSIDE_HOST");
+                var url = request.Url.IsLoopback || string.IsNullOrEmpty(outside) ? request.Url : new Uri(new Uri(outside), request.Url.PathAndQuery);
+                if (!AndroidDevice.Current.NetworkOn || !url.IsLoopback) throw new Java.Net.UnknownHostException("Unable to resolve host \"" + request.Url.Host + "\": No address associated with hostname");
                 try
                 {
-                    var r = http.GetAsync(request.Url.ToString()).GetAwaiter().GetResult();
+                    var r = http.GetAsync(url).GetAwaiter().GetResult();
                     return new Response((int)r.StatusCode, new ResponseBody(r.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult()));
                 }
                 catch (HttpRequestException e) { throw new Java.IO.IOException(e.Message); }

@@ -1,3 +1,4 @@
+using LORDAVIO.Stubs.CXApiServer;
 using LORDAVIO.Tests.Server;
 using Xunit;
 
@@ -10,10 +11,12 @@ namespace LORDAVIO.Tests.App
     public class PublicationSpaceTests : IClassFixture<CXApiServerFixture>
     {
         private readonly string url;
+        private readonly Versions versions;
 
         public PublicationSpaceTests(CXApiServerFixture server)
         {
             url = server.Url;
+            versions = server.Store.Versions;
         }
 
         [Fact]
@@ -34,12 +37,13 @@ namespace LORDAVIO.Tests.App
             SessionTests.WaitFor(device, "#text_ref TextView \"DEF-0001\"");
             device.Back();
 
-            // The device matches titles and references; the server also matches the revision's description.
+            // The device and the server both match titles and references.
             device.Pick("registerdocfolderlistpage_pinnedActivityExList", 1);
-            device.Type("layout__search_bar_edit", "lobby");
-            SessionTests.WaitFor(device, "0 results found on device");
+            device.Type("layout__search_bar_edit", "ground");
+            SessionTests.WaitFor(device, "1 results found on device");
             device.Tap("registerdocsearchpage_searchBadge_searchOnServer");
-            SessionTests.WaitFor(device, "#registerdocsearchpage_searchBadge_searchBottom_result TextView \"0/1 Documents\"");
+            string found = SessionTests.WaitFor(device, "#registerdocsearchpage_searchBadge_searchBottom_result TextView \"1/1 Documents\"");
+            Assert.Contains("#registerdocfolderlist_fileitem_title TextView \"Ground floor plan\"", found.Substring(found.IndexOf("#registerdocsearchpage_search_result")));
         }
 
         [Fact]
@@ -63,12 +67,26 @@ namespace LORDAVIO.Tests.App
             SessionTests.WaitFor(device, "== PublicationSpaceActivity ==");
             device.Back();
             Assert.DoesNotContain("Update Availiable", SessionTests.WaitFor(device, "== MainActivity =="));
+            try
+            {
+                // The device sends the store page to the stand-in, which shows a newer version than the app's.
+                Environment.SetEnvironmentVariable("LORDAVIO_OUTSIDE_HOST", new Uri(url).GetLeftPart(UriPartial.Authority));
+                versions.StoreApp = "1.1";
+                device.Pick("module_list", 1);
+                SessionTests.WaitFor(device, "Update Availiable");
 
-            Assert.True(device.Application.CheckApiVersionUpgrade("https://au.sitelink.example/api/24.12/CXApi.svc", "https://au.sitelink.example/api/25.06/CXApi.svc"));
-            device.Pick("module_list", 1);
-            SessionTests.WaitFor(device, "== PublicationSpaceActivity ==");
-            device.Back();
-            SessionTests.WaitFor(device, "This app is no longer compatible");
+                // A server whose API is newer than the login's address: the login flags the upgrade prompt.
+                versions.StoreApp = "1.0";
+                versions.Api = "25.06";
+                var next = SessionTests.StartInProject(url, "apiupgrade");
+                Assert.DoesNotContain("Update Availiable", SessionTests.WaitFor(next, "This app is no longer compatible"));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("LORDAVIO_OUTSIDE_HOST", null);
+                versions.StoreApp = "1.0";
+                versions.Api = "24.12";
+            }
         }
     }
 }

@@ -121,9 +121,20 @@ namespace LORDAVIO.Tests.App
             var first = StartApp(folder);
             LogIn(first, "anna.field@site.example", "Field#2026");
             WaitFor(first, "Riverbank Bridge");
-            first.Pick("project_list_view", 1);
+            first.Pick("project_list_view", 0);
             WaitFor(first, "== MainActivity ==");
+            // Settings > project: the chosen project's home takes the old one's place, so back twice leaves the app.
+            first.Tap("settingTabLayout");
+            WaitFor(first, "#settings_projectid");
+            first.Tap("settings_projectid");
+            WaitFor(first, "Riverbank Bridge");
+            first.Pick("project_list_view", 1);
+            WaitFor(first, "#me_tab_content"); // the new home opens on the Me tab, the old one shows settings
             first.Wait(5000); // the first run finishes downloading the project before the app starts again
+            first.Back();
+            first.Wait(1000);
+            first.Back();
+            WaitFor(first, "(no activity on screen)");
 
             var next = StartApp(folder);
             WaitFor(next, "== MainActivity ==");
