@@ -539,6 +539,8 @@ namespace Android.Device
                         if (row < 0 || row >= list.Count) throw new CommandException("#" + idName + " has " + list.Count + " rows.");
                         if (!list.Adapter.IsEnabled(row)) throw new CommandException("Row " + row + " of #" + idName + " is not enabled: it takes no click.");
                         var rowView = list.RowAt(row);
+                        // A row whose content is laid out 0 px high (a pull-to-refresh header before its pull) shows nothing to touch.
+                        if (rowView is ViewGroup g && g.ChildCount > 0 && Enumerable.Range(0, g.ChildCount).All(i => g.GetChildAt(i).LayoutParameters?.Height == 0)) throw new CommandException("Row " + row + " of #" + idName + " is 0 px high: no finger lands on it.");
                         list.PerformItemClick(rowView, row, list.GetItemIdAtPosition(row));
                         break;
                     case AdapterView av:
