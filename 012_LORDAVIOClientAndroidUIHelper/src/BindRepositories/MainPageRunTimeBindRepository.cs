@@ -137,9 +137,13 @@ namespace LORDAVIO.Client.Android.UIHelper.BindRepositories
 
         }
 
+        // A drag stores a Sequence at each row that it crosses; the writes run one after another, in that order, so
+        // the last one stays (pool work items run in any order, and an earlier one could overwrite it).
+        private System.Threading.Tasks.Task _sequenceUpdates = System.Threading.Tasks.Task.CompletedTask;
+
         public override void UpdateFavouriteSequenceAsync(int favouriteId, double sequence)
         {
-            ThreadPool.QueueUserWorkItem(async =>
+            _sequenceUpdates = _sequenceUpdates.ContinueWith(async =>
             {
                 using (ITransactionWrapper wrapper = CXDatabaseApplication.Current.TransactionScope.BeginTransaction())
                 {

@@ -95,17 +95,40 @@ namespace LORDAVIO.Tests.App
             var device = DocumentListTests.OpenFormList(url, "reorder");
             SessionTests.WaitFor(device, "DEF-0002");
             PinAndRefreshFavourites(device, "All defects");
+            device.Tap("moduleTabLayout");
+            SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Site forms\"");
+            device.Pick("module_list", 2);
+            SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Request for information\"");
+            device.Pick("list_Project_List", 4);
+            SessionTests.WaitFor(device, "RFI-0001");
+            PinAndRefreshFavourites(device, "RFI all");
             SessionTests.WaitFor(device, "#fav_ItemTitle TextView \"My searches\"");
             device.Wait(5000); // the pull's downloads end and reload the list
-            string before = device.Screen();
 
-            // Edit mode: the second row is dragged (by its right half) over the first; rows are 96 px, the refresh header is row 0.
+            // Edit mode: the third row, the last pinned, is dragged (by its right half) over the other two to the top; rows are
+            // 96 px, the refresh header is row 0.
             device.Tap("favorites_editionText");
-            device.Drag("favoriteLists", 1000, 240, 1000, 144);
+            device.Drag("favoriteLists", 1000, 336, 1000, 144);
+            device.Tap("favorites_editionText");
             device.Pull("favoriteLists"); // the downloads end by reloading the list from the device's database
             device.Wait(5000);
-            string after = device.Screen();
-            Assert.NotEqual(before.IndexOf("\"All defects\"") < before.IndexOf("\"My searches\""), after.IndexOf("\"All defects\"") < after.IndexOf("\"My searches\""));
+            AssertFirst("RFI all", device.Screen());
+
+            // Opened and back, the list loads again from the database; so does the next start.
+            device.Pick("favoriteLists", 1);
+            SessionTests.WaitFor(device, "RFI-0001");
+            device.Back();
+            device.Wait(5000);
+            AssertFirst("RFI all", SessionTests.WaitFor(device, "#fav_ItemTitle TextView \"My searches\""));
+
+            var next = SessionTests.StartApp(device.FilesDir.Parent);
+            SessionTests.WaitFor(next, "== MainActivity ==");
+            next.Wait(2000);
+            next.Tap("favouriteTabLayout");
+            AssertFirst("RFI all", SessionTests.WaitFor(next, "#fav_ItemTitle TextView \"My searches\""));
+
+            static void AssertFirst(string title, string screen) =>
+                Assert.StartsWith("#fav_ItemTitle TextView \"" + title + "\"", screen.Substring(screen.IndexOf("#fav_ItemTitle")));
         }
     }
 }
