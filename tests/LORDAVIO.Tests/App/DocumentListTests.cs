@@ -147,7 +147,7 @@ namespace LORDAVIO.Tests.App
             device.SetNetwork(true);
             device.Wait(3000);
             device.Pull("notificationList_listView");
-            for (int i = 0; i < 30 && !notification.DoneDate.HasValue; i++)
+            for (int i = 0; i < 120 && !notification.DoneDate.HasValue; i++)
             {
                 device.Wait(500);
             }

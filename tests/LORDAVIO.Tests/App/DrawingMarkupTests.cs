@@ -52,12 +52,7 @@ namespace LORDAVIO.Tests.App
         public void TwoRectanglesDrawnOneUndoneAndSavedReachTheServerAsOneAnnotation()
         {
             // Opened from the publication space: Architectural, A-101's revision B, Open.
-            var device = SessionTests.StartInProject(url, "markup");
-            device.Tap("moduleTabLayout");
-            SessionTests.WaitFor(device, "\"Publication Space\"");
-            device.Pick("module_list", 1);
-            SessionTests.WaitFor(device, "#registerdocfolderlist_item_title TextView \"Architectural\"");
-            device.Pick("registerdocfolderlistpage_pinnedActivityExList", 3);
+            var device = PublicationSpaceTests.OpenArchitecturalFolder(url, "markup");
             SessionTests.WaitFor(device, "#registerdocfolderlist_fileitem_title TextView \"Ground floor plan\"");
             device.Pick("registerdocfolderlistpage_pinnedActivityExList", 3);
             SessionTests.WaitFor(device, "== PublicationSpaceDocActivity ==");

@@ -19,15 +19,22 @@ namespace LORDAVIO.Tests.App
             versions = server.Store.Versions;
         }
 
-        [Fact]
-        public void AFolderListsItsRevisionsWithHistoryAndLinksAndAServerSearchFindsOne()
+        /// <summary>Modules tab, Publication Space, the Architectural folder: A-101's revision is listed.</summary>
+        internal static dynamic OpenArchitecturalFolder(string url, string name)
         {
-            var device = SessionTests.StartInProject(url, "pubspace");
+            var device = SessionTests.StartInProject(url, name);
             device.Tap("moduleTabLayout");
             SessionTests.WaitFor(device, "\"Publication Space\"");
             device.Pick("module_list", 1);
             SessionTests.WaitFor(device, "#registerdocfolderlist_item_title TextView \"Architectural\"");
             device.Pick("registerdocfolderlistpage_pinnedActivityExList", 3);
+            return device;
+        }
+
+        [Fact]
+        public void AFolderListsItsRevisionsWithHistoryAndLinksAndAServerSearchFindsOne()
+        {
+            var device = OpenArchitecturalFolder(url, "pubspace");
             string folder = SessionTests.WaitFor(device, "#registerdocfolderlist_fileitem_title TextView \"Ground floor plan\"");
             Assert.Contains("#registerdocfolderlist_fileitem_rev TextView \"B\"", folder);
 

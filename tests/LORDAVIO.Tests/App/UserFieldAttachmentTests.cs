@@ -178,7 +178,8 @@ namespace LORDAVIO.Tests.App
             device.Tap("ic_check"); // the pin, moved on the map
             SessionTests.WaitFor(device, "== MapActivity ==");
             device.Type("map_coordinate", "51.5081, -0.1281");
-            device.Tap("header_right_tv"); // Done
+            device.Tap("header_right_tv"); // Done: the map closes once its address lookup ends
+            SessionTests.WaitFor(device, "== DocumentDetailActivity ==");
             SessionTests.WaitFor(device, "\"51.5081, -0.1281\"");
             device.Tap("header_right_iv");
             device.Tap("Button", 0); // Save and Close
