@@ -106,7 +106,7 @@ namespace LORDAVIO.Tests.App
             device.Type("textInput", "Lobby");
             device.Tap("header_right_tv");
             device.Tap("searchButton");
-            SessionTests.WaitFor(device, "\"1/"); // "1/n  Results": the refresh test may add a document
+            SessionTests.WaitFor(device, "\"1/"); // "1/n  Results"
             Assert.DoesNotContain("DEF-0002", SessionTests.WaitFor(device, "DEF-0001")); // the rows follow the count
         }
 
