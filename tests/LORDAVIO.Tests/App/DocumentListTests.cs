@@ -25,7 +25,12 @@ namespace LORDAVIO.Tests.App
         /// <summary>Modules tab, the "Site forms" folder, then one of its forms (Defect unless named, at its row): the document list is up.</summary>
         internal static dynamic OpenFormList(string url, string name, string form = "Defect", int row = 2)
         {
-            var device = SessionTests.StartInProject(url, name);
+            return ShowFormList(SessionTests.StartInProject(url, name), form, row);
+        }
+
+        /// <summary>The same on a device already in its project.</summary>
+        internal static dynamic ShowFormList(dynamic device, string form, int row)
+        {
             device.Tap("moduleTabLayout");
             SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Site forms\"");
             device.Pick("module_list", 2);

@@ -95,11 +95,7 @@ namespace LORDAVIO.Tests.App
             var device = DocumentListTests.OpenFormList(url, "reorder");
             SessionTests.WaitFor(device, "DEF-0002");
             PinAndRefreshFavourites(device, "All defects");
-            device.Tap("moduleTabLayout");
-            SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Site forms\"");
-            device.Pick("module_list", 2);
-            SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Request for information\"");
-            device.Pick("list_Project_List", 4);
+            DocumentListTests.ShowFormList(device, "Request for information", 4);
             SessionTests.WaitFor(device, "RFI-0001");
             PinAndRefreshFavourites(device, "RFI all");
             SessionTests.WaitFor(device, "#fav_ItemTitle TextView \"My searches\"");

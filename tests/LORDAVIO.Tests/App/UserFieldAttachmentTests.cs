@@ -118,8 +118,12 @@ namespace LORDAVIO.Tests.App
             Save(device);
 
             var (client, request) = server.StandIn();
-            Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 503).UserFieldValues.Any(x => x.PrjDocSettingUserFieldId == 245 && x.RowIndex == 1 && x.UFValue == "Anchor bolts, torqued")
-                && client.GetDocument(request, 503).UserFieldValues.Any(x => x.PrjDocSettingUserFieldId == 245 && x.RowIndex == 2 && x.UFValue == "Glass clamps checked"), 30000));
+            Assert.True(SpinWait.SpinUntil(() =>
+            {
+                var values = client.GetDocument(request, 503).UserFieldValues;
+                return values.Any(x => x.PrjDocSettingUserFieldId == 245 && x.RowIndex == 1 && x.UFValue == "Anchor bolts, torqued")
+                    && values.Any(x => x.PrjDocSettingUserFieldId == 245 && x.RowIndex == 2 && x.UFValue == "Glass clamps checked");
+            }, 30000));
         }
 
         [Fact]
@@ -160,11 +164,7 @@ namespace LORDAVIO.Tests.App
         {
             var device = SessionTests.StartInProject(url, "gps");
             device.Location = (51.5072, -0.1276, 5f);
-            device.Tap("moduleTabLayout");
-            SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Site forms\"");
-            device.Pick("module_list", 2);
-            SessionTests.WaitFor(device, "#txt_DocTypeListItem_title TextView \"Defect\"");
-            device.Pick("list_Project_List", 2);
+            DocumentListTests.ShowFormList(device, "Defect", 2);
             SessionTests.WaitFor(device, "Door frame out of square");
             device.Tap("toobar_button_new_document");
             SessionTests.WaitFor(device, "#inputText EditText \"\" hint \"Title\"");
