@@ -39,11 +39,7 @@ namespace LORDAVIO.Tests.App
 
                 Environment.SetEnvironmentVariable("LORDAVIO_SSO_ACCOUNT", "ben.site@site.example");
                 device.Tap("login_company_button");
-                for (int i = 0; i < 60 && !device.Screen().Contains("== ProjectListActivity =="); i++)
-                {
-                    device.Wait(500);
-                }
-                screen = device.Screen();
+                screen = SessionTests.WaitFor(device, "#project_list_view ListView (1 rows)"); // the screen shows before its rows load
                 Assert.Contains("North Wharf Apartments", screen);
                 Assert.DoesNotContain("Riverbank Bridge", screen);
             }
