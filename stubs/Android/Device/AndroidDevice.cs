@@ -236,8 +236,8 @@ namespace Android.Device
                 if (!top.IsFinishing && top.LifeState != Activity.State.Resumed)
                 {
                     if (top.PendingResult is { } r) { top.PendingResult = null; top.PerformActivityResult(r.requestCode, r.resultCode, r.data); }
-                    top.PerformResume();
-                    top.LifeState = Activity.State.Resumed;
+                    // Android resumes no activity that finished while its result was delivered: the one below it comes up instead.
+                    if (!top.IsFinishing) { top.PerformResume(); top.LifeState = Activity.State.Resumed; }
                 }
             }
 

@@ -138,6 +138,33 @@ namespace LORDAVIO.Tests.App
 
             var next = StartApp(folder);
             WaitFor(next, "== MainActivity ==");
+
+            // Sign out from the home that a project change opened: the old home, finished on its result, stays down,
+            // so back at the login screen leaves the app with no crash.
+            next.Tap("settingTabLayout");
+            WaitFor(next, "#settings_projectid");
+            next.Tap("settings_projectid");
+            WaitFor(next, "Riverbank Bridge");
+            next.Pick("project_list_view", 0);
+            WaitFor(next, "#me_tab_content");
+            next.Wait(5000); // the project's full sync reads the session: it ends before the sign-out drops it
+            next.Tap("settingTabLayout");
+            WaitFor(next, "#settings_signout");
+            var errors = new StringWriter();
+            var stderr = Console.Error;
+            Console.SetError(errors);
+            try
+            {
+                next.Tap("settings_signout");
+                WaitFor(next, "== LoginActivity ==");
+                next.Back();
+                WaitFor(next, "(no activity on screen)");
+            }
+            finally
+            {
+                Console.SetError(stderr);
+            }
+            Assert.DoesNotContain("uncaught exception", errors.ToString());
         }
     }
 }
