@@ -124,12 +124,7 @@ namespace LORDAVIO.Tests.App
             first.Pick("project_list_view", 0);
             WaitFor(first, "== MainActivity ==");
             // Settings > project: the chosen project's home takes the old one's place, so back twice leaves the app.
-            first.Tap("settingTabLayout");
-            WaitFor(first, "#settings_projectid");
-            first.Tap("settings_projectid");
-            WaitFor(first, "Riverbank Bridge");
-            first.Pick("project_list_view", 1);
-            WaitFor(first, "#me_tab_content"); // the new home opens on the Me tab, the old one shows settings
+            ChangeProject(first, 1);
             first.Wait(5000); // the first run finishes downloading the project before the app starts again
             first.Back();
             first.Wait(1000);
@@ -141,12 +136,7 @@ namespace LORDAVIO.Tests.App
 
             // Sign out from the home that a project change opened: the old home, finished on its result, stays down,
             // so back at the login screen leaves the app with no crash.
-            next.Tap("settingTabLayout");
-            WaitFor(next, "#settings_projectid");
-            next.Tap("settings_projectid");
-            WaitFor(next, "Riverbank Bridge");
-            next.Pick("project_list_view", 0);
-            WaitFor(next, "#me_tab_content");
+            ChangeProject(next, 0);
             next.Wait(5000); // the project's full sync reads the session: it ends before the sign-out drops it
             next.Tap("settingTabLayout");
             WaitFor(next, "#settings_signout");
@@ -165,6 +155,16 @@ namespace LORDAVIO.Tests.App
                 Console.SetError(stderr);
             }
             Assert.DoesNotContain("uncaught exception", errors.ToString());
+
+            void ChangeProject(dynamic device, int row)
+            {
+                device.Tap("settingTabLayout");
+                WaitFor(device, "#settings_projectid");
+                device.Tap("settings_projectid");
+                WaitFor(device, "Riverbank Bridge");
+                device.Pick("project_list_view", row);
+                WaitFor(device, "#me_tab_content"); // the new home opens on the Me tab, the old one shows settings
+            }
         }
     }
 }
