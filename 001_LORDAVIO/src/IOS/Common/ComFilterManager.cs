@@ -460,9 +460,10 @@ namespace LORDAVIO.IOS.Common
                 // used as the value to save.
                 var userCode = CXApplication.Current.Session.PrjUser.PrjUserCode;
                 var userDisplay = CXApplication.Current.Session.PrjUser.GlobalUser == null ? CXApplication.Current.Session.PrjUser.Description : CXApplication.Current.Session.PrjUser.GlobalUser.DisplayName;
-                // The account code must contain '-': IndexOf returns -1 otherwise and Substring(0,
-                // -1) throws. Example: "ABC-JSMITH" gives the unit pattern "ABC-*".
-                var unitCode = CXApplication.Current.Session.PrjUser.PrjUserCode.Substring(0, CXApplication.Current.Session.PrjUser.PrjUserCode.IndexOf('-')) + "-*";
+                // The unit is the part of the account code before the first '-', or the whole code
+                // when it has none. Example: "ABC-JSMITH" gives the unit pattern "ABC-*".
+                var hyphenIndex = CXApplication.Current.Session.PrjUser.PrjUserCode.IndexOf('-');
+                var unitCode = CXApplication.Current.Session.PrjUser.PrjUserCode.Substring(0, hyphenIndex < 0 ? CXApplication.Current.Session.PrjUser.PrjUserCode.Length : hyphenIndex) + "-*";
                 var unitDisplay = unitCode;
 
                 var editPendingCode = outStandingOption.Code;
