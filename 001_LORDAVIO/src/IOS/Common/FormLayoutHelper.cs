@@ -95,9 +95,9 @@ namespace LORDAVIO.IOS.Common
                     {
                         // Rows freed by a hidden notes cell run from its own RowIndex to the
                         // lowest bottom edge of its children. For example, a cell at row 4 whose
-                        // children end at rows 6 and 8 frees 8 - 4 = 4 rows. Max throws if the
-                        // cell has no children, and the catch below then ends parsing.
-                        var rawIndex = formLayout.Items.Where(x => x.ParentId == layoutItem.Id).Max(x => x.RowIndex + x.RowSpan) - layoutItem.RowIndex;
+                        // children end at rows 6 and 8 frees 8 - 4 = 4 rows. A cell with no
+                        // children frees its own RowSpan.
+                        var rawIndex = formLayout.Items.Where(x => x.ParentId == layoutItem.Id).Select(x => x.RowIndex + x.RowSpan).DefaultIfEmpty(layoutItem.RowIndex + layoutItem.RowSpan).Max() - layoutItem.RowIndex;
                         rowIndexToRemove += rawIndex;
                     }
 
