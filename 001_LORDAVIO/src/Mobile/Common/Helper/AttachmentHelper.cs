@@ -116,7 +116,7 @@ namespace LORDAVIO.Mobile.Common.Helper
             {
                 try
                 {
-                    FileStream inputStream = File.Open(inputFile, FileMode.Open);
+                    using FileStream inputStream = File.Open(inputFile, FileMode.Open);
                     // Open the Word template document
                     WordDocument wordDocument = new WordDocument();
                     // Automatic format detection lets one path handle both DOC and DOCX.
