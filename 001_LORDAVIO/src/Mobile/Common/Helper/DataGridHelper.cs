@@ -219,6 +219,9 @@ namespace LORDAVIO.Mobile.Common.Helper
                     var row = dt.NewRow();
                     for (int i = 0; i < numberOfColumn; i++)
                     {
+                        // An index without a layout column got no DataTable column above.
+                        if (columns.FirstOrDefault(x => x.ColumnOrder == i) == null)
+                            continue;
                         // Each cell is matched on both row index and column index.
                         var value = allControl.FirstOrDefault(x => x.RowIndex == j && x.PrjDocSettingUserField.ColumnIndex == i);
                         if (value == null)
