@@ -522,7 +522,7 @@ namespace LORDAVIO.Mobile.Common.Helper
                     break;
                 case DocListCurrentTab.All:
                     CXApplication.Current.Session.DocListTab = DocListCurrentTab.All;
-                    CXApplication.Current.Session.IsOnlyOutstanding = true;
+                    CXApplication.Current.Session.IsOnlyOutstanding = false;
                     break;
                 default:
                     CXApplication.Current.Session.DocListTab = DocListCurrentTab.ForActionCompany;
