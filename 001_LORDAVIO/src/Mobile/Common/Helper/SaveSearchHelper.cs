@@ -88,6 +88,9 @@ namespace LORDAVIO.Mobile.Common.Helper
             pullToRefresh.TransitionMode = PullToRefreshTransitionType.SlideOnTop;
             pullToRefresh.Refreshing += PullToRefresh_Refreshing;
 
+            pageGrid.Children.Add(_searchBar);
+            pageGrid.SetRow(_searchBar, 0);
+
             pageGrid.Children.Add(pullToRefresh);
             pageGrid.SetRow(pullToRefresh, 1);
 
