@@ -42,7 +42,7 @@ namespace LORDAVIO.Mobile.Common.Helper
                         && (!sa.statusActionSecurity.CanViewNotAuthor || !document.IsAuthor(CXApplication.Current.Session.PrjUser.PrjUserCode));
                 }
             }
-            statusActions.ForEach(x => x.IsViewable = x.statusActionSecurity.IsViewable);
+            statusActions.ForEach(x => x.IsViewable = x.statusActionSecurity?.IsViewable ?? x.IsViewable);
             // Criteria can only narrow visibility further. Actions are marked hidden, never
             // removed.
             statusActions = CheckStatusActionCriterion(document, statusActions, prjUFIds);
