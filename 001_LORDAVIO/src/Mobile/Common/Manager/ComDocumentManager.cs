@@ -14,8 +14,8 @@ namespace LORDAVIO.Mobile.Common.Manager
         /// The file pattern also matches the front part of image markup, which is why images have
         /// to be replaced first.
         /// </summary>
-        const string REGEX_ATTACHMENT_FILE_PATTERN = @"\[attachment:([0-9]+)\|(.+\.[a-z|0-9]+)\]";
-        const string REGEX_ATTACHMENT_IMAGE_PATTERN = @"\[attachment:([0-9]+)\|(.+\.[a-z|0-9]+)\|([0-9]+)\]";
+        const string REGEX_ATTACHMENT_FILE_PATTERN = @"\[attachment:([0-9]+)\|(.+?\.[a-z|0-9]+)\]";
+        const string REGEX_ATTACHMENT_IMAGE_PATTERN = @"\[attachment:([0-9]+)\|(.+?\.[a-z|0-9]+)\|([0-9]+)\]";
 
         /// <summary>
         /// Returns dateTime plus delayDays, skipping days outside weekStartDay..weekEndDay when
@@ -55,7 +55,7 @@ namespace LORDAVIO.Mobile.Common.Manager
                 }
                 // A start that falls on a rest day is moved back to the last working day, so the
                 // delay counts from there.
-                if (startWeekDayNumber > weekEndDay && startWeekDayNumber <= (weekEndDay + leaveDayPerWeek))
+                else if (startWeekDayNumber > weekEndDay && startWeekDayNumber <= (weekEndDay + leaveDayPerWeek))
                 {
                     leaveDays = leaveDays + weekEndDay + leaveDayPerWeek - startWeekDayNumber;
                 }
