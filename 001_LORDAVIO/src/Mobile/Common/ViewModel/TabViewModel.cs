@@ -238,6 +238,10 @@ namespace LORDAVIO.Mobile.Common.ViewModel
                     // The company is appended only on the CC tab, e.g. "Name(Company)".
                     docModel.Action = currentTab == DocListCurrentTab.CC && !string.IsNullOrEmpty(att.CompanyName) ? att.Description + "(" + att.CompanyName + ")" : att.Description;
                 }
+                else
+                {
+                    docModel.Action = string.Empty;
+                }
 
                 UpdateFormattedString(docModel, searchString);
 
