@@ -282,7 +282,7 @@ namespace LORDAVIO.Client.Connector.CXApi {
             }
             
             public System.IAsyncResult BeginGetAttachmentFiles(RequestItem requestItem, System.Collections.Generic.List<int> attachmentIds, bool isThumbnail, int width, int height, System.AsyncCallback callback, object asyncState) {
-                object[] _args = new object[6];
+                object[] _args = new object[5];
                 _args[0] = requestItem;
                 _args[1] = attachmentIds;
                 _args[2] = isThumbnail;
@@ -493,7 +493,7 @@ namespace LORDAVIO.Client.Connector.CXApi {
             }
             
             public System.IAsyncResult BeginGetExternalUserIds(RequestItem requestItem, System.AsyncCallback callback, object asyncState) {
-                object[] _args = new object[2];
+                object[] _args = new object[1];
                 _args[0] = requestItem;
                 System.IAsyncResult _result = base.BeginInvoke("GetExternalUserIds", _args, callback, asyncState);
                 return _result;
