@@ -310,7 +310,7 @@ namespace LORDAVIO.Client.Connector.CXApi {
             base.InvokeAsync(this.onBeginSaveSignatureFileDelegate, new object[] {
                         requestItem,
                         globalUserId,
-                        signatureType,
+                        ((SignatureFormatType)(signatureType)),
                         fileInfo}, this.onEndSaveSignatureFileDelegate, this.onSaveSignatureFileCompletedDelegate, userState);
         }
         
