@@ -34,12 +34,12 @@ namespace LORDAVIO.Client.Connector.CXApi
         {
             Requester<CXApiClient, ICXApi> requester = new Requester<CXApiClient, ICXApi>(new CXApiClient(this._binding, this._endPoint));
             // The proxy takes a List<string>, yet userCodes arrives as an IList<string> and is
-            // passed unconverted, so the caller must supply an object the call accepts as that
+            // copied with ToList, so any list type the caller supplies is accepted as that
             // list type.
             return requester.Invoke<GetExternalUserIdsByCodesCompletedEventArgs>(() => (Action<RequestItem, List<string>>)requester.Proxy.GetExternalUserIdsByCodesAsync, new object[]
             {
             requestItem,
-            userCodes
+            userCodes.ToList()
             }).Result.ToArray();
         }
 
