@@ -404,6 +404,7 @@ public class CxDocument : object, System.Runtime.Serialization.IExtensibleDataOb
             this.PrjDocSetting.ForApprovalDocSettingDocStatus = resultDocForApprovarSettingDocStatus
                                                                .Where(
                                                                       x => x.ForApprovalUser != null &&
+                                                                           x.PrjDocSettingDocStatusSecurity != null &&
                                                                            x.PrjDocSettingDocStatusSecurity.IsViewable)
                                                                .OrderBy(x => x.DocumentStatus.Sequence)
                                                                .ToList();
