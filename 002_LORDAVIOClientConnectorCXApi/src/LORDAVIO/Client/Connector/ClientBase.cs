@@ -155,6 +155,7 @@ namespace LORDAVIO.Client.Connector
                     data = e;
                     DownloadWait.Set();
                 });
+                DownloadWait.Reset();
                 eventInfo.AddEventHandler(Proxy, eventHandler);
                 method.Invoke(Proxy, args);
                 DownloadWait.WaitOne();
