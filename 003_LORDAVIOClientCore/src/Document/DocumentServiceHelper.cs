@@ -122,8 +122,8 @@ namespace LORDAVIO.Client.Core.Document
                         // Any active row of the field's table that has no value for this field
                         // makes the field missing. For example, rows 1 to 3 are active but only 2
                         // values are found: 3 > 2, so it is missing.
-                        int tableMaxIndex = document.UserFieldValues.Where(x => x.RowStatus == RowStatusType.Active && x.TableName == userFieldDef.GetTableName()).Select(x => x.RowIndex).Max();
-                        if (tableMaxIndex > fieldValueList.Count)
+                        int tableMaxIndex = document.UserFieldValues.Where(x => x.RowStatus == RowStatusType.Active && x.TableName == userFieldDef.GetTableName()).Select(x => x.RowIndex).DefaultIfEmpty(0).Max();
+                        if (tableMaxIndex > fieldValueList.Count || !fieldValueList.Any())
                             IsMissRequirement = true;
                         else
                         {
