@@ -35,7 +35,7 @@ namespace LORDAVIO.Client.Core.Document.UserfieldValueSavers
                 // Flags a change when either side holds a code the other lacks. Order and
                 // duplicates are ignored.
                 HasValueChanged = entities.Any(x => !_ufValue.ContactPrjEntities.Any(y => y.PrjEntityCode == x.PrjEntityCode)) ||
-                                !_ufValue.ContactPrjEntities.Any(y =>  entities.Any(x => x.PrjEntityCode == y.PrjEntityCode));
+                                _ufValue.ContactPrjEntities.Any(y => !entities.Any(x => x.PrjEntityCode == y.PrjEntityCode));
             }
             if (HasValueChanged)
             { 
