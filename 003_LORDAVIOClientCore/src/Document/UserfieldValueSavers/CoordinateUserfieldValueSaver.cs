@@ -1,6 +1,7 @@
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Core.DocumentConfig;
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 
@@ -32,12 +33,13 @@ namespace LORDAVIO.Client.Core.Document.UserfieldValueSavers
             var casting = _sourceValue.TrimedSplit(",");
 
             // With fewer than two parts the pin and UFValue are cleared, and HasValueChanged is
-            // reset to false even if it was set earlier.
+            // reset to false unless a stored pin is removed.
             if (casting.Count() < 2)
             {
                 HasValueChanged = false;
                 if (_ufValue.UserfieldPinValue != null)
                 {
+                    HasValueChanged = true;
                     _ufValue.UserfieldPinValue = null;
                 }
 
@@ -50,7 +52,7 @@ namespace LORDAVIO.Client.Core.Document.UserfieldValueSavers
             // Only the first two parts are checked against the pattern.
             if (reg1.IsMatch(casting[0]) && reg1.IsMatch(casting[1]))
             {
-                var values = Array.ConvertAll(casting, double.Parse);
+                var values = Array.ConvertAll(casting, s => double.Parse(s, CultureInfo.InvariantCulture));
                 // In other display modes a valid input leaves the stored value untouched.
                 if (_gpsUserField.DisplayMode == GPSFieldMode.Pin)
                 {
@@ -71,7 +73,7 @@ namespace LORDAVIO.Client.Core.Document.UserfieldValueSavers
                     _ufValue.UserfieldPinValue.Longitude = lng;
                     // Stored as "id:lat,lng". A pin with no positive id writes 0, e.g.
                     // "0:45.5,-73.6".
-                    _ufValue.UFValue = string.Format("{0}:{1},{2}",
+                    _ufValue.UFValue = string.Format(CultureInfo.InvariantCulture, "{0}:{1},{2}",
                         _ufValue.UserfieldPinValue.Id > 0 ? _ufValue.UserfieldPinValue.Id : 0,
                         _ufValue.UserfieldPinValue.Latitude,
                         _ufValue.UserfieldPinValue.Longitude);
