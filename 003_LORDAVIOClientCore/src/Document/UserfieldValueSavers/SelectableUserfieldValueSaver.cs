@@ -34,7 +34,8 @@ namespace LORDAVIO.Client.Core.Document.UserfieldValueSavers
             {
                 matchingOptions = _ufValue.FieldOptions.Where(x => values.Contains(x.Code.ToUpper())).ToList();
             }
-            // Selections are always rebuilt, and this saver never sets HasValueChanged.
+            // Selections are always rebuilt; HasValueChanged is set when the selected options differ.
+            var previousOptionIds = _ufValue.UserfieldOptionValues.Select(x => x.UserfieldOptionId).OrderBy(x => x).ToList();
             _ufValue.UserfieldOptionValues.Clear();
             foreach (var option in matchingOptions) 
             {
@@ -48,6 +49,10 @@ namespace LORDAVIO.Client.Core.Document.UserfieldValueSavers
                                                             UserfieldValueId     = _ufValue.Id,
                                                             UserfieldOptionCode  = option.Code
                                                         });
+            }
+            if (!previousOptionIds.SequenceEqual(_ufValue.UserfieldOptionValues.Select(x => x.UserfieldOptionId).OrderBy(x => x)))
+            {
+                HasValueChanged = true;
             }
         }
 
