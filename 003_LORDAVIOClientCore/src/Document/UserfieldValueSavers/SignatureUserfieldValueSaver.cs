@@ -41,7 +41,7 @@ namespace LORDAVIO.Client.Core.Document.UserfieldValueSavers
 
         public override string GetValueForHistory()
         {
-            return string.Join(",", _ufValue.ContactPrjEntities.Select(x => x.PrjEntityCode).ToArray());
+            return _ufValue.UserSignatureId?.ToString() ?? string.Empty;
         }
 
         public override bool HasValue => _ufValue.UserSignatureId != null;
