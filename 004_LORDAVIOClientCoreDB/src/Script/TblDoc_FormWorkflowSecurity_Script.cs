@@ -32,7 +32,7 @@ namespace LORDAVIO.Client.Core.DB.Script
 					+ "[PrjDocSettingId] {1},"
 					+ "[IsViewable] {2}"
 					+ ", PRIMARY KEY(Id));", 
-					typeFactory.String().DbDataType, typeFactory.Int32().DbDataType, typeFactory.Boolean().ToString()),
+					typeFactory.String().DbDataType, typeFactory.Int32().DbDataType, typeFactory.Boolean().DbDataType),
 				Type = ScriptItemType.Schema,
 				Name = this.TableName
 			});
