@@ -161,21 +161,21 @@ namespace LORDAVIO.Client.Core.DB.Script
                 Name = TableName
             });
 
-            // Version 5.15 turns NULL pin ids into 0, so the NOT NULL change at 5.41 finds no NULL
+            // Version 5.20 turns NULL pin ids into 0, so the NOT NULL change at 5.41 finds no NULL
             // rows.
             MigrationItems.Add(new TableScriptItem
             {
-                Version = 5.15,
+                Version = 5.20,
                 Script =
                    "UPDATE TblDoc_UserfieldValue SET [UserfieldPinValueId] = 0 WHERE [UserfieldPinValueId] IS NULL",
                 Type = ScriptItemType.Upgrade,
                 Name = TableName
             });
 
-            // Version 5.16 does the same backfill for polygon ids before they become NOT NULL.
+            // Version 5.21 does the same backfill for polygon ids before they become NOT NULL.
             MigrationItems.Add(new TableScriptItem
             {
-                Version = 5.16,
+                Version = 5.21,
                 Script =
                    "UPDATE TblDoc_UserfieldValue SET [UserfieldPolygonValueId] = 0 WHERE [UserfieldPolygonValueId] IS NULL",
                 Type = ScriptItemType.Upgrade,
