@@ -95,7 +95,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             MigrationItems.Add(new TableScriptItem { Version = 5.41, Script = AddColumnIfNotExists("TblDs_PrjDocSetting_Security", "CanCloseReopenNotAuthor", db.Boolean(), false, "0"), Name = TableName });
 
             //v5.45
-            MigrationItems.Add(new TableScriptItem() { Version = 5.45, Script = AddColumnIfNotExists("TblDs_PrjDocSetting_Security", "IsAttCanChangeClosedStatus", db.Boolean(), false, "0"), Name = "TblDs_PrjDocSetting" });
+            MigrationItems.Add(new TableScriptItem() { Version = 5.45, Script = AddColumnIfNotExists("TblDs_PrjDocSetting_Security", "IsAttCanChangeClosedStatus", db.Boolean(), false, "0"), Name = TableName });
             // These status-change flags all default to 0, so no role gains the right until the
             // data is refreshed.
             MigrationItems.Add(new TableScriptItem() { Version = 5.45, Script = AddColumnIfNotExists("TblDs_PrjDocSetting_Security", "IsAuthorCanChangeClosedStatus", db.Boolean(), false, "0"), Name = TableName });
