@@ -61,9 +61,6 @@ namespace LORDAVIO.Client.Core.DB.Script
                 Name = TableName
             });
 
-            // This repeats the ALTER above with the same column; if both run, the second fails
-            // because the column already exists.
-            MigrationItems.Add(new TableScriptItem() { Version = 4.72, Script = "ALTER TABLE TblReg_CxAnnotation ADD [TextContent] " + db.String().DbDataType, Name = TableName });
             MigrationItems.Add(new TableScriptItem() { Version = 4.76, Script = "ALTER TABLE TblReg_CxAnnotation ADD [PrjUserId] " + db.Int32().DbDataType, Name = TableName});
             // Stored as a 64-bit integer, unlike the NUMERIC timestamps in the older create
             // statements.
