@@ -20,7 +20,7 @@ public class TblUsr_PrjEntity_Script : TableScript<TblUsr_PrjEntity>
         {
             Version = 1,
             Script = "CREATE TABLE TblUsr_PrjEntity (" +
-                     " [Id] INTEGER," +
+                     " [Id] INTEGER PRIMARY KEY," +
                      "[ProjectId] INTEGER," +
                      "[Name] TEXT," +
                      "[Code] TEXT," +
