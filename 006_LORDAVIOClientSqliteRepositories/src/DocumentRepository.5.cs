@@ -220,7 +220,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
                 {
                     // Asterisks are removed before splitting, so "pump*" searches for "pump".
                     subjectItem.Value = subjectItem.Value.Replace("*", "");
-                    var keywords = subjectItem.Value.Split(" ").ToList();
+                    var keywords = subjectItem.Value.Split(" ").Where(k => !(k.Equals("AND", StringComparison.OrdinalIgnoreCase) && subjectItem.Value.ToUpper().Contains(" AND "))).ToList();
                     //扩大搜索范围,索引表
                     var fulltextSetItem = filterItems.FirstOrDefault(x => x.PrjDocSettingUfId == -18);
                     // Content search runs only when a criterion with ID -18 exists and its value
