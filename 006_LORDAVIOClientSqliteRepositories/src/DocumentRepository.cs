@@ -20,8 +20,8 @@ namespace LORDAVIO.Client.Sqlite.Repositories
     {
         #region Implementation of IDocumentRepository
         /// <summary>
-        /// Any failure is logged and swallowed, so callers are never told whether the save worked,
-        /// and the deletes done before the failure stay done.
+        /// Any failure is logged and passed on to the caller, and the deletes done before the
+        /// failure stay done.
         /// </summary>
         public void SaveDocument(CxDocument document, int prjUserId, bool isSaveLocal = false)
         {
@@ -109,6 +109,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
             catch (Exception ex)
             {
                 LogHelper.Error(this, ex, new object[] { document, isSaveLocal });
+                throw;
             }
         }
 
