@@ -10,7 +10,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
     public class ProjectRepository : IProjectRepository
     {
         /// <summary>
-        /// Failures are logged and swallowed, so callers cannot tell a failed save from a
+        /// Failures are logged and rethrown, so callers can tell a failed save from a
         /// successful one.
         /// </summary>
         public void SaveProject(CxProject project)
@@ -22,6 +22,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
             catch (Exception ex)
             {
                 LogHelper.Error(this, ex, new object[] { project });
+                throw;
             }
         }
 
