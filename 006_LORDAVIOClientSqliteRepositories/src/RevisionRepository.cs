@@ -259,10 +259,10 @@ namespace LORDAVIO.Client.Sqlite.Repositories
 
             bool isContainsCri = false;
             bool hasMultiple = false;
-            // Throws if the favourite has no criterion named "Folder", because FirstOrDefault
-            // returns null and .Value is then read from it. The value is a comma-separated list of
-            // folder ids, for example "12,15" gives ["12","15"].
-            List<string> selectedFolders = fav.Criterions.Where(x => x.Name == "Folder").FirstOrDefault().Value.Split(',').ToList();
+            // If the favourite has no criterion named "Folder", the list is empty. The value is a
+            // comma-separated list of folder ids, for example "12,15" gives ["12","15"].
+            var folderCri = fav.Criterions.Where(x => x.Name == "Folder").FirstOrDefault();
+            List<string> selectedFolders = folderCri == null ? new List<string>() : folderCri.Value.Split(',').ToList();
             var qry = SqliteSession.CreateQuery<FolderSecurity>().LoadOther(x => x.CreateQueryPart(y => y.Folder)).Where(y => y.Folder.ProjectId == (CXApplication.Current.Session == null ? 0 : CXApplication.Current.Session.ProjectId) && y.PrjUserId == prjUserId && y.IsViewable == true && y.Folder.Status == RowStatusType.Active);
             var ta = CXMappings.Get<FolderSecurity>().Table as TblDir_Folder_Security;
             // The ids stay strings here and are used as IN-list values against the folder id
@@ -272,7 +272,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
             // Only folders the user can view, that are active, and that belong to the current
             // project, are kept. Their full paths are used later as prefixes for the "Folder"
             // criterion.
-            var allFolders = SqliteSession.Query<FolderSecurity>(qry).Select(x => x.Folder.FullPath).ToList();
+            var allFolders = selectedFolders.Any() ? SqliteSession.Query<FolderSecurity>(qry).Select(x => x.Folder.FullPath).ToList() : new List<string>();
             // A revision is kept only if every criterion passes. Each branch that matches calls
             // continue to move to the next criterion, and anything that reaches the end of the
             // inner loop fails.
@@ -459,11 +459,10 @@ namespace LORDAVIO.Client.Sqlite.Repositories
                                 break;
                             }
 
-                            // A revision with no loaded status breaks out of the inner loop while
-                            // isContainsCri is still true. That makes it pass without the
-                            // remaining criteria being checked.
+                            // A revision with no loaded status fails this criterion.
                             if (rev.Status == null)
                             {
+                                isContainsCri = false;
                                 break;
                             }
 
