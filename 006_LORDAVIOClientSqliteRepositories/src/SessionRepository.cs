@@ -152,10 +152,10 @@ namespace LORDAVIO.Client.Sqlite.Repositories
         {
             try
             {
-                // Login details are keyed by email: saving a second entry with the same email
-                // updates the existing row instead of adding one. Failures are logged and
-                // swallowed, so callers cannot tell whether the save happened.
-                SqliteSession.SaveOrUpdateByConditions(loginInfo, x =>x.Email == loginInfo.Email, false);
+                // Login details are keyed by project name and user code: saving an entry with the
+                // same project and user code updates the existing row instead of adding one. Failures
+                // are logged and swallowed, so callers cannot tell whether the save happened.
+                SqliteSession.SaveOrUpdateByConditions(loginInfo, x => x.ProjectName == loginInfo.ProjectName && x.UserCode == loginInfo.UserCode, false);
             }
             catch (Exception ex)
             {
