@@ -354,8 +354,8 @@ namespace LORDAVIO.Client.Sqlite.Repositories
         public void UnDispatchTask(SyncTask task)
         {
             #region 清除之前任务分发状态
-            // The flag is reset on the passed object only; the database update below writes
-            // PrjUserId, not IsTaken.
+            // The flag is reset on the passed object; the database update below writes
+            // PrjUserId and IsTaken.
             task.IsTaken = false;
             try
             {
@@ -370,7 +370,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
                 var where = SimpleCondition.Equal(tb.ColId, task.Id);
                 SqliteClient.Current.ExecuteNonQuery(
                   DbOperationFactory.Update(tb)
-                      .Update(SimpleCondition.Equal(tb.ColPrjUserId, task.PrjUserId))
+                      .Update(SimpleCondition.Equal(tb.ColPrjUserId, task.PrjUserId), SimpleCondition.Equal(tb.ColIsTaken, false))
                       .Where(true, where));
             }
             catch (Exception ex)
@@ -401,11 +401,11 @@ namespace LORDAVIO.Client.Sqlite.Repositories
                 var where = SimpleCondition.Equal(tb.ColId, request.Id);
                 SqliteClient.Current.ExecuteNonQuery(
                  DbOperationFactory.Update(tb)
-                     .Update(SimpleCondition.Equal(tb.ColPrjUserId, request.PrjUserId))
+                     .Update(SimpleCondition.Equal(tb.ColPrjUserId, request.PrjUserId), SimpleCondition.Equal(tb.ColIsTaken, false))
                      .Where(true, where));
 
                 // Taken tasks of the request are undispatched too, each going through the same
-                // session check and single-column update.
+                // session check and update.
                 Utilities.ForEach(GetTasks(request.Id).Where(t => t.IsTaken), UnDispatchTask);
 
             }
