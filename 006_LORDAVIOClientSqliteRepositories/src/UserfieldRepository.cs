@@ -444,7 +444,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
                     {
                         // When one register document has several pinned revisions, prefer one that
                         // has no saved plan row. A single revision is kept as it is.
-                        return g.Count() > 1 ? g.FirstOrDefault(y => !revisionPlans2.Any(r => r.RevisionId == y.RevisionId)) : g.FirstOrDefault();
+                        return g.Count() > 1 ? (g.FirstOrDefault(y => !revisionPlans2.Any(r => r.RevisionId == y.RevisionId)) ?? g.FirstOrDefault()) : g.FirstOrDefault();
                     }).ToList();
                 }
                 return revisionPlans;
@@ -860,6 +860,11 @@ namespace LORDAVIO.Client.Sqlite.Repositories
         public IList<SignatureUserField> GetSignatureUserFields(List<int> userFieldIds)
         {
             var part = SqliteSession.CreateQuery<SignatureUserField>();
+            if (userFieldIds != null && userFieldIds.Any())
+            {
+                TblDs_SignatureUF tblSignatureUF = (TblDs_SignatureUF)CXMappings.Get<SignatureUserField>().Table;
+                part.Where(new InCondition(tblSignatureUF.ColUserFieldBaseId, "", userFieldIds.Select(x => (object)x).ToArray()));
+            }
             return SqliteSession.Query<SignatureUserField>(part).ToList();
         }
 
