@@ -182,7 +182,7 @@ namespace LORDAVIO.Client.Database
 
 
             //add DB Level Default Parameters
-            foreach (var columnDef in _columnList.Where(x => !string.IsNullOrEmpty(x.DefaultValue)))
+            foreach (var columnDef in _columnList.Where(x => !x.IsAlterTable && !string.IsNullOrEmpty(x.DefaultValue)))
             {
                 // Default values are appended verbatim, so string defaults must already carry
                 // their own quotes.
