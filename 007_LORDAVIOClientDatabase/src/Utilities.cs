@@ -422,7 +422,7 @@ namespace LORDAVIO.Client.Database
 
 
         /// <summary>
-        /// One shared static buffer, so concurrent StreamCopy calls overwrite each other's data.
+        /// A static buffer; StreamCopy uses its own buffer per call instead.
         /// </summary>
         public static byte[] buffer = new byte[1000];
 
@@ -438,17 +438,17 @@ namespace LORDAVIO.Client.Database
             // Seeks to offset from the start, so source must be seekable; len counts bytes from
             // there.
             source.Seek(offset, SeekOrigin.Begin);
-            int count = 0;
-            // Copies in 1000-byte blocks while a full block still fits before len, then reads the
-            // remainder; e.g. len 2500 copies 1000, 1000, then 500.
-            while ((count + buffer.Length) < len)
+            var buffer = new byte[1000];
+            long count = 0;
+            // Copies in blocks of up to 1000 bytes until len bytes are copied or the source ends;
+            // e.g. len 2500 copies 1000, 1000, then 500.
+            while (count < len)
             {
-                count += source.Read(buffer, 0, buffer.Length);
-                destinationStream.Write(buffer, 0, buffer.Length);
+                int read = source.Read(buffer, 0, (int)Math.Min(buffer.Length, len - count));
+                if (read <= 0) break;
+                destinationStream.Write(buffer, 0, read);
+                count += read;
             }
-
-            count = source.Read(buffer, 0, (int)(len - count));
-            destinationStream.Write(buffer, 0, count);
         }
 
         /// <summary>
