@@ -53,10 +53,18 @@ namespace LORDAVIO.Client.Database.Sqlite
 
                 lock (_lockOpenConnection)
                 {
-                    string connectionString = _dbManager.GetConnectionString();
-                    if (_writeSqliteConnection == null)
-                        _writeSqliteConnection = new SqliteConnection(connectionString);
-                    WriteConnection = OpenConnection(connectionString, DbOperationType.Write);
+                    try
+                    {
+                        string connectionString = _dbManager.GetConnectionString();
+                        if (_writeSqliteConnection == null)
+                            _writeSqliteConnection = new SqliteConnection(connectionString);
+                        WriteConnection = OpenConnection(connectionString, DbOperationType.Write);
+                    }
+                    catch
+                    {
+                        _writeConnectionWaitHandle.Set();
+                        throw;
+                    }
                 }
 
                 return WriteConnection;
@@ -132,10 +140,18 @@ namespace LORDAVIO.Client.Database.Sqlite
 
                 lock (_lockOpenConnection)
                 {
-                    string connectionString = _dbManager.GetConnectionString();
-                    if (_readSqliteConnection == null)
-                        _readSqliteConnection = new SqliteConnection(connectionString);
-                    ReadConnection = OpenConnection(connectionString, DbOperationType.ReadOnly);
+                    try
+                    {
+                        string connectionString = _dbManager.GetConnectionString();
+                        if (_readSqliteConnection == null)
+                            _readSqliteConnection = new SqliteConnection(connectionString);
+                        ReadConnection = OpenConnection(connectionString, DbOperationType.ReadOnly);
+                    }
+                    catch
+                    {
+                        _connectionWaitHandle.Set();
+                        throw;
+                    }
                 }
 
                 return ReadConnection;
