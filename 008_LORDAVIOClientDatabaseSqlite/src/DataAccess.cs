@@ -124,7 +124,7 @@ namespace LORDAVIO.Client.Database.Sqlite
 
         public static StringBuilder Select(params string[] columnNames)
         {
-            return Select(new StringBuilder(), columnNames);
+            return Select(new StringBuilder(columnNames == null || columnNames.Length == 0 ? "SELECT" : string.Empty), columnNames);
         }
 
         public static StringBuilder From(this StringBuilder stringBuilder, string tableName)
