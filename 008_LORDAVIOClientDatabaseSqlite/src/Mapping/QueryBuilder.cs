@@ -35,7 +35,7 @@ namespace LORDAVIO.Client.Database.Sqlite.Mapping
 
             // Without conditions the row is found by its primary key; given conditions are used as
             // the where clause instead.
-            if (conditions == null)
+            if (conditions == null || conditions.Length == 0)
             {
                 updateHelper.Where(false, whereSimpleCondition);
             }
@@ -102,7 +102,7 @@ namespace LORDAVIO.Client.Database.Sqlite.Mapping
             DeleteHelper deleteHelper = DbOperationFactory.Delete(classMap.Table);
 
             // Without conditions the row is deleted by its primary key value.
-            if (conditions == null)
+            if (conditions == null || conditions.Length == 0)
             {
                 CXPropertyMap propertyMap = classMap.PropertyMapList.FirstOrDefault(x => x.Column.IsPrimaryKey);
 
