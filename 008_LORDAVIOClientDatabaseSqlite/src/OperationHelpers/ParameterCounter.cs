@@ -3,7 +3,7 @@ using System.Linq;
 
 namespace LORDAVIO.Client.Database.Sqlite.OperationHelpers {
     /// <summary>
-    /// Hands out unique parameter names per table-and-column pair, so one column used twice in a
+    /// Hands out unique parameter names per column name, so one column used twice in a
     /// statement does not bind two values to one name.
     /// </summary>
     public class ParameterCounter
@@ -12,9 +12,9 @@ namespace LORDAVIO.Client.Database.Sqlite.OperationHelpers {
 
         public string GetParameterName(ColumnDefinition column)
         {
-            // Columns are matched by table name and column name, not by reference, so two
-            // ColumnDefinition objects for the same column share one count.
-            ColumnCounter counter = _columnCounters.FirstOrDefault(x => x.Column.Table.Name == column.Table.Name && x.Column.Name == column.Name);
+            // Columns are matched by column name alone, not by reference or table, so two
+            // ColumnDefinition objects with the same column name share one count.
+            ColumnCounter counter = _columnCounters.FirstOrDefault(x => x.Column.Name == column.Name);
 
             if (counter == null)
             {
@@ -30,8 +30,7 @@ namespace LORDAVIO.Client.Database.Sqlite.OperationHelpers {
             {
                 // The first use is "@Qty", then "@Qty_1", "@Qty_2": Count starts at 1 and goes up
                 // after each repeat use. Names carry no table name, so same-named columns from
-                // different tables share the prefix but differ only when counted against each
-                // other.
+                // different tables share one count and so still get distinct names.
                 return string.Format("@{0}_{1}", column.Name, counter.Count++);
             }
         }
