@@ -225,6 +225,10 @@ namespace LORDAVIO.Client.Database.Sqlite.OperationHelpers {
             {
                 sb.AppendFormat(" LIMIT {0}", _limit);
             }
+            else if (_offset > 0)
+            {
+                sb.Append(" LIMIT -1");
+            }
 
             if (_offset > 0)
             {
