@@ -2,6 +2,7 @@ using Microsoft.Data.Sqlite;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
+using System.Globalization;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Text;
@@ -218,7 +219,7 @@ namespace LORDAVIO.Client.Database.Sqlite.OperationHelpers {
             }
             else
             {
-                string value = string.Join(", ", _values);
+                string value = string.Join(", ", _values.Select(x => Convert.ToString(x, CultureInfo.InvariantCulture)));
 
                 sb.Append(value);
             }
@@ -423,7 +424,7 @@ namespace LORDAVIO.Client.Database.Sqlite.OperationHelpers {
             }
             else
             {
-                string value = string.Join(", ", _values);
+                string value = string.Join(", ", _values.Select(x => Convert.ToString(x, CultureInfo.InvariantCulture)));
                 sb.Append(value);
             }
 
