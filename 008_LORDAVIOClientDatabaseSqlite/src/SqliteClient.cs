@@ -312,7 +312,7 @@ namespace LORDAVIO.Client.Database.Sqlite
                     }
                 case DbType.Int16:
                 {
-                    return reader.GetInt16(columnIndex);
+                    return reader.IsDBNull(columnIndex) ? (short)0 : reader.GetInt16(columnIndex);
                 }
                 case DbType.Int32:
                 case DbType.Boolean:
@@ -330,7 +330,7 @@ namespace LORDAVIO.Client.Database.Sqlite
                     }
                 case DbType.Int64:
                 {
-                    return reader.GetInt64(columnIndex);
+                    return reader.IsDBNull(columnIndex) ? 0L : reader.GetInt64(columnIndex);
                 }
                 case DbType.Double:
                 {
