@@ -88,7 +88,7 @@ namespace LORDAVIO.Client.Sync
                 // This changes FileInfo.Name in place, so later passes and callers see the name
                 // without its extension; pos > 0 leaves names like ".env" whole.
                 var pos = name.LastIndexOf(".");
-                if (pos > 0)
+                if (pos > 0 && loop == 0)
                 {
                     fileResponse.FileInfo.Name = name.Substring(0, pos);
                 }
