@@ -109,7 +109,7 @@ public class DownloadDocumentsWithPdf : DownloadLatestDocumentsRequest
     {
         // The document type code picks the contract data task, again in batches of 10. Unknown
         // codes add no tasks.
-        switch (prjdocSetting.DocumentSetting.DocumentType.Code)
+        switch (prjdocSetting?.DocumentSetting?.DocumentType?.Code)
         {
             case "BGT":
                 return QueueManagerHelper.GetTasksInBatches(this, items, (requestSplitter,ids) =>
