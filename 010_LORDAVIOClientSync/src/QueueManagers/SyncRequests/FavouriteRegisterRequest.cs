@@ -90,9 +90,9 @@ namespace LORDAVIO.Client.Sync.QueueManagers.SyncRequests
                         // -2 and -1 are fixed codes for overdue and outstanding; any other value
                         // is a document status id.
                         if (range == -2)
-                            criteriaList.CriterionList.Add(CriterionType.PCR.ToString(), "PCR_OVERDUE");
+                            criteriaList.CriterionList.TryAdd(CriterionType.PCR.ToString(), "PCR_OVERDUE");
                         else if (range == -1)
-                            criteriaList.CriterionList.Add(CriterionType.PCR.ToString(), "PCR_OUTSTANDING");
+                            criteriaList.CriterionList.TryAdd(CriterionType.PCR.ToString(), "PCR_OUTSTANDING");
                         else
                         {
                             var docStatus = Ioc.Resolve<IPrjDocSettingDocStatusService>().GetPrjDocSettingDocStatusByStautsId(range);
@@ -101,7 +101,7 @@ namespace LORDAVIO.Client.Sync.QueueManagers.SyncRequests
                                 var dateRangeCode = docStatus.DocumentStatus.Name;
                                 // Repeat codes are skipped because Dictionary.Add throws on a
                                 // duplicate key.
-                                if (!criteriaList.CriterionList.Contains(new KeyValuePair<string, string>(CriterionType.PCR.ToString(), dateRangeCode)))
+                                if (!criteriaList.CriterionList.ContainsKey(CriterionType.PCR.ToString()))
                                     criteriaList.CriterionList.Add(CriterionType.PCR.ToString(), dateRangeCode);
                             }
                         }
@@ -122,7 +122,7 @@ namespace LORDAVIO.Client.Sync.QueueManagers.SyncRequests
                             // string.Format placeholders don't clash, {0} is the folder ids, and
                             // {3} is range type 3.
                             string folderDataUrl = string.Format(@"{1}""RangeType"":""{3}"",""CurrentFolderId"":0,""SearchingFolderIds"":""{0}"",""IncludeSubFolders"":true,""FolderNames"":"" ""{2}", item.Value, "{", "}", 3);
-                            // A second PCR, key or Folder criterion would make Add throw.
+                            // A repeated key, such as a second Folder criterion, would make Add throw.
                             criteriaList.CriterionList.Add(item.Name, folderDataUrl);
                         }
                         else
@@ -148,13 +148,16 @@ namespace LORDAVIO.Client.Sync.QueueManagers.SyncRequests
         public override long GetTimeStamp()
         {
             var method = _favoriteService.GetFavouriteById((int)ObjectId);
-            // Throws if the favourite has been deleted since the tasks were made.
-            return method.SyncTimestamp;
+            // Returns 0 if the favourite has been deleted since the tasks were made.
+            return method == null ? 0 : method.SyncTimestamp;
         }
 
         public override void SaveTimestamp(SyncResultItem syncResult)
         {
             var method = _favoriteService.GetFavouriteById((int)ObjectId);
+            // Nothing is saved if the favourite has been deleted since the tasks were made.
+            if (method == null)
+                return;
 
             // When nothing was synced (high timestamp 0), the current local ticks are saved
             // instead.
