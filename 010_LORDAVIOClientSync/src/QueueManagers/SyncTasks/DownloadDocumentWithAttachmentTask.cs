@@ -32,7 +32,7 @@ namespace LORDAVIO.Client.Sync.QueueManagers.SyncTasks
             // skips duplicates.
             var items = SyncItems.ToDictionary(x => long.Parse(x.ObjectId), x => x.ObjectTimestamp);
             // The cast throws OverflowException only in a checked context. Otherwise it truncates.
-            helper.ParentRequestId = (int)RequestSplitter.SyncRequest.ObjectId;
+            helper.ParentRequestId = (int)RequestSplitter.SyncRequest.Id;
             // The second argument is false for searches.
             var result = helper.GetDocuments(items, !isSearch);
             if (isSearch)
