@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Core;
@@ -106,7 +107,7 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
                             annotation.Points = new List<PointF>();
                         }
                         // Stored points are kept as "x,y;x,y". For example, "1.5,2;3,4" becomes
-                        // two points. float.Parse uses the current culture, and an entry without a
+                        // two points. float.Parse uses the invariant culture, and an entry without a
                         // comma throws.
                         if (!annotation.Points.Any()
                             && !String.IsNullOrEmpty(annotation.PointsString))
@@ -117,8 +118,8 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
                                 var pointSplits = p.Split(',');
                                 annotation.Points.Add(new PointF
                                 {
-                                    x = float.Parse(pointSplits[0]),
-                                    y = float.Parse(pointSplits[1])
+                                    x = float.Parse(pointSplits[0], CultureInfo.InvariantCulture),
+                                    y = float.Parse(pointSplits[1], CultureInfo.InvariantCulture)
                                 });
                             });
                         }
