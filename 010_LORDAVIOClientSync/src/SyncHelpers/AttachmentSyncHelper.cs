@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using LORDAVIO.Client.Core;
 using LORDAVIO.Client.Core.Document;
@@ -236,18 +237,21 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
 
                 if (fileResponse == null || fileResponse.FileData == null || fileResponse.Type != FileResponseType.File)
                 {
-                    if (fileResponse.Type == FileResponseType.NewVersion)
+                    if (fileResponse != null && fileResponse.Type == FileResponseType.NewVersion)
                     {
                         attachment.IsUpdated = true;
                     }
 
 
-                    // A missing first chunk ends the download. After the first chunk, the same
-                    // chunk index is requested again.
+                    // A missing first chunk ends the download. After the first chunk, a missing
+                    // chunk ends the download, which succeeds only if all chunks were received.
                     if (currentChunk == 0)
                         return false;
 
-                    continue;
+                    if (currentChunk >= downloadInfo.ChunkTotal)
+                        break;
+
+                    return false;
                 }
 
                 isFirst = currentChunk == 0;
@@ -377,7 +381,8 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
 
             // Example: 1,200,000 bytes gives 3 parts, and the last part holds 1,200,000 - 2*512000
             // = 176,000 bytes. When the remainder is 0, the last part is a full 512000 bytes.
-            int totalPart = (int)Math.Ceiling(((double)bytes.Length) / (FILE_CHUNK_SIZE * 1024));
+            // An empty file is still sent as one empty part.
+            int totalPart = Math.Max(1, (int)Math.Ceiling(((double)bytes.Length) / (FILE_CHUNK_SIZE * 1024)));
             int partUploadFailTimes = 0;
             int remainderPart = (int)Math.Ceiling(((double)bytes.Length) % (FILE_CHUNK_SIZE * 1024));
             if (remainderPart == 0)
@@ -494,7 +499,7 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
                         }
 
                         // Points are rebuilt from PointsString, which has the form "x,y;x,y".
-                        // float.Parse uses the current culture and throws on a malformed pair.
+                        // float.Parse uses the invariant culture and throws on a malformed pair.
                         if (!annotation.Points.Any() && !string.IsNullOrEmpty(annotation.PointsString))
                         {
                             string[] points = annotation.PointsString.Split(';');
@@ -503,7 +508,7 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
                             {
                                 string[] pt = p.Split(',');
 
-                                annotation.Points.Add(new PointF() { x = float.Parse(pt[0]), y = float.Parse(pt[1]) });
+                                annotation.Points.Add(new PointF() { x = float.Parse(pt[0], CultureInfo.InvariantCulture), y = float.Parse(pt[1], CultureInfo.InvariantCulture) });
                             });
                         }
 
@@ -544,7 +549,7 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
             _fileService.CopyFile(oldThumbPath, newThumbPath);
             _fileService.DeleteFile(oldThumbPath);
 
-            attachment.ThumbnailImagePath = oldThumbPath;
+            attachment.ThumbnailImagePath = newThumbPath;
 
             //update local
             using (ITransactionWrapper transaction = CXDatabaseApplication.Current.TransactionScope.BeginTransaction())
@@ -553,9 +558,10 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
                 attachment.Name = newName;
                 attachment.RealImagePath = newPath;
                 // The row is saved under the new id and name, and then the old local row is
-                // removed by its original id.
+                // removed by its original id when that id changed.
                 service.SaveAttachment(attachment, false);
-                service.DeleteAttachmentById(attachmentId);
+                if (attachment.Id != attachmentId)
+                    service.DeleteAttachmentById(attachmentId);
                 transaction.Commit();
             }
 
