@@ -90,6 +90,11 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
             {
                 chunkIndex++;
                 fileResponse = CXApplication.ServiceManager.GetBudgetHistoryDocumentAsPdf(_requestItem, budgetLineItemId, fileName, chunkIndex);
+                if (fileResponse == null)
+                {
+                    LoggerUtility.Log(SyncManager.Current.Logger, string.Format("Fail to export budget history document PDF. ProjectId:{0},PrjUserId:{1},budgetLineItemId:{2}", _requestItem.Session.ProjectId, _requestItem.Session.PrjUserId, budgetLineItemId));
+                    return result;
+                }
                 FileDownloadHelper.SaveFollowingChunk(filePath, fileResponse, chunkIndex);
             }
 
