@@ -206,14 +206,15 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
                 }
                 transaction.Commit();
             }
-            // These aggregates run over the whole input, including null entries skipped in the
-            // loop; a null entry here would throw. Example: timestamps 5, 9 and 7 give High 9 and
+            // These aggregates run over the non-null entries only, matching the entries saved in
+            // the loop. Example: timestamps 5, 9 and 7 give High 9 and
             // Low 5.
-            result.Add("HighTimestamp", cxDocuments.Max(x => x.Timestamp));
-            result.Add("LowTimestamp", cxDocuments.Min(x => x.Timestamp));
+            var savedDocs = cxDocuments.Where(x => x != null).ToList();
+            result.Add("HighTimestamp", savedDocs.Select(x => x.Timestamp).DefaultIfEmpty().Max());
+            result.Add("LowTimestamp", savedDocs.Select(x => x.Timestamp).DefaultIfEmpty().Min());
             // The setting id comes from the last document only, which assumes one batch belongs to
             // a single document setting.
-            result.Add("PrjDocSettingId", cxDocuments.Last().PrjDocSettingId);
+            result.Add("PrjDocSettingId", savedDocs.Select(x => x.PrjDocSettingId).LastOrDefault());
             CheckDocumentAccessibleHandler.SafeRaise(this, new ParameterEventArgs<CxDocument>(cxDocuments.FirstOrDefault()));
             // Thumbnail downloads are queued only after the commit, so each queued request refers
             // to a document that is already saved.
