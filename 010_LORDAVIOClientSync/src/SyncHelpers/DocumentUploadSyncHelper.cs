@@ -127,7 +127,8 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
             if (document.IsNewDocument)
             {
                 uploadStatus = UploadNewDocument(document);
-                if (!string.IsNullOrEmpty(relatedDocIds))
+                if (!string.IsNullOrEmpty(relatedDocIds) && uploadStatus != UploadStatus.Failed &&
+                    uploadStatus != UploadStatus.AddNewFailed)
                     if (document.SplitFromDocumentId == 0)
                         foreach (var relatedDocId in document.RelatedDocuments.Where(x => x.Code == "R")
                                      .Select(x => x.RelatedDocumentId))
@@ -277,9 +278,9 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
             var uploadResult = SyncDocument(_requestItem, document, docId, associatedDocIds, true);
             switch (uploadResult)
             {
-                // Both failure kinds delete the local temporary document, so a failed new document
-                // is not kept for retry.
+                // AddNewFailed deletes the local temporary document; Failed keeps it for retry.
                 case UploadStatus.Failed:
+                    break;
                 case UploadStatus.AddNewFailed:
                     using (var tran = CXDatabaseApplication.Current.TransactionScope.BeginTransaction())
                     {
