@@ -52,7 +52,7 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
 
                 // Example: a 1,100,000-byte file gives 3 parts, and the last part is 1,100,000 − 2
                 // × 512000 = 76,000 bytes.
-                int filePartCount = (int)Math.Ceiling((content.Length / 512000d));
+                int filePartCount = Math.Max(1, (int)Math.Ceiling((content.Length / 512000d)));
 
                 int lastFilePartLength = (int)Math.Ceiling((content.Length % 512000d));
                 // When the length is an exact multiple of the chunk size, the remainder is 0, but
