@@ -175,14 +175,16 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
 						f.Status = folder.Status;
 						service.SaveFolder(f);
 
-						// The rights row is rebuilt with only these three fields, so the counts
-						// and LastSyncTimestamp go back to their defaults.
-						service.SaveFolderSecurity(new FolderSecurity
-						{
-							IsViewable = true,
-							FolderId = (int)f.Id,
-							PrjUserId = this._requestItem.Session.PrjUserId,
-						});
+						// The existing rights row is kept so the counts, upload right and
+						// LastSyncTimestamp stay as they are; only IsViewable is set.
+						FolderSecurity sec = service.GetFolderSecurity(folder.Id, this._requestItem.Session.PrjUserId)
+							?? new FolderSecurity
+							{
+								FolderId = (int)f.Id,
+								PrjUserId = this._requestItem.Session.PrjUserId,
+							};
+						sec.IsViewable = true;
+						service.SaveFolderSecurity(sec);
 					}
 					
 				}
