@@ -66,8 +66,8 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
                     var items = formlayout.Items.Where(x => x.Status == RowStatusType.Active).OrderBy(x => x.ItemOrder);
                     foreach (var item in items)
                     {
-                        // Titles, names, links and column titles are placed between quotes without
-                        // escaping, so a quote character inside them breaks the JSON.
+                        // Titles, names, links and column titles are placed between quotes with
+                        // quotes and backslashes escaped.
                         string itemStr = string.Format(
                             "{{\"CellType\":{0},\"RowIndex\":{1},\"ColIndex\":{2},\"ColSpan\":{3},\"RowSpan\":{4},\"UserFieldId\":{5},\"Title\":\"{6}\",\"Id\":{7},\"PId\":{8},\"Link\":\"{9}\",\"IsViewable\":\"{10}\",\"CanViewAuthor\":\"{11}\",\"CanViewNotAuthor\":\"{12}\",\"ItemOrder\":{13},\"FormLayoutList\":[", 
                             (int)item.CellType, 
@@ -76,10 +76,10 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
                             item.ColSpan, 
                             item.RowSpan, 
                             item.UserFieldId, 
-                            item.CellType == FormLayoutCellType.ListBox && item.FormLayoutList != null ? item.Name : item.Title.GetDecodeHTMLString(),
+                            EscapeJson(item.CellType == FormLayoutCellType.ListBox && item.FormLayoutList != null ? item.Name : item.Title.GetDecodeHTMLString()),
                             item.Id, 
                             item.ParentId, 
-                            string.IsNullOrEmpty(item.LinkUrl) ? "" : item.LinkUrl, 
+                            string.IsNullOrEmpty(item.LinkUrl) ? "" : EscapeJson(item.LinkUrl), 
                             item.IsViewable,
                             item.CanViewAuthor,
                             item.CanViewNotAuthor,
@@ -90,7 +90,7 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
                             var columns = item.FormLayoutList.Columns.Where(x => x.Status == RowStatusType.Active).ToList();
                             foreach(var column in columns)
                             {
-                                string columnStr = string.Format("{{\"ColIndex\":{0},\"Width\":{1},\"UserFieldId\":{2},\"Title\":\"{3}\"}},", column.ColumnOrder, column.Width, column.UserFieldId, column.Title);
+                                string columnStr = string.Format("{{\"ColIndex\":{0},\"Width\":{1},\"UserFieldId\":{2},\"Title\":\"{3}\"}},", column.ColumnOrder, column.Width, column.UserFieldId, EscapeJson(column.Title));
                                 itemStr += columnStr;
                             }
                             // Removes the comma left after the last column. An item with no active
@@ -126,6 +126,11 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
             // though the loop above skips nulls.
             highTimestampResult.Add("HighTimestamp", formlayouts.Max(x => x.Timestamp));
             return highTimestampResult;
+        }
+
+        private static string EscapeJson(string value)
+        {
+            return value == null ? null : value.Replace("\\", "\\\\").Replace("\"", "\\\"");
         }
     }
 }
