@@ -38,9 +38,13 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
         public SyncResultItem DownloadRevisionFile(int revisionId, bool isDownloadThumb = false)
         {
             var result = new SyncResultItem { IsFailed = false, ActuallySyncedItems = 1 };
-            // The isDownloadThumb argument is ignored, and the result always reports success
-            // whatever the download did.
-            InternalDownloadRevisionFile(revisionId, false);
+            // The result reports failure when the file or the requested thumbnail is not fully
+            // downloaded.
+            var info = InternalDownloadRevisionFile(revisionId, isDownloadThumb);
+            if (info.FileInfo == null || info.CurrentChunk < info.ChunkTotal)
+                result.IsFailed = true;
+            if (isDownloadThumb && !InternalDownloadRevisionThumbFile(revisionId))
+                result.IsFailed = true;
             result.FinshedItems = 1;
             return result;
         }
@@ -111,7 +115,13 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
                 }
                 else
                 {
-                    // Later chunks are not checked for success before being appended.
+                    // A failed later chunk stops the download and the partial file is not moved.
+                    if (fileResponse == null || fileResponse.FileData == null || fileResponse.Type != FileResponseType.Successful)
+                    {
+                        fileDownLInfo.IsFailed = true;
+                        tempFilePath = string.Empty;
+                        break;
+                    }
                     FileDownloadHelper.SaveFollowingChunk(tempFilePath, fileResponse, currentChunk);
                 }
 
@@ -170,12 +180,12 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
             while (!isFinished)
             {
                 var fileResponse = CXApplication.ServiceManager.GetRevisionThumbFileByChunk(_requestItem, revisionId, currentChunk);
-                // A failed later chunk is retried with the same chunk number, with no limit on
-                // attempts.
+                // A failed chunk stops the download and the partial file is not moved.
                 if (fileResponse == null || fileResponse.FileData == null || fileResponse.Type != FileResponseType.Successful)
                 {
                     if (currentChunk == 0) return false;
-                    continue;
+                    fileDownLInfo.IsFailed = true;
+                    return false;
                 }
 
                 if (currentChunk == 0)
@@ -249,15 +259,14 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
                 success = CXApplication.ServiceManager.AddAnnotationOnRevision(_requestItem, revision.Id,
                     markups);
 
-                // The markup flags are cleared even when the upload fails, but local markups are
-                // deleted only on success.
+                // The markup flags are cleared and local markups are deleted only on success.
                 using (var transaction = CXDatabaseApplication.Current.TransactionScope.BeginTransaction())
                 {
-                    revision.IsMarkUp = false;
-                    revision.UpLoadFinish = true;
-                    revisionService.UpdateRevision(revision, x => x.IsMarkUp, x => x.UpLoadFinish);
                     if (success)
                     {
+                        revision.IsMarkUp = false;
+                        revision.UpLoadFinish = true;
+                        revisionService.UpdateRevision(revision, x => x.IsMarkUp, x => x.UpLoadFinish);
                         userfieldService.DeleteAnnonationsByCondition(revision.Id);
                     }
                     transaction.Commit();
@@ -268,8 +277,8 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
                 SyncFactory.DownloadLatestAccessibleRevision(null, revision.RegisterDocId, SyncRequestSourceType.Backup, 12);
 
                 syncResult.ActuallySyncedItems = 1;
-                // The result reports success regardless of the upload outcome.
-                syncResult.IsFailed = false;
+                // The result reports the upload outcome.
+                syncResult.IsFailed = !success;
                 syncResult.FinshedItems = 1;
                 return syncResult;
             }
