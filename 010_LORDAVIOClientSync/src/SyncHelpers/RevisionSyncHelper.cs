@@ -464,9 +464,8 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
 
             List<CxAnnotation> annotationList = CXApplication.ServiceManager.GetAnnotationOnRevisions(_requestItem, revisionIds);
 
-            // With no annotations returned, existing server annotations are kept rather than
-            // cleared.
-            if (annotationList.Any())
+            // With no annotations returned, existing server annotations are still cleared.
+            if (annotationList.Any() || revisionIds.Any())
             {
                 using (var transaction = CXDatabaseApplication.Current.TransactionScope.BeginTransaction())
                 {
