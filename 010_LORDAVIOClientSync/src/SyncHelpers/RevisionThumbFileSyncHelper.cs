@@ -64,8 +64,8 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
             while (!downloadFinish)
             {
                 FileResponse response = CXApplication.ServiceManager.GetRevisionThumbFileByChunk(_requestItem, revisionId, currentChunk);
-                // A bad first chunk means the thumbnail is missing. A bad later chunk is retried
-                // at the same index with no limit, so a lasting failure loops forever.
+                // A bad first chunk means the thumbnail is missing. A bad later chunk fails the
+                // download.
                 if (response == null || response.FileData == null || response.Type != FileResponseType.Ok)
                 {
                     if (currentChunk == 0)
@@ -75,8 +75,8 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
                     }
                     else
                     {
-                        //loop to get following chunk file
-                        continue;
+                        //the following chunk file could not be fetched
+                        return false;
                     }
                 }
 
