@@ -76,18 +76,17 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
                     this._requestItem.Session.PrjUser.Id);
                 var folder = this.folderService.GetFolder(latestRev.RegisterDoc.Folder.ParentId);
                 var fileService = CXApplication.Current.FileService;
-                // The path is built from the latest revision of the document, while the download
-                // uses revisionId, so the two may refer to different revisions.
-                var revisionFileSavingPath = fileService.GetRevisionPath(folder.FullPath, latestRev);
+                // The path is built from the same revision that the download uses.
+                var revisionFileSavingPath = fileService.GetRevisionPath(folder.FullPath, revision);
                 if (!fileService.FileExists(revisionFileSavingPath))
                 {
                     var savingFileFullPath=string.Empty;
                     InternalDownloadRevisionFile(revisionId, out savingFileFullPath);
                 }
-                if (!FileDownloadHelper.CanPreviewFile(revisionFileSavingPath))
+                if (!FileDownloadHelper.CanPreviewFile(revisionFileSavingPath) || !fileService.FileExists(revisionFileSavingPath))
                 {
                     // The third argument selects the thumbnail path for the same revision.
-                    revisionFileSavingPath = fileService.GetRevisionPath(folder.FullPath, latestRev, true);
+                    revisionFileSavingPath = fileService.GetRevisionPath(folder.FullPath, revision, true);
                     // not exists and download fail
                     if (!fileService.FileExists(revisionFileSavingPath) && !InternalDownloadRevisionThumbFile(revisionId))
                     {
@@ -127,13 +126,12 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
 
                 if (fileReponse == null || fileReponse.FileData == null || fileReponse.Type != FileResponseType.Success)
                 {
-                    // Only a failed first chunk aborts; a failed later chunk is requested again
-                    // with the same index, with no retry limit.
+                    // A failed chunk aborts the download, whether it is the first or a later one.
                     if (currentChunk == 0)
                     {
                         return false;
                     }
-                    continue;
+                    return false;
                 }
 
                 if (currentChunk == 0)
@@ -243,6 +241,12 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
                 }
                 else
                 {
+                    if (fileResponse == null || fileResponse.Type != FileResponseType.Success)
+                    {
+                        filename = string.Empty;
+                        savePath = string.Empty;
+                        break;
+                    }
                     FileDownloadHelper.SaveFollowingChunk(filename, fileResponse, curChunk);
                 }
             }
