@@ -160,7 +160,7 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
             }
 
             Favourite favourite = new Favourite();
-            favourite.PrjUserId = CXApplication.Current.Session.PrjUserId;
+            favourite.PrjUserId = CXApplication.Current.Session?.Id == null ? 0 : CXApplication.Current.Session.PrjUserId;
             favourite.Type = FavouriteType.SavedSearch;
             favourite.IsDummy = false;
             favourite.LastSyncDate = DateTime.Now;
