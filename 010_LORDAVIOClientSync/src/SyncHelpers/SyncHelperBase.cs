@@ -165,7 +165,7 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
 
             // Synced and finished can differ: 10 ids requested with 7 returned gives
             // ActuallySyncedItems 7, FinshedItems 10.
-            result.ActuallySyncedItems = items.Count();
+            result.ActuallySyncedItems = items == null ? 0 : items.Count();
             result.FinshedItems = requestedCount;
 
             var saveResult = clientSave(items);
