@@ -261,6 +261,13 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
                 {
                     chunkId++;
                     fileResponse = GetFileContentByChunckMethod(chunkId, packageReportFileNameInCX);
+                    if (fileResponse == null || fileResponse.Type != FileResponseType.File)
+                    {
+                        // The chunks were written under the sandbox, so the partial file is
+                        // removed there.
+                        CXApplication.Current.FileService.DeleteFile(Utilities.PathCombine(CXApplication.Current.FileService.SandBoxPath, getFilePath));
+                        return syncResult;
+                    }
                     CXApplication.Current.FileService.SaveDownloadFile(getFilePath, fileResponse.FileData, false);
                 }
 
