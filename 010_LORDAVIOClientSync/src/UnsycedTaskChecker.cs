@@ -44,9 +44,9 @@ namespace LORDAVIO.Client.Sync
 					notificationSyncHelper.TickOffNotifications();
 				}
 			}
-			// Not-updated attachments are downloaded only when the queue is non-empty and every
-			// queued request is already of that kind.
-			if (queries.Count() > 0 && queries.All((SyncRequest x) => x.SplitterObjectType == typeof(DownloadNotUpdatedAttachmentsRequest).AssemblyQualifiedName))
+			// Not-updated attachments are downloaded only when the queue is non-empty and none of
+			// the queued requests is already of that kind.
+			if (queries.Count() > 0 && queries.All((SyncRequest x) => x.SplitterObjectType != typeof(DownloadNotUpdatedAttachmentsRequest).AssemblyQualifiedName))
 			{
 				global::System.Collections.Generic.IEnumerable<CxAttachment> downloadNotUpdatedAttachments = Ioc.Resolve<IAttachmentService>().GetDownloadNotUpdatedAttachments();
 				if (downloadNotUpdatedAttachments != null && downloadNotUpdatedAttachments.Any())
