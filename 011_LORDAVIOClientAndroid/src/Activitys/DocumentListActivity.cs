@@ -43,9 +43,9 @@ namespace LORDAVIO.Client.Android.Activitys
             var prjDocSettingId = this.Intent.HasExtra("prjDocSettingId") ? this.Intent.GetIntExtra("prjDocSettingId", 0) : 0;
             // The favourite arrives as a serialized string and is rebuilt here.
             var favourite = this.Intent.HasExtra("favourite") ? SerializationUtil.DeSerializaObject<Favourite>(this.Intent.GetStringExtra("favourite")) : null;
-            // Added without a saved-state check, so a recreated activity adds another fragment
-            // under the same tag.
-            SupportFragmentManager.BeginTransaction().Add(Resource.Id.id_container, new DocumentListFragment { StrTitle = title, PrjDocSettingId = prjDocSettingId, BussinessFavourite = favourite }, "DocumentList").Commit();
+            // Replaces any fragment restored into the container, so a recreated activity shows one
+            // list built from the intent; the restored one does not keep these properties.
+            SupportFragmentManager.BeginTransaction().Replace(Resource.Id.id_container, new DocumentListFragment { StrTitle = title, PrjDocSettingId = prjDocSettingId, BussinessFavourite = favourite }, "DocumentList").Commit();
         }
 
         public override void ManageFooterView(bool hideMenu, bool hasTab, bool isHideBanner = false)
