@@ -83,6 +83,12 @@ namespace LORDAVIO.Client.Android
 
             base.OnResume();
 
+            DocumentUploadSyncHelper.ConflictHappened -= HandleConflictHappened;
+            DocumentUploadSyncHelper.ConflictHappened += HandleConflictHappened;
+
+            DocumentUploadSyncHelper.UploadDocumentFailHappened -= HandUploadDocumentFailHappened;
+            DocumentUploadSyncHelper.UploadDocumentFailHappened += HandUploadDocumentFailHappened;
+
             // resume footer notification
             if (this is MainActivity ||
                 this is DocumentDetailActivity ||
@@ -136,12 +142,12 @@ namespace LORDAVIO.Client.Android
         {
             // Only one conflict dialog is shown at a time; further conflicts are ignored until the
             // dialog is closed and the field is cleared again.
-            if (this.dialog != null)
-                return;
-
             var doc = e.Parameter1;
             RunOnUiThread(() =>
             {
+                if (this.dialog != null)
+                    return;
+
                 dialog = new Dialog(this, Resource.Style.SignatureDialog);
                 var view = LayoutInflater.From(this).Inflate(Resource.Layout.confliect_form_tip_layout, null, false);
                 var showConflictBtn = view.FindViewById<Button>(Resource.Id.show_confliect_btn);
