@@ -50,7 +50,7 @@ namespace LORDAVIO.Client.Android
 
 			// If any Reference conflict does not allow forcing the server, the phone-side choices
 			// are greyed out and made unclickable on every row and in the batch header.
-			var disableForceServer = conflictItems.Any (x => x.Value.Any (y => y.Type == ConflictType.Reference && !y.DisableForceServer));
+			var disableForceServer = conflictItems.Any (x => x.Value.Any (y => y.Type == ConflictType.Reference && y.DisableForceServer));
 
 			if (viewType == ViewType.SECTION)
 			{
