@@ -501,6 +501,7 @@ namespace LORDAVIO.Client.Android
             {
                 ((BaseActivity)this.Activity).ManageFooterView(true, true, true);
             }
+            base.OnDismiss(dialog);
         }
 
         private void SetSourceViewControllerProperty(PrjUser data, bool isGroup = false)
