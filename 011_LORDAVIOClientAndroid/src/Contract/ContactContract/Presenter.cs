@@ -30,11 +30,13 @@ namespace LORDAVIO.Client.Android.Contract.ContactContract
 
         /// <summary>
         /// async void: callers cannot await this or catch its exceptions, and an exception thrown
-        /// inside the Task.Run is rethrown here.
+        /// inside the Task.Run is caught here.
         /// </summary>
         public async void LoadContacts(int projectId, int prjUserId, string docSettingCode)
         {
             view.StartLoading();
+            try
+            {
             await Task.Run(() =>
             {
                 var companyResult = prjCompanyService.GetAccessibleCompanies(projectId, prjUserId);
@@ -56,7 +58,14 @@ namespace LORDAVIO.Client.Android.Contract.ContactContract
                 // caller's thread.
                 view.SetData(companies.Item1, companies.Item2, groups, distributions);
             });
-            view.StopLoading();
+            }
+            catch (Exception)
+            {
+            }
+            finally
+            {
+                view.StopLoading();
+            }
         }
 
         private Tuple<IList<ContactsModel>, IList<ContactsModel>> ConvertCompanyToDataModels(IList<PrjCompany> prjCompanies)
@@ -67,8 +76,7 @@ namespace LORDAVIO.Client.Android.Contract.ContactContract
             {
                 var userList = prjCompanies.SelectMany(x => x.PrjUsers).ToList();
                 // One index letter per distinct first character of the upper-cased display name.
-                // Users with an empty name get no letter, but line 108 still reads their
-                // DisplayName.
+                // Users with an empty name get no letter and are left out of the sections.
                 var indexNames = userList.Where(x => !string.IsNullOrEmpty(x.GlobalUser.DisplayName)).Select(x => { return x.GlobalUser.DisplayName.ToUpper()[0]; }).Distinct().OrderBy(x => x);
 
                 foreach (var indexName in indexNames)
@@ -76,7 +84,7 @@ namespace LORDAVIO.Client.Android.Contract.ContactContract
                     var contactsModel = new ContactsModel { IndexName = indexName.ToString().ToUpper() };
                     // A name can start with more than one character after upper-casing, so a user
                     // may match no letter or fall under another one.
-                    contactsModel.Users = userList.Where(x => x.GlobalUser.DisplayName.ToUpper().StartsWith(contactsModel.IndexName)).ToList();
+                    contactsModel.Users = userList.Where(x => !string.IsNullOrEmpty(x.GlobalUser.DisplayName) && x.GlobalUser.DisplayName.ToUpper().StartsWith(contactsModel.IndexName)).ToList();
                     companies.Add(contactsModel);
                 }
 
@@ -145,7 +153,7 @@ namespace LORDAVIO.Client.Android.Contract.ContactContract
             foreach (var indexName in indexNames)
             {
                 var distributionModel = new DistributionModel { IndexName = indexName.ToString().ToUpper() };
-                distributionModel.Distributions = distributionList.Where(x => x.Name.ToUpper().StartsWith(distributionModel.IndexName)).ToList();
+                distributionModel.Distributions = distributionList.Where(x => !string.IsNullOrEmpty(x.Name) && x.Name.ToUpper().StartsWith(distributionModel.IndexName)).ToList();
                 yield return distributionModel;
             }
         }
