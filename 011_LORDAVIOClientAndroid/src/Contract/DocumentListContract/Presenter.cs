@@ -149,7 +149,7 @@ namespace LORDAVIO.Client.Android.Contract.DocumentListContract
                     // The favourite argument is checked here, not the reloaded Favourite, so a
                     // saved favourite whose reload did not set PrjDocSetting still gets it from
                     // Favourite.PrjDocSettingId.
-                    if (favourite.Id == 0 || PrjDocSetting == null)
+                    if (Favourite != null && (favourite.Id == 0 || PrjDocSetting == null))
                     {
                         PrjDocSetting = this.documentSettingService.GetPrjDocSetting(Favourite.PrjDocSettingId);
                     }
@@ -310,19 +310,22 @@ namespace LORDAVIO.Client.Android.Contract.DocumentListContract
                 }
             }
 
-            var lists = documents.Where(x => x.Id < 0).ToList();
+            lock (_lockObject)
+            {
+                var lists = documents.Where(x => x.Id < 0).ToList();
 
-            // Drops every document that a local copy with a negative Id points to through
-            // OriginalDocumentId, so a document and its local copy never show together. Example:
-            // items 10 and -3 where -3 has OriginalDocumentId 10 leave only -3.
-            var noneResults = documents.Where(y => !lists.Any(x => x.OriginalDocumentId == y.Id));
+                // Drops every document that a local copy with a negative Id points to through
+                // OriginalDocumentId, so a document and its local copy never show together. Example:
+                // items 10 and -3 where -3 has OriginalDocumentId 10 leave only -3.
+                var noneResults = documents.Where(y => !lists.Any(x => x.OriginalDocumentId == y.Id));
 
-            // Replaces the list reference instead of clearing it, so the view gets a new list
-            // object on every page load; the list passed to InitData is no longer the one held
-            // here after the first page.
-            documents = noneResults.ToList();
+                // Replaces the list reference instead of clearing it, so the view gets a new list
+                // object on every page load; the list passed to InitData is no longer the one held
+                // here after the first page.
+                documents = noneResults.ToList();
 
-            newCount = documents.Count;
+                newCount = documents.Count;
+            }
 
             view?.SetDocumentList(documents);
 
