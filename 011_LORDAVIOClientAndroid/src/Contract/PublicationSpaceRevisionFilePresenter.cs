@@ -415,7 +415,7 @@ namespace LORDAVIO.Client.Android.Contract
                     {
                         if (filterMenusSelectedIndex.Contains((int)PrjDocSettingFilterTypeMobile.Pins))
                         {
-                            dobj.Hide = true;
+                            dobj.Hide = false;
                         }
                         else if (dobj.DrawType == DrawType.Text)
                         {
@@ -528,7 +528,7 @@ namespace LORDAVIO.Client.Android.Contract
                     sourceAnnotations = revision.Annotations.Where(x => x.Document != null && settingIds.Contains(x.Document.PrjDocSettingId)).ToList();
                     if (filterMenusSelectedIndex.Contains((int)PrjDocSettingFilterTypeMobile.AllMarkup))
                     {
-                        sourceAnnotations.Union(revision.Annotations.Where(x => x.Type != AnnotationType.Pin));
+                        sourceAnnotations = sourceAnnotations.Union(revision.Annotations.Where(x => x.Type != AnnotationType.Pin)).ToList();
                         sourceAnnotations = sourceAnnotations.Distinct().ToList();
                     }
                 }
@@ -621,7 +621,7 @@ namespace LORDAVIO.Client.Android.Contract
 
                 var pinAnnotation = updateAnnotations.FirstOrDefault();
 
-                var annotations = updateObjects.Where(x => x.DrawType != DrawType.Pin).Select(x => new CxAnnotation
+                var annotations = updateObjects.Where(x => pinAnnotation != null && x.DrawType != DrawType.Pin).Select(x => new CxAnnotation
                 {
                     Color = CxAnnonationHelper.ConvertColor(x),
                     PageNumber = pinAnnotation.PageNumber,
