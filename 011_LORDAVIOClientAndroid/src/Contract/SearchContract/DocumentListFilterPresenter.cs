@@ -73,9 +73,8 @@ namespace LORDAVIO.Client.Android.Contract.SearchContract
 
 
 
-				// This inner task is not awaited: the outer task carries on to contact resolution
-				// and may call SetData before user-field filters exist, so the view can be filled
-				// twice, in either order.
+				// This inner task is waited on before the outer task carries on to contact
+				// resolution, so user-field filters exist before the later SetData call.
 				Task.Run(() =>
 				{
 					if (inAssociate)
@@ -102,7 +101,7 @@ namespace LORDAVIO.Client.Android.Contract.SearchContract
 					view?.SetData(filterList);
 
 					view?.UpdateUI();
-				});
+				}).Wait();
 
 
 
@@ -139,8 +138,7 @@ namespace LORDAVIO.Client.Android.Contract.SearchContract
 				view?.SetData(filterList1);
 
 			});
-			// Reached only after the outer task completes, but the inner task may still be running
-			// and update the UI later.
+			// Reached only after the outer task, and the inner task it waits on, complete.
 			view?.UpdateUI();
 			view?.StopLoading();
 		}
