@@ -163,10 +163,9 @@ namespace LORDAVIO.Client.Android.Contract.SearchContract
                             case UserFieldType.Code:
                                 var fieldOption = filterValue.DocumentField.FieldOptions.FirstOrDefault(x => x.Path == criterion.Value);
                                 // Line breaks in the option's full description become slashes and
-                                // then newlines, so "A<br/>B/C" shows as three lines; fieldOption
-                                // is used without a null check, so the saved path must match an
-                                // option.
-                                filterValue.DocumentField.DisplayText = string.Join(Environment.NewLine, fieldOption.FullDescription.Replace("<br/>", "/").Split('/'));
+                                // then newlines, so "A<br/>B/C" shows as three lines; a saved path
+                                // that matches no option shows empty text.
+                                filterValue.DocumentField.DisplayText = fieldOption == null ? String.Empty : string.Join(Environment.NewLine, fieldOption.FullDescription.Replace("<br/>", "/").Split('/'));
                                 break;
                             case UserFieldType.Contact:
                             case UserFieldType.Company:
