@@ -1017,12 +1017,12 @@ namespace LORDAVIO.Client.Android
         {
             UIHandler.Post(() =>
             {
-                // task.Position is the attachment's index in the list passed to the adapter's
-                // UpdateUI. Adding 2 accounts for the row in front of the adapter's rows and the
+                // task.Position is the attachment's index in display order, split attachments
+                // first. Adding 2 accounts for the row in front of the adapter's rows and the
                 // first section header. When the split section is shown, rows in the second
                 // section pass one more header, hence the extra increment.
                 var position = task.Position + 2;
-                var section = adapter.GetSectionForPosition(position);
+                var section = adapter.GetSectionForPosition(position - 1);
                 if (viewModel.IsSplitFromDoc && viewModel.Document.SplitAttachmentList.Any())
                 {
                     if (section > 0)
@@ -1111,8 +1111,8 @@ namespace LORDAVIO.Client.Android
             });
             if (adapter is not null)
             {
-                // The row is removed only after the background work completes, and always from the
-                // non-split list at the given position.
+                // The row is removed only after the background work completes, from the section
+                // that holds the given position.
                 adapter.RemoveItem(position);
             }
         }
@@ -1321,28 +1321,6 @@ namespace LORDAVIO.Client.Android
                         viewHolder.DeleteButton.Click += (s, e) => { viewHolder.DeleteAction.Invoke(); };
 
                         viewHolder.Attachment_SelectIcon = convertView.FindViewById<ImageView>(Resource.Id.attachment_image);
-                        viewHolder.Attachment_SelectIcon.Visibility = data.IsFromSplit ? ViewStates.Visible : ViewStates.Gone;
-                        if (data.IsSelected)
-                        {
-                            viewHolder.Attachment_SelectIcon.SetImageResource(Resource.Drawable.icon_blue_select);
-                        }
-                        else
-                        {
-                            viewHolder.Attachment_SelectIcon.SetImageResource(Resource.Drawable.icon_action_sheet_new_photo);
-                        }
-
-                        viewHolder.Attachment_SelectIcon.SetOnClickListener(new ClickListenerWrapper(() =>
-                        {
-                            data.IsSelected = !data.IsSelected;
-                            if (data.IsSelected)
-                            {
-                                viewHolder.Attachment_SelectIcon.SetImageResource(Resource.Drawable.icon_blue_select);
-                            }
-                            else
-                            {
-                                viewHolder.Attachment_SelectIcon.SetImageResource(Resource.Drawable.icon_action_sheet_new_photo);
-                            }
-                        }));
                     }
                     else
                     {
@@ -1353,6 +1331,29 @@ namespace LORDAVIO.Client.Android
                             slidItemView.SmoothCloseMenu();
                         }
                     }
+
+                    viewHolder.Attachment_SelectIcon.Visibility = data.IsFromSplit ? ViewStates.Visible : ViewStates.Gone;
+                    if (data.IsSelected)
+                    {
+                        viewHolder.Attachment_SelectIcon.SetImageResource(Resource.Drawable.icon_blue_select);
+                    }
+                    else
+                    {
+                        viewHolder.Attachment_SelectIcon.SetImageResource(Resource.Drawable.icon_action_sheet_new_photo);
+                    }
+
+                    viewHolder.Attachment_SelectIcon.SetOnClickListener(new ClickListenerWrapper(() =>
+                    {
+                        data.IsSelected = !data.IsSelected;
+                        if (data.IsSelected)
+                        {
+                            viewHolder.Attachment_SelectIcon.SetImageResource(Resource.Drawable.icon_blue_select);
+                        }
+                        else
+                        {
+                            viewHolder.Attachment_SelectIcon.SetImageResource(Resource.Drawable.icon_action_sheet_new_photo);
+                        }
+                    }));
 
                     //如果是草稿或者是还没有上传的草稿状态添加的附件可以删除
                     viewHolder.DeleteAction = null;
@@ -1368,7 +1369,7 @@ namespace LORDAVIO.Client.Android
                         {
                             viewHolder.DeleteAction = () =>
                             {
-                                DeleteAttachmentEvent?.Invoke(item, data);
+                                DeleteAttachmentEvent?.Invoke(position, data);
                             };
                         }
                     }
@@ -1429,16 +1430,17 @@ namespace LORDAVIO.Client.Android
                 splitAttachments.Clear();
                 this.isDraftDocStatus = isDraftDocStatus;
                 this.isLockedStatus = isLockedStatus;
-                // Tasks are rebuilt on every refresh. Each task's position is its index in the
-                // incoming list, not its row in the display.
+                // Tasks are rebuilt on every refresh. Each task's position is its index in display
+                // order, split attachments first.
                 DownloadAttachmentManager.ClearTasks(downloadAttachmentTag);
                 if (attachmentList is not null)
                 {
                     splitAttachments.AddRange(attachmentList.Where(x => x.IsFromSplit));
                     attachments.AddRange(attachmentList.Where(x => x.IsFromSplit == false));
-                    for (int i = 0; i < attachmentList.Count; i++)
+                    var displayList = splitAttachments.Concat(attachments).ToList();
+                    for (int i = 0; i < displayList.Count; i++)
                     {
-                        var attDomain = attachmentList[i];
+                        var attDomain = displayList[i];
                         var isdown = documentManager.IsFileDownloaded(attDomain.RealImagePath);
                         DownloadAttachmentManager.AddTask(downloadAttachmentTag, attDomain.Id, i, isdown, null);
                         // An attachment that is on disk but has a negative Id is reported to
@@ -1455,8 +1457,17 @@ namespace LORDAVIO.Client.Android
             [UiThread]
             public void RemoveItem(int position)
             {
-                // The index applies to the non-split list.
-                attachments.RemoveAt(position);
+                // The position is an adapter position and is mapped to its section and row.
+                var section = GetSectionForPosition(position);
+                var item = (int)GetItemForPosition(position);
+                if (splitAttachments.Any() && section == 0)
+                {
+                    splitAttachments.RemoveAt(item);
+                }
+                else
+                {
+                    attachments.RemoveAt(item);
+                }
                 NotifyDataSetChanged();
             }
         }
