@@ -25,6 +25,7 @@ namespace LORDAVIO.Client.Android
         public int AttachmentId { get; set; }
 
         public ImageView AccessoryImag;
+        private string _unDownloadTipOriginalText;
         /// <summary>
         /// Any accessory other than None shows the same image; AccessoryImag must already be
         /// assigned before this is set.
@@ -55,6 +56,8 @@ namespace LORDAVIO.Client.Android
             {
                 if (showTip)
                 {
+                    if (_unDownloadTipOriginalText != null)
+                        UnDownloadTipText.Text = _unDownloadTipOriginalText;
                     UnDownloadTipText.Visibility = ViewStates.Visible;
                     ProgressContainer.Visibility = ViewStates.Gone;
                 }
@@ -69,6 +72,8 @@ namespace LORDAVIO.Client.Android
                     }
                     else
                     {
+                        if (_unDownloadTipOriginalText == null)
+                            _unDownloadTipOriginalText = UnDownloadTipText.Text;
                         UnDownloadTipText.Text = "Preparing download. Please wait..";
                         UnDownloadTipText.Visibility = ViewStates.Visible;
                         ProgressContainer.Visibility = ViewStates.Gone;
