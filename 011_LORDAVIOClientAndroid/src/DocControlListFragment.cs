@@ -249,7 +249,7 @@ namespace LORDAVIO.Client.Android
             var curItemCount = tableView.GetCellRecyclerView().GetAdapter().ItemCount;
             // The new row copies the fields of the last row, in column order. Cells are added in
             // that order, so ColumnIndex order must match the header order.
-            ufs = viewModel.Document.UserFieldValues.Where(x => x.TableName == listTableName && x.RowIndex == curItemCount).OrderBy(x => x.PrjDocSettingUserField.ColumnIndex).ToList();
+            ufs = viewModel.Document.UserFieldValues.Where(x => x.TableName == listTableName && x.RowStatus == RowStatusType.Added && x.RowIndex == curItemCount).OrderBy(x => x.PrjDocSettingUserField.ColumnIndex).ToList();
             foreach (var uf in ufs)
             {
                 var newUF = new UserfieldValue
@@ -879,7 +879,7 @@ namespace LORDAVIO.Client.Android
             {
                 controller.UserFieldOptionList.Add(ufOption);
             }
-            var paths = item.Value.Split(",");
+            var paths = item.Value?.Split(",");
             if (!string.IsNullOrEmpty(item.Value))
             {
                 // Only options whose Path is one of the comma-separated entries of Value count as
@@ -1727,7 +1727,10 @@ namespace LORDAVIO.Client.Android
 
         private void OnRelatedDocSelected(object s, AdapterView.ItemClickEventArgs e)
         {
-            View v = displayListView.GetChildAt(e.Position);
+            // Placeholder rows past the loaded documents cannot be selected.
+            if (e.Position >= LinkRelatedDocList.Count)
+                return;
+            View v = e.View;
             ViewHolder viewHolder = v.Tag as ViewHolder;
             ImageView imageView = viewHolder.getView<ImageView>(Resource.Id.selected_icon);
             // Tapping toggles the position in selectedIndexs, which AddRelatedDocumentToDocListUf
@@ -1798,7 +1801,7 @@ namespace LORDAVIO.Client.Android
 
         private void InitListViewDownloadItem(int position)
         {
-            var v = displayListView.GetChildAt(position);
+            var v = displayListView.GetChildAt(position - displayListView.FirstVisiblePosition);
             var progressTextView = v.FindViewById<TextView>(Resource.Id.progressText);
             var precentLayout = v.FindViewById<RelativeLayout>(Resource.Id.precentContainer);
             var progressBar = v.FindViewById<ProgressBar>(Resource.Id.progress);
@@ -1821,7 +1824,7 @@ namespace LORDAVIO.Client.Android
                 {
                     if (position >= displayListView.FirstVisiblePosition && position <= displayListView.LastVisiblePosition)
                     {
-                        var v = displayListView.GetChildAt(position);
+                        var v = displayListView.GetChildAt(position - displayListView.FirstVisiblePosition);
                         var progressTextView = v.FindViewById<TextView>(Resource.Id.progressText);
                         var precentLayout = v.FindViewById<RelativeLayout>(Resource.Id.precentContainer);
                         var progressBar = v.FindViewById<ProgressBar>(Resource.Id.progress);
@@ -2291,7 +2294,12 @@ namespace LORDAVIO.Client.Android
                     {
                         // The link list holds loaded related documents not already linked to this
                         // row, sorted by Reference. selectedIndexs are positions in this list.
-                        control.LinkRelatedDocList = control.RelatedDoucmentList.Where(x => !control.PopUpRelatedDocList.Any(y => y.Id == x.Id)).OrderBy(x => x.Reference).ToList();
+                        // When the list content or order changes, stored positions no longer
+                        // match, so the selection is cleared.
+                        var linkList = control.RelatedDoucmentList.Where(x => !control.PopUpRelatedDocList.Any(y => y.Id == x.Id)).OrderBy(x => x.Reference).ToList();
+                        if (!linkList.Select(x => x.Id).SequenceEqual(control.LinkRelatedDocList.Select(x => x.Id)))
+                            control.selectedIndexs.Clear();
+                        control.LinkRelatedDocList = linkList;
                         // The count is the number of related documents minus those linked to this
                         // row, and may exceed the loaded documents. Example: 5 related, 2 linked
                         // and 2 loaded unlinked give 3 rows, the last one a placeholder.
