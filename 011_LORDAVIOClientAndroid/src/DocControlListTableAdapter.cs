@@ -104,7 +104,7 @@ namespace LORDAVIO.Client.Android
                 {
                     // An option list takes its colour from the first selected option.
                     // Color.ParseColor throws on a colour string it cannot parse.
-                    if (uf.PrjDocSettingUserField.UserField.Type == UserFieldType.OpList && uf.UserfieldOptionValues.Any())
+                    if (uf.PrjDocSettingUserField.UserField.Type == UserFieldType.OpList && uf.UserfieldOptionValues.Any() && !string.IsNullOrEmpty(uf.UserfieldOptionValues.FirstOrDefault().UserfieldOption.Color))
                     {
                         viewHolder.cell_textView.SetBackgroundColor(Color.ParseColor(uf.UserfieldOptionValues.FirstOrDefault().UserfieldOption.Color));
                         // The text colour is derived from the same colour string as the
