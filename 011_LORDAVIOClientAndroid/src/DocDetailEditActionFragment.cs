@@ -376,25 +376,25 @@ public class DocDetailEditActionFragment : BaseFragment
                     {
                         if (SelectedItems.Contains(e.Position))
                         {
-                            ((ActionInfoListItem)((ViewGroup)e.Parent).GetChildAt(e.Position)).checkImage.SetImageResource(Resource.Drawable.Uncheck);
+                            ((ActionInfoListItem)e.View).checkImage.SetImageResource(Resource.Drawable.Uncheck);
                             SelectedItems.Remove(e.Position);
                         }
                         else
                         {
                             SelectedItems.Add(e.Position);
-                            ((ActionInfoListItem)((ViewGroup)e.Parent).GetChildAt(e.Position)).checkImage.SetImageResource(Resource.Drawable.checked_);
+                            ((ActionInfoListItem)e.View).checkImage.SetImageResource(Resource.Drawable.checked_);
                         }
                     }
                 }
                 else if (SelectedItems.Contains(e.Position))
                 {
-                    ((ActionInfoListItem)((ViewGroup)e.Parent).GetChildAt(e.Position)).checkImage.SetImageResource(Resource.Drawable.Uncheck);
+                    ((ActionInfoListItem)e.View).checkImage.SetImageResource(Resource.Drawable.Uncheck);
                     SelectedItems.Remove(e.Position);
                 }
                 else
                 {
                     SelectedItems.Add(e.Position);
-                    ((ActionInfoListItem)((ViewGroup)e.Parent).GetChildAt(e.Position)).checkImage.SetImageResource(Resource.Drawable.checked_);
+                    ((ActionInfoListItem)e.View).checkImage.SetImageResource(Resource.Drawable.checked_);
                 }
                 // Done is enabled only while at least one row is selected.
                 if (SelectedItems.Count > 0)
@@ -469,14 +469,15 @@ public class DocDetailEditActionFragment : BaseFragment
     {
         if (SelectedItems.Count == 0)
             return;
+        List<CxAddressee> listAddresseesTemp = Utilities.Clone(ListAddressees);
         foreach (int pos in SelectedItems)
         {
-            // Rows are found by visible child index and matched to addressees by display name, so
+            // Rows are found by list position in a snapshot and matched to addressees by display name, so
             // two contacts with the same name can't be told apart here.
-            ActionInfoListItem itemView = ((ViewGroup)actionInfoListView).GetChildAt(pos) as ActionInfoListItem;
+            CxAddressee itemView = listAddresseesTemp[pos - 2];
             if (itemView != null)
             {
-                string name = itemView.ItemView.Text;
+                string name = itemView.Description;
                 CxAddressee addr = ListAddressees.Where((CxAddressee x) => x.Description == name).FirstOrDefault();
                 if (addr != null)
                 {
@@ -528,12 +529,13 @@ public class DocDetailEditActionFragment : BaseFragment
     {
         if (SelectedItems.Count == 0)
             return;
+        List<CxAddressee> listAddresseesTemp = Utilities.Clone(ListAddressees);
         foreach (int pos in SelectedItems)
         {
-            ActionInfoListItem itemView = ((ViewGroup)actionInfoListView).GetChildAt(pos) as ActionInfoListItem;
+            CxAddressee itemView = listAddresseesTemp[pos - 2];
             if (itemView != null)
             {
-                string name = itemView.ItemView.Text;
+                string name = itemView.Description;
                 CxAddressee addr = ListAddressees.Where((CxAddressee x) => x.Description == name).FirstOrDefault();
                 if (addr != null)
                 {
@@ -1232,6 +1234,7 @@ public class DocDetailEditActionFragment : BaseFragment
         }
         if (Document.GetCCList().Select((CxAddressee x) => x.PrjUserCode).Contains(item.PrjUserCode))
         {
+            CxAddressee infoEntry = Document.GetCCList().FirstOrDefault((CxAddressee x) => x.PrjUserCode == item.PrjUserCode);
             if (!DocumentType.IsMultiActionAllowed)
             {
                 CompleteChangeForDisplayAction(item);
@@ -1239,6 +1242,12 @@ public class DocDetailEditActionFragment : BaseFragment
             else
             {
                 CompleteChangeForAction(item);
+            }
+            if (ListAddressees.Contains(item))
+            {
+                var list = Document.Addresses.ToList();
+                list.Remove(infoEntry);
+                Document.Addresses = list;
             }
         }
     }
