@@ -283,7 +283,7 @@ namespace LORDAVIO.Client.Android
                 var addressItem = CurrentDocument.GetForApproval().FirstOrDefault();
                 // The first approval addressee is overwritten only when the chosen approver has a
                 // user code. Setting Id to -1 marks the entry as replaced by this user.
-                if (addressItem != null && !string.IsNullOrEmpty(status.ForApprovalUser.PrjUserCode))
+                if (addressItem != null && status.ForApprovalUser != null && !string.IsNullOrEmpty(status.ForApprovalUser.PrjUserCode))
                 {
                     addressItem.Id = -1;
                     addressItem.PrjUserCode = status.ForApprovalUser.PrjUserCode;
@@ -378,7 +378,7 @@ namespace LORDAVIO.Client.Android
 
                         // When the document already has a current status, its approver replaces
                         // the current user in the comparison.
-                        if (fragment.CurrentDocSettingDocStatus != null)
+                        if (fragment.CurrentDocSettingDocStatus != null && fragment.CurrentDocSettingDocStatus.ForApprovalUser != null)
                         {
                             currentId = fragment.CurrentDocSettingDocStatus.ForApprovalUser.Id;
                         }
