@@ -279,12 +279,14 @@ namespace LORDAVIO.Client.Android
                             else
                             {
                                 // Choosing a non-cancel status after a quick cancel restores the
-                                // saved Action user; this assumes an Action addressee still
-                                // exists.
+                                // saved Action user when an Action addressee still exists.
                                 if (!string.IsNullOrEmpty(lastActionedUserCode))
                                 {
                                     var cxAttentionActionAddress = _Activity.Document.GetAttnList().FirstOrDefault();
-                                    cxAttentionActionAddress.PrjUserCode = lastActionedUserCode;
+                                    if (cxAttentionActionAddress != null)
+                                    {
+                                        cxAttentionActionAddress.PrjUserCode = lastActionedUserCode;
+                                    }
                                 }
                             }
                         }
@@ -757,6 +759,7 @@ namespace LORDAVIO.Client.Android
         {
             base.OnDestroy();
             PropertyChanged -= HandlePropertyChanged;
+            _contactsPageBindRepository.LoadContactsCompleted -= HandleLoadContactsCompleted;
         }
 
         /// <summary>
@@ -1573,13 +1576,19 @@ namespace LORDAVIO.Client.Android
         {
             if (_Activity.Document.GetCCList().Select(x => x.PrjUserCode).Contains(item.PrjUserCode))
             {
+                if (!UserForActionCanBeAdded(item))
+                {
+                    return;
+                }
                 if (!_Activity.Document.PrjDocSetting.IsMultiActionAllowed)
                 {
-                    CompleteChangeForDisplayAction(item);
+                    InfoMoveToActionForSingleAction(item);
                 }
                 else
                 {
-                    CompleteChangeForAction(item);
+                    var info = _Activity.Document.GetCCList().FirstOrDefault(x => x.PrjUserCode == item.PrjUserCode);
+                    info.Code = "A";
+                    info.Sequence = -1;
                 }
             }
         }
@@ -1868,8 +1877,7 @@ namespace LORDAVIO.Client.Android
 
 
         /// <summary>
-        /// Highlights forced addressees. If only one forced list is set, the other may be null when
-        /// IndexOf is called.
+        /// Highlights forced addressees. Each forced list is searched only when it is set.
         /// </summary>
         public bool IsForceAddress(CxAddressee address)
         {
@@ -1880,8 +1888,8 @@ namespace LORDAVIO.Client.Android
             if (!string.IsNullOrEmpty(_Activity.ProjectDocSetting.PrjDocSettingSecurity.ForcedAttentionList)
                 || !string.IsNullOrEmpty(_Activity.ProjectDocSetting.PrjDocSettingSecurity.ForcedCCList))
             {
-                if (_Activity.ProjectDocSetting.PrjDocSettingSecurity.ForcedAttentionList.IndexOf(address.PrjUserCode) > -1 ||
-                    _Activity.ProjectDocSetting.PrjDocSettingSecurity.ForcedCCList.IndexOf(address.PrjUserCode) > -1)
+                if ((!string.IsNullOrEmpty(_Activity.ProjectDocSetting.PrjDocSettingSecurity.ForcedAttentionList) && _Activity.ProjectDocSetting.PrjDocSettingSecurity.ForcedAttentionList.IndexOf(address.PrjUserCode) > -1) ||
+                    (!string.IsNullOrEmpty(_Activity.ProjectDocSetting.PrjDocSettingSecurity.ForcedCCList) && _Activity.ProjectDocSetting.PrjDocSettingSecurity.ForcedCCList.IndexOf(address.PrjUserCode) > -1))
                 {
                     return true;
                 }
