@@ -450,7 +450,7 @@ namespace LORDAVIO.Client.Android
 
                     if (data.PrjDocSettingUserField.UserField.Type == UserFieldType.Multiselect)
                     {
-                        var userfieldValue = data.Value;
+                        var userfieldValue = data.Value ?? string.Empty;
                         var selectedPaths = userfieldValue.Split(",");
                         var userfieldOptions = DocumentManager.GetSelectedUFOptions(data.FieldOptions, userfieldValue);
 
@@ -477,11 +477,10 @@ namespace LORDAVIO.Client.Android
 
                         newModels.Add(data, userFieldOptions);
 
-                        // Row count is the highest level plus one, assuming levels start at zero;
-                        // for example levels 0 and 2 give 3, which can differ from the number of
-                        // groups that GetRowsInSection returns.
-                        var optionCount = userfieldOptions.Count() == 0 ? 0 : userfieldOptions.Max(x => x.Level);
-                        tempCount += userfieldOptions.Count() == 0 ? 1 : optionCount + 1;
+                        // Row count is the number of level groups, or one when there are none,
+                        // matching what GetRowsInSection returns.
+                        var optionCount = userFieldOptions.Count;
+                        tempCount += optionCount == 0 ? 1 : optionCount;
                     }
                     else if (data.PrjDocSettingUserField.UserField.Type == UserFieldType.Coordinates)
                     {
