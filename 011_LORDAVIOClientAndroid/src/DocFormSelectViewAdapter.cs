@@ -110,6 +110,7 @@ namespace LORDAVIO.Client.Android
                 // again.
                 reuseItem.IsSelectedCheckBox = false;
                 reuseItem.TextLableIsEnable = true;
+                reuseItem.SetCheckBoxEnable(true);
                 reuseItem.Accessory = ListViewItemAccessory.Arrow;
                 reuseItem.UserInteractionEnabled = true;
                 UserFieldOption data = OptionList[position];
@@ -273,6 +274,19 @@ namespace LORDAVIO.Client.Android
                 cell.IsSelectedCheckBox = true;
             }
 
+            RebuildPathsSet();
+        }
+
+        internal void RebuildPathsSet()
+        {
+            pathsSet.Clear();
+            foreach (var ufOption in fragment.selectedOptions)
+            {
+                foreach (var path in UIHelper.UIManagers.DocumentManager.GetSelectedUFOptions(fragment.AllUserFieldOptionList, ufOption.Path))
+                {
+                    pathsSet.Add(path);
+                }
+            }
         }
 
         void SetCellDisable(UserFieldOption data, CheckBoxListViewItem cell)
