@@ -129,6 +129,7 @@ namespace LORDAVIO.Client.Android
 		/// </summary>
 		public override void OnDismiss(IDialogInterface dialog)
 		{
+			base.OnDismiss(dialog);
 			if (isTopLevel)
 			{
 				if (Activity is DocumentDetailActivity) {
@@ -329,7 +330,7 @@ namespace LORDAVIO.Client.Android
 					if (itemView.UserInteractionEnabled && itemView.IsSelectedCheckBox)
 					{
 						itemView.IsSelectedCheckBox = false;
-						selectedOptions.Remove(data);
+						selectedOptions.Remove(selectedOptions.FirstOrDefault(x => x.Code == data.Code));
 					}
 					else if(itemView.UserInteractionEnabled)
 					{
@@ -358,6 +359,7 @@ namespace LORDAVIO.Client.Android
                         selectedOptions.Add(data);
                         itemView.IsSelectedCheckBox = true;
 					}
+					adapter.RebuildPathsSet();
 					
                     // The search popup closes after a pick so the refreshed main list shows the
                     // new check state.
