@@ -172,7 +172,7 @@ namespace LORDAVIO.Client.Android
             {
                 // Dictionary.Add throws on a duplicate key. An id can be registered only once
                 // until its upload completes and removes it.
-                DicRelateDoc.Add(_relateDocId, new CellDetail { CellItem = SelectedCell, UserfieldValue = SeletedUserfieldValue });
+                DicRelateDoc.Add(docId, new CellDetail { CellItem = SelectedCell, UserfieldValue = SeletedUserfieldValue });
             }
             UpdateCell();
         }
@@ -211,8 +211,8 @@ namespace LORDAVIO.Client.Android
 
         /// <summary>
         /// Request 100 is the camera capture started by LoadCamera, and 200 only needs a repaint.
-        /// After those, any result that carries data, whatever its request code, is read as a
-        /// location pick with "coordinate" and "address" extras.
+        /// Any other result that carries data is read as a location pick with "coordinate" and
+        /// "address" extras.
         /// </summary>
         public override async void OnActivityResult(int requestCode, int resultCode, Intent data)
         {
@@ -227,7 +227,7 @@ namespace LORDAVIO.Client.Android
             {
                 UpdateCell();
             }
-            if (data == null)
+            if (data == null || requestCode == 100 || requestCode == 200)
             {
                 return;
             }
@@ -277,6 +277,15 @@ namespace LORDAVIO.Client.Android
             var view = inflater.Inflate(Resource.Layout.TabDefaultLayout, container, false);
             InitView(view);
             return view;
+        }
+
+        public override void OnDestroy()
+        {
+            if (_docListRepository != null)
+            {
+                _docListRepository.LoadDocumentsByIDsCompleted -= HandelLoadDocumentsByIDsCompleted;
+            }
+            base.OnDestroy();
         }
 
         //布局设置
@@ -1183,7 +1192,7 @@ namespace LORDAVIO.Client.Android
                     }
                     if (uf != null)
                     {
-                        if (isFit)
+                        if (isFit && item.FormLayoutList.Columns[colIndex].Width > 0)
                         {
                             var tvPaint = cell.CellData.Paint;
                             tvPaint.TextSize = 13f;
@@ -1337,10 +1346,11 @@ namespace LORDAVIO.Client.Android
                                 {
                                     if (subItem.CellType == FormLayoutCellType.ListView)
                                     {
+                                        int prevSectionOffset = sectionOffset;
                                         section.AddView(InitListFormLayout(subItem, ref sectionOffset, listOffset, item.RowIndex));
                                         sectionOffset += cellPadding * 3 + listPadding;
-                                        listOffset += sectionOffset;
-                                        sectionHeight += sectionOffset;
+                                        listOffset += sectionOffset - prevSectionOffset;
+                                        sectionHeight += sectionOffset - prevSectionOffset;
                                         continue;
                                     }
                                     FrameLayout.LayoutParams newParams_minor = new FrameLayout.LayoutParams(
@@ -1585,7 +1595,7 @@ namespace LORDAVIO.Client.Android
                     {
                         // A text change in an expanded table row can alter its height, so the
                         // whole grid is rebuilt. The return skips the background update here.
-                        if (SelectRowFitsize.ContainsKey(userfieldValue.TableName) && SelectRowFitsize[userfieldValue.TableName].Contains(userfieldValue.RowIndex))
+                        if (!string.IsNullOrEmpty(userfieldValue.TableName) && SelectRowFitsize.ContainsKey(userfieldValue.TableName) && SelectRowFitsize[userfieldValue.TableName].Contains(userfieldValue.RowIndex))
                         {
                             UpdateUI();
                             return;
