@@ -79,6 +79,10 @@ namespace LORDAVIO.Client.Android
 
         public override void OnDestroy()
         {
+            if (DocListRepository != null)
+            {
+                DocListRepository.LoadDocumentsByIDsCompleted -= HandelLoadDocumentsByIDsCompleted;
+            }
             base.OnDestroy();
         }
 
@@ -107,6 +111,10 @@ namespace LORDAVIO.Client.Android
             // through LoadRelatedRevDocuments.
             RelatedDoucmentList = doucments.Parameter1.ToList();
             UpdateRelatedDocumentUI();
+            if (this.IsAdded)
+            {
+                UIHandler.Post(StopLoading);
+            }
         }
 
         public void UpdateUI()
