@@ -440,8 +440,9 @@ namespace LORDAVIO.Client.Android
 
                 // Lists every option on the same level and under the same parent as the first
                 // selected level-0 option. The picker therefore opens on the branch that holds the
-                // current selection.
-                List<UserFieldOption> selecteSiblingtOption = options.Where(x => x.Level == selectOption.FirstOrDefault().Level && x.ParentId == selectOption.FirstOrDefault().ParentId).ToList();
+                // current selection; with no such option it lists the top-level options.
+                var firstSelectOption = selectOption.FirstOrDefault();
+                List<UserFieldOption> selecteSiblingtOption = options.Where(x => firstSelectOption == null ? x.Level == 0 : x.Level == firstSelectOption.Level && x.ParentId == firstSelectOption.ParentId).ToList();
                 foreach (var optionItem in selecteSiblingtOption) { controller.UserFieldOptionList.Add(optionItem); }
 
                 // A stored value of "a,b" gives the array ["a","b"]. Each entry must equal an
@@ -535,7 +536,7 @@ namespace LORDAVIO.Client.Android
             var temp = data.FieldOptions.FirstOrDefault();
             // This runs after PrepareCascadingUserfieldparameter, so it overrides the
             // IsMultiSelected value set there. With no options the picker is single-select.
-            controller.IsMultiSelected = temp != null && temp.SelectableUserField.IsMultipleAllowed;
+            controller.IsMultiSelected = temp != null && temp.SelectableUserField != null && temp.SelectableUserField.IsMultipleAllowed;
             DocFormSelectViewList.Add(controller);
 
             controller.Show(FragmentManager, "SelectFieldView");
