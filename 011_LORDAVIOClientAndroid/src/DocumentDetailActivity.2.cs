@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Threading.Tasks;
 
 using Android.App;
@@ -453,8 +454,8 @@ namespace LORDAVIO.Client.Android
                         {
                             double latOriginal = 0;
                             double lngOriginal = 0;
-                            _ = double.TryParse(latlngOriginal[0], out latOriginal);
-                            _ = double.TryParse(latlngOriginal[1], out lngOriginal);
+                            _ = double.TryParse(latlngOriginal[0], NumberStyles.Float, CultureInfo.InvariantCulture, out latOriginal);
+                            _ = double.TryParse(latlngOriginal[1], NumberStyles.Float, CultureInfo.InvariantCulture, out lngOriginal);
                             _userfieldLatLng.Longitude = lngOriginal;
                             _userfieldLatLng.Latitude = latOriginal;
                             // An existing document with a stored location drops its pin at that
@@ -538,9 +539,9 @@ namespace LORDAVIO.Client.Android
             if (latlng.Latitude == 0 && latlng.Longitude == 0)
                 return;
             bool locationUFAssign = false;
-            // Written as "lat, lng" with the current culture's number format. The readers in this
+            // Written as "lat, lng" with the invariant culture's number format. The readers in this
             // class split on ',' and parse the parts.
-            string latlngString = string.Format("{0}, {1}", latlng.Latitude.ToString(), latlng.Longitude.ToString());
+            string latlngString = string.Format("{0}, {1}", latlng.Latitude.ToString(CultureInfo.InvariantCulture), latlng.Longitude.ToString(CultureInfo.InvariantCulture));
             var userfieldList = Document.UserFieldValues.Where(x => x.PrjDocSettingUserField != null && x.PrjDocSettingUserField.UserField.Type == UserFieldType.SystemLocation).ToList();
             foreach (var uservalue in userfieldList)
             {
@@ -557,8 +558,8 @@ namespace LORDAVIO.Client.Android
                         {
                             double latOriginal = 0;
                             double lngOriginal = 0;
-                            _ = double.TryParse(latlngOriginal[0], out latOriginal);
-                            _ = double.TryParse(latlngOriginal[1], out lngOriginal);
+                            _ = double.TryParse(latlngOriginal[0], NumberStyles.Float, CultureInfo.InvariantCulture, out latOriginal);
+                            _ = double.TryParse(latlngOriginal[1], NumberStyles.Float, CultureInfo.InvariantCulture, out lngOriginal);
                             _userfieldLatLng.Longitude = lngOriginal;
                             _userfieldLatLng.Latitude = latOriginal;
                         }
