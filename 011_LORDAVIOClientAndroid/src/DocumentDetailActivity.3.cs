@@ -156,7 +156,7 @@ namespace LORDAVIO.Client.Android
                     if(ufOnPrjDoc != null)
                     {
                         if (ufOnPrjDoc.IsDisabledOnMobile || ufOnPrjDoc.UserField.Status != RowStatusType.Active)
-                            return;
+                            continue;
                     }
 
                     ViewModel.LockedUFBaseId = ufId;
