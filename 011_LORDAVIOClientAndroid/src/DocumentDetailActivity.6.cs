@@ -118,8 +118,9 @@ namespace LORDAVIO.Client.Android
                 var pos = 0;
                 // The Select is deferred. Each later Count() or enumeration re-runs this
                 // projection, including the lookup of project users.
-                selectModels = userFieldOptions.Select(x =>
+                selectModels = userFieldOptions.Select((x, index) =>
                 {
+                    pos = index;
                     // A null entry in the option list marks a group header rather than a
                     // selectable option.
                     if (x != null)
@@ -221,7 +222,7 @@ namespace LORDAVIO.Client.Android
 
                             var selectedOption = userFieldOptions[e.Position - btnModels.Count()];
 
-                            StatusActionClick(selectActions.ElementAt(pos_headerNumDic[e.Position]), selectedOption.Code, selectedOption);
+                            StatusActionClick(selectActions.ElementAt(pos_headerNumDic[e.Position - btnModels.Count()]), selectedOption.Code, selectedOption);
                         }
                         else
                         {
