@@ -42,6 +42,7 @@ namespace LORDAVIO.Client.Android
             Button cancelBtn = signatureDialog.FindViewById<Button>(Resource.Id.cancelButton);
             Button resetBtn = signatureDialog.FindViewById<Button>(Resource.Id.resetButton);
             var ufValue = SelectUserfieldValue;
+            SelectSignature = null;
 
             cancelBtn.Click += (s, e) =>
             {
