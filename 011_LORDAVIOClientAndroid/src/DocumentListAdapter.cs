@@ -297,8 +297,8 @@ namespace LORDAVIO.Client.Android
                 }
             }
 
-            // Two or more assignees show a fixed placeholder; with none, the action text is left
-            // unchanged.
+            // Two or more assignees show a fixed placeholder; with none, the action text is
+            // cleared.
             if (list.Count > 1)
             {
                 item.ACTION.Text = MULTIPLE_USERS_TEXT;
@@ -306,6 +306,10 @@ namespace LORDAVIO.Client.Android
             else if (list.Count == 1)
             {
                 item.ACTION.Text = list.FirstOrDefault().Description;
+            }
+            else
+            {
+                item.ACTION.Text = string.Empty;
             }
 
             //set document status is closed
