@@ -75,9 +75,9 @@ namespace LORDAVIO.Client.Android
                 divider.Visibility = ViewStates.Invisible;
             }
             var checkImage = viewHolder.getView<ImageView>(Resource.Id.public_space_doc_publisher_image_save);
-            // The selection list is assigned only through UpdateDataList, which comes before any
-            // non-empty Count.
-            checkImage.SetImageResource(_selectedItem.Contains(group.Items[0].LocationAddress) ? Resource.Drawable.comment_selected : Resource.Drawable.saved_search_checkbox_default);
+            // The selection list is assigned only through UpdateDataList; until then no row is
+            // shown as selected.
+            checkImage.SetImageResource(_selectedItem != null && _selectedItem.Contains(group.Items[0].LocationAddress) ? Resource.Drawable.comment_selected : Resource.Drawable.saved_search_checkbox_default);
             return viewHolder.getConvertView();
         }
     }
