@@ -106,6 +106,12 @@ namespace LORDAVIO.Client.Android
             this.Dismiss();
         }
 
+        public override void OnDestroy()
+        {
+            DocListRepository.LoadDocumentListCompleted -= HandleLoadDocumentListCompleted;
+            base.OnDestroy();
+        }
+
         private void HandleItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
             // Each group's first document supplies the address shown and stored; groups are keyed
