@@ -73,6 +73,7 @@ namespace LORDAVIO.Client.Android
         private EditText _favName;
         private ImageView _withoutAttImage;
         private ImageView _withAttImage;
+        private bool isDownloadAttachment;
         public EditSpinner Spinner;
         private AlertView _favoriteActionSheet;
         private const int ACTIONSHEET_PIN_CREATE_FAVORITE_BUTTON_INDEX = 1;
@@ -776,10 +777,9 @@ namespace LORDAVIO.Client.Android
 
 
 
-            // This local is captured by the dialog's click handlers on first creation only. Later
-            // calls reset the checkbox images, but the handlers still read the first call's
-            // variable.
-            var isDownloadAttachment = false;
+            // This field is read by the dialog's click handlers and is reset here together with
+            // the checkbox images.
+            this.isDownloadAttachment = false;
             if (this._favoriteAlertView == null)
             {
                 this._favoriteAlertView = new Dialog(base.Activity, Resource.Style.Dialog);
@@ -1275,10 +1275,13 @@ namespace LORDAVIO.Client.Android
                     var doc = Ioc.Resolve<IDocumentService>().GetDocument(this.selectedDocumentId, false);
                     if (doc != null)
                     {
-                        var tempDoc = this.ListDocument.FirstOrDefault(x => x.Id == doc.OriginalDocumentId);
-                        this.ListDocument.Remove(tempDoc);
-                        this.ListDocument.Add(doc);
-                        this._docListHelper.UpdateDocument(doc, 0);
+                        UIHandler.Post(() =>
+                        {
+                            var tempDoc = this.ListDocument.FirstOrDefault(x => x.Id == doc.OriginalDocumentId);
+                            this.ListDocument.Remove(tempDoc);
+                            this.ListDocument.Add(doc);
+                            this._docListHelper.UpdateDocument(doc, 0);
+                        });
                     }
                 });
             }
@@ -1902,7 +1905,7 @@ namespace LORDAVIO.Client.Android
             if (this.document.Attachments.Any(x=>x.Id<0))
             {
                 var isIssuing = !this.document.IsNewDocument
-                               && manager.IsDraftDoc(this.document) && !manager.IsDraftDoc(this.document) && !manager.IsQuickCancelDoc(this.document);
+                               && !manager.IsDraftDoc(this.document) && !manager.IsQuickCancelDoc(this.document);
                 this.document.Attachments.ForEach(x => x.IsIssuing = isIssuing);
             }
             manager.SaveDocument(this.document);
@@ -2030,38 +2033,42 @@ namespace LORDAVIO.Client.Android
         private void HandleUploadDocument(object sender, ParameterEventArgs<Dictionary<long, long>> e)
         {
             var docIds = e.Parameter1;
-            // This runs on a worker thread after a 1 s delay. For each mapping from old id to new
-            // id, the old entry is removed and the document is reloaded under its new id.
+            // Documents are loaded on a worker thread after a 1 s delay. For each mapping from
+            // old id to new id, the old entry is removed on the UI thread and the document is
+            // reloaded under its new id.
             Task.Run(() =>
             {
                 Thread.Sleep(1000);
                 var service = Ioc.Resolve<IDocumentService>();
                 foreach (var docId in docIds)
                 {
-                    var tempDoc = this.ListDocument.FirstOrDefault(x => x.Id == docId.Key);
-                    if (tempDoc != null)
-                    {
-                        this.ListDocument.Remove(tempDoc);
-                    }
-                    // The new id is remembered so the next DownloadDocument tap for it triggers
-                    // exactly one download. That handler removes the id from the list.
-                    if (!UpdateDocumentIds.Contains(docId.Value))
-                    {
-                        UpdateDocumentIds.Add(docId.Value);
-                    }
                     var newDoc = service.GetDocument(docId.Value, true);
-                    // The reloaded document is added only if it exists, is not already listed, and
-                    // belongs to this list's PrjDocSetting. This avoids duplicates and documents
-                    // from other settings.
-                    if (newDoc != null && this.ListDocument.FirstOrDefault(x => x.Id == newDoc.Id) == null && newDoc.PrjDocSettingId == this.PrjDocSettingId)
+                    UIHandler.Post(() =>
                     {
-                        
-                        this.ListDocument.Add(newDoc);
-                        // The old key is passed so the helper can replace the row that showed the
-                        // pseudo id.
-                        this._docListHelper.UpdateDocument(newDoc, docId.Key);
-                    }
-                    SyncManager.Current.Logger.PrintLog($"Save Document done: {docId.Key} => {docId.Value} ");
+                        var tempDoc = this.ListDocument.FirstOrDefault(x => x.Id == docId.Key);
+                        if (tempDoc != null)
+                        {
+                            this.ListDocument.Remove(tempDoc);
+                        }
+                        // The new id is remembered so the next DownloadDocument tap for it triggers
+                        // exactly one download. That handler removes the id from the list.
+                        if (!UpdateDocumentIds.Contains(docId.Value))
+                        {
+                            UpdateDocumentIds.Add(docId.Value);
+                        }
+                        // The reloaded document is added only if it exists, is not already listed, and
+                        // belongs to this list's PrjDocSetting. This avoids duplicates and documents
+                        // from other settings.
+                        if (newDoc != null && this.ListDocument.FirstOrDefault(x => x.Id == newDoc.Id) == null && newDoc.PrjDocSettingId == this.PrjDocSettingId)
+                        {
+                            
+                            this.ListDocument.Add(newDoc);
+                            // The old key is passed so the helper can replace the row that showed the
+                            // pseudo id.
+                            this._docListHelper.UpdateDocument(newDoc, docId.Key);
+                        }
+                        SyncManager.Current.Logger.PrintLog($"Save Document done: {docId.Key} => {docId.Value} ");
+                    });
                 }
             });
         }
