@@ -160,9 +160,12 @@ namespace LORDAVIO.Client.Android
 
 		private void EnqueueDownloadFolders()
 		{
-			// Without a network connection the refresh does nothing, and the drag indicator is not
-			// ended here.
-			if (!SyncConnectionManager.NetworkConnected) return;
+			// Without a network connection the refresh does nothing except end the drag indicator.
+			if (!SyncConnectionManager.NetworkConnected)
+			{
+				UIHandler.Post(() => EndDragRefreshing(docTypeList));
+				return;
+			}
 
 			SyncManager.Current.Logger.PrintLog("DocumentType Check Update :" + CurrentItem.Title + " - " + CurrentItem.Code, false);
             _myRepository.CurrentItem = this.CurrentItem;
