@@ -26,7 +26,7 @@ namespace LORDAVIO.Client.Android
             base.OnCreate(savedInstanceState);
             // Looks the child up by tag first, so a fragment restored by the FragmentManager is
             // reused instead of being duplicated.
-            FavoriteViewPage = (FavoritesViewFragment)FragmentManager.FindFragmentByTag("FavoritesView");
+            FavoriteViewPage = (FavoritesViewFragment)ChildFragmentManager.FindFragmentByTag("FavoritesView");
             if (FavoriteViewPage == null)
             {
                 FavoriteViewPage = new FavoritesViewFragment();
@@ -44,7 +44,7 @@ namespace LORDAVIO.Client.Android
         {
             base.OnActivityCreated(savedInstanceState);
             // The tag used here must match the lookup in OnCreate.
-            FragmentManager.BeginTransaction().Replace(Resource.Id.refdataFavoritePage, FavoriteViewPage, "FavoritesView").Commit();
+            ChildFragmentManager.BeginTransaction().Replace(Resource.Id.refdataFavoritePage, FavoriteViewPage, "FavoritesView").Commit();
         }
 
         public override void OnHiddenChanged(bool hidden)
@@ -52,14 +52,14 @@ namespace LORDAVIO.Client.Android
             base.OnHiddenChanged(hidden);
             if (hidden)
             {
-                FragmentManager.BeginTransaction().Hide(FavoriteViewPage).Commit();
+                ChildFragmentManager.BeginTransaction().Hide(FavoriteViewPage).Commit();
             }
             else
             {
                 // The flag is passed on each time the tab is shown and then reset, so the
                 // favourites page sees a new-favourite signal only once.
                 FavoriteViewPage.NewFavoriteAdded = NewFavoriteAdded;
-                FragmentManager.BeginTransaction().Show(FavoriteViewPage).Commit();
+                ChildFragmentManager.BeginTransaction().Show(FavoriteViewPage).Commit();
                 NewFavoriteAdded = false;
             }
         }

@@ -500,9 +500,9 @@ namespace LORDAVIO.Client.Android
             }
             else if (favoriteTab != null && !favoriteTab.IsHidden)
             {
-                if (favoriteTab.FragmentManager.BackStackEntryCount > 0)
+                if (favoriteTab.ChildFragmentManager.BackStackEntryCount > 0)
                 {
-                    favoriteTab.FragmentManager.PopBackStack();
+                    favoriteTab.ChildFragmentManager.PopBackStack();
                 }
                 else
                 {

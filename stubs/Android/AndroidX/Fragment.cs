@@ -18,6 +18,7 @@ namespace AndroidX.Fragment.App
         internal FragmentManager Manager;
         internal bool Removed;
         private int pendingRequestCode = -1;
+        private FragmentManager childFragmentManager;
 
         public Fragment() { }
         protected Fragment(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
@@ -28,6 +29,8 @@ namespace AndroidX.Fragment.App
         public string Tag { get; internal set; }
         public int Id => ContainerId;
         public FragmentManager FragmentManager => Manager;
+        /// <summary>The manager of the fragments placed inside this one's view; they follow this fragment's state.</summary>
+        public FragmentManager ChildFragmentManager => childFragmentManager ??= new FragmentManager(() => Activity, () => View);
         public bool IsAdded => Manager != null && !Removed;
         public bool IsHidden { get; internal set; }
         public bool IsDetached { get; internal set; }
@@ -72,6 +75,7 @@ namespace AndroidX.Fragment.App
         // ---- state moves, called by the manager ----
         internal void MoveTo(FragmentState target)
         {
+            if (State > target) childFragmentManager?.MoveTo(target);
             while (State < target)
             {
                 switch (State)
@@ -118,6 +122,7 @@ namespace AndroidX.Fragment.App
                         break;
                 }
             }
+            if (State == target && target > FragmentState.Initializing) childFragmentManager?.MoveTo(target);
         }
 
         internal virtual void CreateView()
