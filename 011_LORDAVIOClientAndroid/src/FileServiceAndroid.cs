@@ -501,6 +501,8 @@ namespace LORDAVIO.Client.Android
                     dest.Flush();
                     dest.Close();
                 }
+                thumbImage.Recycle();
+                image.Recycle();
             }
             catch (System.Exception)
             {
@@ -535,7 +537,7 @@ namespace LORDAVIO.Client.Android
             try
             {
                 this.SaveDownloadFile(fullPath, fileResponse.FileData, true);
-                return true;
+                return this.FileExists(Utilities.PathCombine(SandBoxPath, fullPath));
             }
             catch (System.Exception ex)
             {
@@ -562,7 +564,8 @@ namespace LORDAVIO.Client.Android
                     if (isFirstDownload)
                     {
                         File.Delete(filePath);
-                        CreateFile(filePath, content);
+                        if (!CreateFile(filePath, content))
+                            File.Delete(filePath);
                         return;
                     }
                     using (FileStream dest = File.Open(filePath, FileMode.Append, FileAccess.Write))
@@ -572,7 +575,8 @@ namespace LORDAVIO.Client.Android
                     }
                     return;
                 }
-                CreateFile(filePath, content);
+                if (!CreateFile(filePath, content))
+                    File.Delete(filePath);
             }
             catch
             {
