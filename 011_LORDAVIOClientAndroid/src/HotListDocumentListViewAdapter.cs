@@ -90,7 +90,7 @@ namespace LORDAVIO.Client.Android
 						return 1;
 				}
 				else
-					count = 1;
+					count = showEmptyView ? 1 : 0;
 				return count;
 			}
 		}
@@ -165,7 +165,7 @@ namespace LORDAVIO.Client.Android
 						return 1;
 				}
 				else
-					count = 1;
+					count = showEmptyView ? 1 : 0;
 				return count;
 			}
 		}
