@@ -196,6 +196,8 @@ namespace LORDAVIO.Client.Android
             // The repository is shared through the factory and outlives this fragment. Without
             // this unsubscribe, tick-off completions would keep calling into a destroyed fragment.
             _mainPageRepository.TickoffNotificationCompleted -= HandleTickoffNotificationCompleted;
+            if (bindDocumentRepository != null)
+                bindDocumentRepository.LoadDocumentListCompleted -= HandleLoadDocumentListCompleted;
             if (this.popupWindow != null)
                 this.popupWindow.Dismiss();
             base.OnDestroy();
@@ -1010,9 +1012,9 @@ namespace LORDAVIO.Client.Android
             };
             this.headRightArrow.Click += (s, e) =>
             {
-                // On segment 0 the right icon is the QR scanner. On the other segments it toggles
-                // the notification filter sheet.
-                if (this.segmentBar.SelectSegment == 0)
+                // On segments 0 and 2 the right icon is the QR scanner. On the notification segment
+                // it toggles the notification filter sheet.
+                if (this.segmentBar.SelectSegment == 0 || this.segmentBar.SelectSegment == 2)
                 {
                     ((BaseActivity)this.Activity).ScanQRCode();
                     return;
@@ -1352,10 +1354,13 @@ namespace LORDAVIO.Client.Android
 
         private void EnqueueDownloadHotlistDocuments()
         {
-            // Offline, nothing is queued and the refresh spinner is left for the caller's
-            // completion path to stop.
+            // Offline, nothing is queued and the pull-down refresh of both lists is ended.
             if (!SyncConnectionManager.NetworkConnected)
+            {
+                EndDragRefreshing(this.hotListView);
+                EndDragRefreshing(this.myDocsView);
                 return;
+            }
 
             SyncManager.Current.Logger.PrintLog("Hot List check update ");
             // The hotlist download runs at high priority. Its results arrive through
@@ -1366,7 +1371,10 @@ namespace LORDAVIO.Client.Android
         private void EnqueueDownloadNotification()
         {
             if (!SyncConnectionManager.NetworkConnected)
+            {
+                EndDragRefreshing(this.notificationListView);
                 return;
+            }
 
             SyncManager.Current.Logger.PrintLog("Notifications check update ");
             SyncFactory.SyncNotifications(this.bindRepository, SyncRequestSourceType.User, (int)CXSyncRequestPriority.Normal, typeof(NotificationListReloader), new SyncRequestComparable());
