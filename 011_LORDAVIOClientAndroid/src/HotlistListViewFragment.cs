@@ -450,14 +450,14 @@ namespace LORDAVIO.Client.Android
 		}
 
 		/// <summary>
-		/// Runs on a background task. A document still awaiting the current user's approval stays
+		/// Runs on the UI thread. A document still awaiting the current user's approval stays
 		/// in the list. Otherwise the matching entry, found by its id or its original id, is
 		/// replaced (isUpdate), swapped for its original (conflict resolution), or removed. Nothing
 		/// changes unless the parent fragment is attached.
 		/// </summary>
 		public void UpdateHotlist(CxDocument cxdoc, bool isUpdate = false, bool isResloveConflict = false)
 		{
-			System.Threading.Tasks.Task.Run(() =>
+			UIHandler.Post(() =>
 			{
 				var doc = cxdoc;
 
