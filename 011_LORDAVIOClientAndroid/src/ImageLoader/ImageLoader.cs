@@ -311,7 +311,8 @@ namespace LORDAVIO.Client.Android.ImageLoader
             // 如果在缓存中没找到图片
             addTask(new Java.Lang.Runnable(() =>
             {
-
+                try
+                {
                 ImageSize imageSize = getImageViewWidth(imageView);
                 int reqWidth = imageSize.width;
                 int reqHeight = imageSize.height;
@@ -333,8 +334,12 @@ namespace LORDAVIO.Client.Android.ImageLoader
                 // After posting, the permit taken by the pool-thread handler is returned so it can
                 // hand out the next queued task.
                 mHandler.SendMessage(message);
-                // 释放一个信号量：发送后，当前信号量释放1，后面信号量会加1执行
-                mPoolSemaphore.Release();
+                }
+                finally
+                {
+                    // 释放一个信号量：发送后，当前信号量释放1，后面信号量会加1执行
+                    mPoolSemaphore.Release();
+                }
             }));
 
 
