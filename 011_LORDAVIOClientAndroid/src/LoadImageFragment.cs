@@ -207,9 +207,12 @@ namespace LORDAVIO.Client.Android
             }
             catch (Exception)
             {
-                // If the fragment is still alive, execution falls through and shows whatever was
-                // loaded; mImgs may still be null.
+                // If the fragment is still alive, loading stops and the user is told nothing
+                // could be shown.
                 if (Context == null || this.IsDetached || source.Token.IsCancellationRequested) return;
+                StopLoading();
+                Toast.MakeText(Activity, "no picture or video", ToastLength.Short).Show();
+                return;
             }
             // OnDestroy cancels the token; returning here avoids touching views of a fragment that
             // is gone.
@@ -334,6 +337,7 @@ namespace LORDAVIO.Client.Android
 
                 // This lookup and any thumbnail generation run for every video, including those in
                 // folders already recorded.
+                path1 = string.Empty;
                 var cr = Context.ContentResolver.Query(MediaStore.Video.Thumbnails.ExternalContentUri, THUMBNAIL_PROJECTION, selection, new string[] { id.ToString() }, null);
                 if (cr.MoveToFirst())
                 {
@@ -396,6 +400,10 @@ namespace LORDAVIO.Client.Android
             if (!file.Exists())
             {
                 var bm = CreateVideoThumbnail(path);
+                if (bm == null)
+                {
+                    return null;
+                }
                 using (var fs = System.IO.File.Open(file.AbsolutePath, System.IO.FileMode.Create))
                 {
                     // Quality 50 keeps cached thumbnails small.
@@ -460,6 +468,7 @@ namespace LORDAVIO.Client.Android
              */
             mBottomLy.Click += (s, e) =>
             {
+                if (mListImageDirPopupWindow == null) return;
                 mListImageDirPopupWindow.ShowAsDropDown(mBottomLy, 0, 0);
                 //设置背景颜色变暗
                 WindowManagerLayoutParams lp = Activity.Window.Attributes;
