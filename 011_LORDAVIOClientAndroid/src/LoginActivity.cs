@@ -543,6 +543,11 @@ namespace LORDAVIO.Client.Android
                                     {
                                         MyApplication.Current.UrlProjectName = string.Empty;
                                         MyApplication.Current.DocumentId = 0;
+                                        MyApplication.Current.ChangeProjectInfo(currentPrj);
+                                        StartActivity(new Intent(this, typeof(MainActivity)));
+                                        OverridePendingTransition(Resource.Animation.new_form_selector_left,
+                                            Resource.Animation.current_fragment_left);
+                                        Finish();
                                         return;
                                     }
 
@@ -583,7 +588,18 @@ namespace LORDAVIO.Client.Android
                                                 StartActivity(intent);
                                                 Finish();
                                             }
+                                            else
+                                            {
+                                                MyApplication.Current.ChangeProjectInfo(currentPrj);
+                                                StartActivity(new Intent(this, typeof(MainActivity)));
+                                                OverridePendingTransition(Resource.Animation.new_form_selector_left,
+                                                    Resource.Animation.current_fragment_left);
+                                                Finish();
+                                            }
                                         }, false).Show();
+                                    MyApplication.Current.UrlProjectName = string.Empty;
+                                    MyApplication.Current.DocumentId = 0;
+                                    return;
                                 }
                                 else
                                 {
