@@ -292,9 +292,12 @@ namespace LORDAVIO.Client.Android
                     break;
                 case Resource.Id.favouriteTabLayout:
                     favouriteTabLayout.Selected = true;
-                    if (favoriteTab == null)
+                    if (favoriteTab == null || !favoriteTab.IsAdded)
                     {
-                        favoriteTab = new FavoritesViewTabFragment();
+                        if (favoriteTab == null)
+                        {
+                            favoriteTab = new FavoritesViewTabFragment();
+                        }
                         ft.Add(Resource.Id.content_frame, favoriteTab, "Favorites");
                     }
                     else {
