@@ -224,7 +224,7 @@ public static class ActivityHelper
         }
 
         intent.AddFlags(flag);
-        intent.SetDataAndType(uri, type);
+        intent.SetDataAndType(uri, string.IsNullOrEmpty(type) ? null : type);
         return intent;
     }
 }
