@@ -160,8 +160,8 @@ public class CxAnnonationHelper
                     var containerRatioH = srcHeight / annotation.ContainerHeight;
                     var containerRatioW = srcWidth / annotation.ContainerWidth;
                     //offset
-                    x = annotation.Points[0].x * containerRatioH * ratioX;
-                    y = annotation.Points[0].y * containerRatioW * ratioY;
+                    x = annotation.Points[0].x * containerRatioW * ratioX;
+                    y = annotation.Points[0].y * containerRatioH * ratioY;
                 }
                 // The pin's tip sits at the point: the rect is 24 wide and 32 tall above it, and
                 // the display rect is four times that.
@@ -232,10 +232,10 @@ public class CxAnnonationHelper
                         var containerRatioW = srcWidth / annotation.ContainerWidth;
                         //offset
                         notation.DrawRect = new RectF(
-                           annotation.Points[0].x * ratioX * containerRatioH,
-                            annotation.Points[0].y * ratioY * containerRatioW,
-                            annotation.Points[1].x * ratioX * containerRatioH,
-                            annotation.Points[1].y * ratioY * containerRatioW);
+                           annotation.Points[0].x * ratioX * containerRatioW,
+                            annotation.Points[0].y * ratioY * containerRatioH,
+                            annotation.Points[1].x * ratioX * containerRatioW,
+                            annotation.Points[1].y * ratioY * containerRatioH);
                     }
                     // The arrow head scales with the stroke, e.g. stroke 3 gives a head of 12.
                     notation.ArrowHeight = (int)(4 * targetStrokeWidth);
@@ -257,10 +257,10 @@ public class CxAnnonationHelper
                         var containerRatioW = srcWidth / annotation.ContainerWidth;
                         //offset
                         notation.DrawRect = new RectF(
-                                    annotation.Points[0].x * ratioX * containerRatioH,
-                                    annotation.Points[0].y * ratioY * containerRatioW,
-                                    annotation.Points[2].x * ratioX * containerRatioH,
-                                    annotation.Points[2].y * ratioY * containerRatioW);
+                                    annotation.Points[0].x * ratioX * containerRatioW,
+                                    annotation.Points[0].y * ratioY * containerRatioH,
+                                    annotation.Points[2].x * ratioX * containerRatioW,
+                                    annotation.Points[2].y * ratioY * containerRatioH);
                     }
                 }
 
