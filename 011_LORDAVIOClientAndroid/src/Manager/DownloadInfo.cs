@@ -78,6 +78,7 @@ namespace LORDAVIO.Client.Android.Manager
         public void ClearHandlerForEvent()
         {
             DownloadAttachmentManager.CleanDelegatesForEvent(DownloadProgress);
+            DownloadProgress = null;
         }
     }
 }
