@@ -181,8 +181,12 @@ public class FileChooseHelper
             else if (IsDownloadsDocument(uri))
             {
                 var id = DocumentsContract.GetDocumentId(uri);
-                // long.Parse throws when the downloads document id is not numeric.
-                var contentUri = ContentUris.WithAppendedId(global::Android.Net.Uri.Parse("content://downloads/public_downloads"), long.Parse(id));
+                // A downloads document id that is not numeric gives null, so the caller copies the content.
+                if (!long.TryParse(id, out var numericId))
+                {
+                    return null;
+                }
+                var contentUri = ContentUris.WithAppendedId(global::Android.Net.Uri.Parse("content://downloads/public_downloads"), numericId);
 
                 return GetDataColumn(context, contentUri, null, null);
             }
