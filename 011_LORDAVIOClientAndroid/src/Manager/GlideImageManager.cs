@@ -171,8 +171,20 @@ public class GlideImageManager : IDisposable
 
     private void LoadImage(ImageView imageView, string filePath, int width, int height)
     {
-        // Width and height are ignored; the full-size image is decoded.
-        var bimap = global::Android.Graphics.BitmapFactory.DecodeFile(filePath);
+        // The image is subsampled by a power of two so it stays at least width x height.
+        var options = new global::Android.Graphics.BitmapFactory.Options { InJustDecodeBounds = true };
+        global::Android.Graphics.BitmapFactory.DecodeFile(filePath, options);
+        int sampleSize = 1;
+        if (width > 0 && height > 0)
+        {
+            while (options.OutWidth / (sampleSize * 2) >= width && options.OutHeight / (sampleSize * 2) >= height)
+            {
+                sampleSize *= 2;
+            }
+        }
+        options.InSampleSize = sampleSize;
+        options.InJustDecodeBounds = false;
+        var bimap = global::Android.Graphics.BitmapFactory.DecodeFile(filePath, options);
         imageView.SetImageBitmap(bimap);
     }
 
