@@ -62,7 +62,7 @@ public class LocationAddressHelper
     {
         // Requests names in the device language, e.g. "en-US".
         string language = Locale.Default.Language + "-" + Locale.Default.Country;
-        string url = string.Format("https://nominatim.openstreetmap.org/reverse?format=json&lat={0}&lon={1}&zoom=18&addressdetails=1&accept-language={2}", latLng.Latitude, latLng.Longitude, language);
+        string url = string.Format(System.Globalization.CultureInfo.InvariantCulture, "https://nominatim.openstreetmap.org/reverse?format=json&lat={0}&lon={1}&zoom=18&addressdetails=1&accept-language={2}", latLng.Latitude, latLng.Longitude, language);
         string country = string.Empty;
         string state = string.Empty;
         string city = string.Empty;
