@@ -55,6 +55,7 @@ namespace LORDAVIO.Client.Android.Manager
             }
             // Unsubscribed in the result handler, so each request holds one subscription until its
             // answer.
+            fragment.OnRequestPermissionResult -= HandleRequestPermissionResult;
             fragment.OnRequestPermissionResult += HandleRequestPermissionResult;
 
             var requestPermissionsList = new List<string>();
