@@ -168,6 +168,7 @@ class ThumbnailGenerator : IDisposable
                         }
                         catch (Exception e)
                         {
+                            MaintainTaskInternal(task, false);
                             throw e;
                         }
                     }
@@ -205,6 +206,7 @@ class ThumbnailGenerator : IDisposable
                     }
                     catch (Exception e)
                     {
+                        MaintainTaskInternal(task, false);
                         throw e;
                     }
                 }
