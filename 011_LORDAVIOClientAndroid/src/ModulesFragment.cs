@@ -126,7 +126,12 @@ namespace LORDAVIO.Client.Android
 			
 			// Positions are offset by one because the refresh list view counts its pull-down
 			// header as row 0, so the first module sits at position 1.
-			var currentItem = ModuleItems[e.Position-1];
+			int index = e.Position-1;
+			if (index < 0 || index >= ModuleItems.Count)
+			{
+				return;
+			}
+			var currentItem = ModuleItems[index];
 			// Modules without sub items ignore the tap and leave SelectedItem unchanged.
 			if (!currentItem.HasSubItems) return; 
 			SelectedItem = currentItem;
@@ -160,10 +165,10 @@ namespace LORDAVIO.Client.Android
 		}
 		private void EnqueueDownloadFolders()
 		{
-			// Offline pulls return without queuing anything, so EndDragRefreshing only runs once a
-			// later folder load completes.
+			// Offline pulls end the drag refresh and return without queuing anything.
 			if (!SyncConnectionManager.NetworkConnected)
 			{
+				EndDragRefreshing(ModuleItemList);
 				return;
 			}
 			SyncManager.Current.Logger.PrintLog("Module check update");
