@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Runtime;
 using System.Text;
@@ -280,7 +281,7 @@ namespace LORDAVIO.Client.Android
             activityCount--;
             if (activityCount == 0)
             {
-                SkipQM(activity);
+                StopQM();
             }
         }
         public PrjUser CurrentUser
@@ -861,7 +862,7 @@ namespace LORDAVIO.Client.Android
                     // Because of that the version segment is the one before the last, with the
                     // slash stripped. A segment that does not parse gives null.
                     var strVersion = uri.Segments[^2].Replace("/", "");
-                    if (float.TryParse(strVersion, out var version))
+                    if (float.TryParse(strVersion, NumberStyles.Float, CultureInfo.InvariantCulture, out var version))
                     {
                         return version;
                     }
@@ -883,7 +884,7 @@ namespace LORDAVIO.Client.Android
                     // Index ^2 is the version folder, so the new version replaces it in place. If
                     // the path has only the file name, the empty first element is replaced
                     // instead.
-                    arrPath[^2] = $"{apiVersion}";
+                    arrPath[^2] = apiVersion.ToString(CultureInfo.InvariantCulture);
                     uriBuilder.Path = string.Join('/', arrPath);
                     uri = uriBuilder.Uri;
                 }
