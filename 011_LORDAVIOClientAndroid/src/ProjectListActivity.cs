@@ -176,10 +176,9 @@ protected TextView indicatorText;
                 {
                     var arr1 = new UserProject();
                     var keywords = ForSearchString.ToLower();
-                    // The null-or-empty check guards only ProjectTitle; because && binds tighter
-                    // than ||, a project whose name contains the keyword matches even with an
-                    // empty title, and a null ProjectName would throw here.
-                    var searchAll = MyApplication.Current.GetUserProjects().Where(x => !string.IsNullOrEmpty(x.ProjectTitle) && x.ProjectTitle.ToLower().Contains(keywords) || x.ProjectName.ToLower().Contains(keywords)).ToList();
+                    // Title and name are each checked for null or empty before matching, so a
+                    // project whose name contains the keyword matches even with an empty title.
+                    var searchAll = MyApplication.Current.GetUserProjects().Where(x => !string.IsNullOrEmpty(x.ProjectTitle) && x.ProjectTitle.ToLower().Contains(keywords) || !string.IsNullOrEmpty(x.ProjectName) && x.ProjectName.ToLower().Contains(keywords)).ToList();
                     arr = arr.Concat(searchAll).ToList();
                     return arr;
                 }
@@ -237,13 +236,15 @@ protected TextView indicatorText;
         public override void Finish()
         {
             base.Finish();
-            this.OverridePendingTransition(Android.Resource.Animation.FadeIn, Resource.Animation.base_slide_right_out);
+            this.OverridePendingTransition(global::Android.Resource.Animation.FadeIn, Resource.Animation.base_slide_right_out);
         }
 
         private class ProjectListAdapter : BaseAdapter
         {
             private readonly ProjectListActivity context;
             public IList<UserProject> userProjects;
+            private global::Android.Content.Res.ColorStateList defaultTitleColors;
+            private int defaultArrowHeight;
             public ProjectListAdapter(ProjectListActivity context,
                 IList<UserProject> userProjects)
             {
@@ -272,6 +273,11 @@ protected TextView indicatorText;
                 var projectName1 = viewHolder.getView<TextView>(Resource.Id.projectListItemViewfirstline_txt);
                 var projectName2 = viewHolder.getView<TextView>(Resource.Id.projectListItemViewsecondline_txt);
                 var projectIndicator = viewHolder.getView<ImageView>(Resource.Id.projectListItemViewarrorw);
+                if (convertView == null && defaultTitleColors == null)
+                {
+                    defaultTitleColors = projectName1.TextColors;
+                    defaultArrowHeight = projectIndicator.LayoutParameters.Height;
+                }
                
 
                 viewHolder.setText(Resource.Id.projectListItemViewfirstline_txt, userProjects[position].ProjectTitle);
@@ -287,11 +293,16 @@ protected TextView indicatorText;
                     // The arrow is made taller to match the extra line added to the second text.
                     projectIndicator.LayoutParameters.Height = UIHelper.Utility.dip2px(context, 70);
                 }
+                else if (defaultTitleColors != null)
+                {
+                    projectName1.SetTextColor(defaultTitleColors);
+                    projectIndicator.LayoutParameters.Height = defaultArrowHeight;
+                }
 
                 //when ever user enter in query it's highlight the keyword.
                 if (context.isSearchImagPressed == false && context.projectSearch.Visibility == ViewStates.Visible && !string.IsNullOrEmpty(context.ForSearchString))
                 {
-                    context.projectListView.SetBackgroundResource(Android.Resource.Color.White);
+                    context.projectListView.SetBackgroundResource(global::Android.Resource.Color.White);
 
                     if (!string.IsNullOrEmpty(userProjects[position].ProjectTitle))
                     {
@@ -311,7 +322,7 @@ protected TextView indicatorText;
                     projectName2.Visibility = ViewStates.Visible;
                     projectName1.Visibility = ViewStates.Visible;
 
-                    context.projectListView.SetBackgroundResource(Android.Resource.Color.White);
+                    context.projectListView.SetBackgroundResource(global::Android.Resource.Color.White);
                     // Resets the title height, since recycled rows may carry layout from an
                     // earlier use.
                     projectName1.LayoutParameters.Height = ViewGroup.LayoutParams.WrapContent;

@@ -131,6 +131,14 @@ namespace Android
             public const int ThemeLightNoTitleBar = 16973837;
             public const int ThemeTranslucentNoTitleBar = 16973840;
         }
+        public sealed class Animation
+        {
+            public const int FadeIn = 17432576;
+        }
+        public sealed class Color
+        {
+            public const int White = 17170443;
+        }
         public sealed class Drawable
         {
             public const int DividerHorizontalDark = 17301522;
