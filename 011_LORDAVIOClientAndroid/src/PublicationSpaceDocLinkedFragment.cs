@@ -135,7 +135,7 @@ namespace LORDAVIO.Client.Android
                     var loadedIds = RelatedDoucmentList.Select(x => x.Id);
 
                     if (!loadedIds.Any() ||
-                        relatedDocIds.Any(x => loadedIds.Any(y => y != x)))
+                        relatedDocIds.Any(x => !loadedIds.Contains(x)))
                     {
                         // The spinner and the download flag are only set while the view's
                         // indicator exists.
