@@ -617,7 +617,7 @@ namespace LORDAVIO.Client.Android
         /// </summary>
         private void HandleSelectedDownloadEvent(RegisterFolderListHolder holder)
         {
-            var item = (Model as RegisterFolderListViewModel).Groups[holder.Index.Section].Items[holder.Index.Row];
+            var item = (IsSearch ? (Model as RegisterFolderListViewModel).SearchGroups : (Model as RegisterFolderListViewModel).Groups)[holder.Index.Section].Items[holder.Index.Row];
 
             if(item.IsRegisterFolder)
             {
