@@ -513,6 +513,7 @@ namespace LORDAVIO.Client.Android
             }
 
             presenter?.Dispose();
+            DocumentUploadSyncHelper.UploadDocumentHandler -= HandleUploadDocument;
             downLoadProgressView = null;
 
             if (thumbnailGenerator != null)
@@ -551,6 +552,7 @@ namespace LORDAVIO.Client.Android
             // Cleared after base.Finish(), which runs the result code above while the fields are
             // still valid.
             this.currentRevision = null;
+            this.presenter?.Dispose();
             this.presenter = null;
         }
         /// <summary>
@@ -1638,7 +1640,7 @@ namespace LORDAVIO.Client.Android
             {
                 presenter?.InitRevisionFilePath();
                 hasRevisionFileSyncUpdated = true;
-                var filePath = e.ID < 0 ? LORDAVIO.Client.Android.UIManagers.RegisterDocManager.GetRevisionFileThumbPath(viewModel.FolderPath, currentRevision, this.RealPageNumber, false, viewModel.IsDisplaySourceRevFile, true) : string.Empty;
+                var filePath = e.ID < 0 ? LORDAVIO.Client.Android.UIManagers.RegisterDocManager.GetRevisionFileThumbPath(viewModel.FolderPath, currentRevision, this.RealPageNumber, false, false, viewModel.IsDisplaySourceRevFile) : string.Empty;
 
                 if (this.IsDestroyed)
                     return;
