@@ -546,6 +546,7 @@ namespace LORDAVIO.Client.Android
                 // Checked rows are reset when entering and when leaving edit mode, so marks never
                 // carry over between edit sessions.
                 EditItemList.Clear();
+                SelectedValues.Clear();
             }
             else
             {
