@@ -50,7 +50,7 @@ namespace LORDAVIO.Client.Android
         {
             get
             {
-                return this.IsReachable && this.connManager.ActiveNetworkInfo.Type == ConnectivityType.Wifi;
+                return this.IsReachable && this.connManager.ActiveNetworkInfo?.Type == ConnectivityType.Wifi;
             }
         }
 
@@ -90,7 +90,7 @@ namespace LORDAVIO.Client.Android
             {
                 reachabilityStatus = ReachabilityStatus.NotReachable;
             }
-            else if (connManager.ActiveNetworkInfo.Type == ConnectivityType.Mobile)
+            else if (connManager.ActiveNetworkInfo?.Type == ConnectivityType.Mobile)
             {
                 reachabilityStatus = ReachabilityStatus.ViaCarrierDataNetwork;
             }
@@ -138,13 +138,14 @@ namespace LORDAVIO.Client.Android
         }
         protected override void Dispose(bool disposing)
         {
-            base.Dispose(disposing);
             // Unregisters only what the parameterless constructor registered, so other instances
             // never call UnregisterReceiver.
             if (isRegisterReceiver)
             {
                 Application.Context.UnregisterReceiver(this);
+                isRegisterReceiver = false;
             }
+            base.Dispose(disposing);
         }
 
     }
