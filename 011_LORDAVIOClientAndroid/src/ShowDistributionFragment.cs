@@ -154,6 +154,7 @@ namespace LORDAVIO.Client.Android
                 if ((((int)getViewType(position))) == ((int)(RowType.RowTypeHeader)))
                 {
                     (listItem.ItemValue.Parent as View).Visibility = ViewStates.Gone;
+                    listItem.HeadItem.Visibility = ViewStates.Visible;
                     listItem.HeadItem.Text = HeaderTitle(section);
                 }
                 else
