@@ -62,19 +62,21 @@ namespace LORDAVIO.Client.Android
             // Subscribed after InitView, because the handler touches the offline views and the
             // sync button, which InitView looks up.
             SyncManager.Current.NetworkDetector.ReachabilityUpdated += HandleReachabilityUpdated;
-            SyncManager.Current.RequestProcessor.RequestCompleted += (sender, e) =>
+            SyncManager.Current.RequestProcessor.RequestCompleted += HandleRequestCompleted;
+        }
+
+        private void HandleRequestCompleted(object sender, EventArgs e)
+        {
+            RunOnUiThread(() =>
             {
-                RunOnUiThread(() =>
+                // Re-enables the sync button only once the list shown has no requests left.
+                // Runs on the UI thread because the completion event may fire on a worker
+                // thread.
+                if (SyncRequestList.Count == 0)
                 {
-                    // Re-enables the sync button only once the list shown has no requests left.
-                    // Runs on the UI thread because the completion event may fire on a worker
-                    // thread.
-                    if (SyncRequestList.Count == 0)
-                    {
-                        UpdateSyncText(true);
-                    }
-                });
-            };
+                    UpdateSyncText(true);
+                }
+            });
         }
 
         void syncButton_Clicked(object sender, EventArgs e)
@@ -151,9 +153,11 @@ namespace LORDAVIO.Client.Android
 
         protected override void OnDestroy()
         {
-            // Detaches both handlers attached in GetSyncProgressData so they do not call into a
-            // destroyed activity.
+            // Detaches the handlers attached in OnCreate and GetSyncProgressData so they do not call
+            // into a destroyed activity.
             SyncSpinnerManager.Instance.UpdateQueueManagerHandler -= QueueManagerBindRepository_SyncRequestUpdated;
+            SyncManager.Current.NetworkDetector.ReachabilityUpdated -= HandleReachabilityUpdated;
+            SyncManager.Current.RequestProcessor.RequestCompleted -= HandleRequestCompleted;
             _queueManagerBindRepository.LoadQueueManagerListCompleted -=
                 QueueManagerBindRepository_LoadQueueManagerListCompleted;
             base.OnDestroy();
