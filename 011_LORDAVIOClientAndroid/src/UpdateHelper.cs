@@ -57,9 +57,9 @@ namespace LORDAVIO.Client.Android
                 String line;
                 while ((line = bufferedReader.ReadLine()) != null)
                 {
+                    sb.Append(line);
                     if (line.Contains(PLAY_STORE_TAG_RELEASE))
                     {
-                        sb.Append(line);
                         isAvailable = true;
                     }
                 }
@@ -119,7 +119,7 @@ namespace LORDAVIO.Client.Android
                 String[] latestTrunk =
                         source.Split(PLAY_STORE_TAG_CHANGES, StringSplitOptions.None);
                 Java.Lang.StringBuilder sb = new Java.Lang.StringBuilder();
-                for (int i = 0; i < latestTrunk.Length; i++)
+                for (int i = 1; i < latestTrunk.Length; i++)
                 {
                     String str = latestTrunk[i];
                     sb.Append(str.
@@ -146,8 +146,8 @@ namespace LORDAVIO.Client.Android
             int length = Math.Max(currVersion.Length, latestVersion.Length);
             for (int i = 0; i < length; i++)
             {
-                int cV = i < currVersion.Length ? Java.Lang.Integer.ParseInt(currVersion[i]) : 0;
-                int lV = i < latestVersion.Length ? Java.Lang.Integer.ParseInt(latestVersion[i]) : 0;
+                int cV = i < currVersion.Length ? ParseVersionPart(currVersion[i]) : 0;
+                int lV = i < latestVersion.Length ? ParseVersionPart(latestVersion[i]) : 0;
                 if (cV < lV)
                 {
                     return true; //There is an update available.
@@ -158,6 +158,13 @@ namespace LORDAVIO.Client.Android
                 }
             }
             return isAvailable;
+        }
+
+        private static int ParseVersionPart(string part)
+        {
+            int n = 0;
+            while (n < part.Length && char.IsDigit(part[n])) n++;
+            return n > 0 && int.TryParse(part.Substring(0, n), out int v) ? v : 0;
         }
     }
 
