@@ -108,10 +108,11 @@ namespace LORDAVIO.Client.Android
 
         public void UpdateDataSource(List<UserSignature> userSignatures)
         {
-            // Copies into the list this adapter holds. If that is the same list as the argument,
-            // Clear empties it before AddRange, leaving the adapter empty.
+            // Copies into the list this adapter holds. The argument is copied first, so it may be
+            // the same list the adapter already holds.
+            var items = new List<UserSignature>(userSignatures);
             userSignatureList.Clear();
-            userSignatureList.AddRange(userSignatures);
+            userSignatureList.AddRange(items);
             NotifyDataSetChanged();
         }
     }
