@@ -99,6 +99,7 @@ namespace LORDAVIO.Client.Android.Views
 						}
 						break;
 					case MotionEventActions.Up:
+					case MotionEventActions.Cancel:
 						if (mIsDraging)
 						{
 							StopDrag();
