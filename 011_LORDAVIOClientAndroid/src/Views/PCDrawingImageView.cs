@@ -122,6 +122,9 @@ namespace LORDAVIO.Client.Android.Views
                     textInput.Visibility = ViewStates.Gone;
                     textInput.Text = string.Empty;
                     inputManager.HideSoftInputFromWindow(textInput.WindowToken, 0);
+                    if (drawObject != null)
+                        drawObject.Hide = false;
+                    drawObject = null;
                 }
                 PostInvalidate();
             }
@@ -561,7 +564,8 @@ namespace LORDAVIO.Client.Android.Views
 
                     // A pin is hit-tested against DisplayRect, the larger icon area, not the
                     // smaller DrawRect anchor.
-                    var pins = drawObjectList.Where(x => x.DrawType == DrawType.Pin && x.DocumentId > 0);
+                    var pins = drawObjectList.Where(x => x.DrawType == DrawType.Pin && x.DocumentId > 0
+                        && x.PageNumber == CurrentPageNumber && x.DisplayRect != null);
                     foreach (var pin in pins)
                     {
                         if (pin.DisplayRect.Contains(downX, downY))
@@ -906,14 +910,14 @@ namespace LORDAVIO.Client.Android.Views
                     // Non-pin entries in the undo list are the drawn objects themselves, so
                     // undoing removes them. Pin entries are snapshots, so undoing copies the old
                     // position back onto the live pin with the same DocumentId.
-                    if (removeObj.DrawType != DrawType.Pin)
+                    if (removeObj.DrawType != DrawType.Pin || drawObjectList.Contains(removeObj))
                     {
                         drawObjectList.Remove(removeObj);
                         undoObjectList.Remove(removeObj);
                     }
                     else
                     {
-                        var obj = drawObjectList.FirstOrDefault(x => x.DocumentId == removeObj.DocumentId);
+                        var obj = drawObjectList.FirstOrDefault(x => x.DrawType == DrawType.Pin && x.DocumentId == removeObj.DocumentId);
                         if (obj != null)
                         {
                             obj.DisplayRect.Set(removeObj.DisplayRect);
@@ -922,7 +926,8 @@ namespace LORDAVIO.Client.Android.Views
                         undoObjectList.Remove(removeObj);
                         // The pin counts as edited only while more snapshots of it are left to
                         // undo.
-                        obj.IsEdit = undoObjectList.Any(x => x.DocumentId == obj.DocumentId);
+                        if (obj != null)
+                            obj.IsEdit = undoObjectList.Any(x => x.DocumentId == obj.DocumentId);
                     }
                 }
             }
@@ -1195,7 +1200,7 @@ namespace LORDAVIO.Client.Android.Views
                     // Only new non-pin markups are drawn, followed by the given pin. By default
                     // the pin is drawn with the draft icon, and its own drawable is restored
                     // afterwards.
-                    var objs = drawObjectList.Where(x => x.DrawType != DrawType.Pin && x.IsNew);
+                    var objs = drawObjectList.Where(x => x.DrawType != DrawType.Pin && x.IsNew && x.PageNumber == CurrentPageNumber);
                     foreach (var dobj in objs)
                         DrawMarkup(dobj, canvas, drawTag);
                     if (draftStatus)
@@ -1294,7 +1299,7 @@ namespace LORDAVIO.Client.Android.Views
                 if (drawObjectList.Any(x => x.DrawType == DrawType.Text && x.IsNew))
                 {
                     drawObject = drawObjectList.FirstOrDefault(x => x.DrawType == DrawType.Text && x.IsNew
-                        && x.DrawRect.Contains(downX, downY));
+                        && x.PageNumber == CurrentPageNumber && x.DrawRect.Contains(downX, downY));
                 }
 
                 // Tapping an existing new text reopens it for editing. It is hidden while the box
