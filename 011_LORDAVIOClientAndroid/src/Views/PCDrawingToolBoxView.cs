@@ -415,7 +415,9 @@ namespace LORDAVIO.Client.Android.Views
 
 			public override void SetAlpha(int alpha)
 			{
-				this.Alpha = alpha;
+				paint.Alpha = alpha;
+				layer.Alpha = alpha;
+				toolLayer.Alpha = alpha;
 			}
 
 			public override void SetColorFilter(ColorFilter colorFilter)
