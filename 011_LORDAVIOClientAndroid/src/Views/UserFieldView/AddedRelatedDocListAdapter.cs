@@ -104,6 +104,13 @@ namespace LORDAVIO.Client.Android.Views.UserFieldView
                 dueTV.Text = "-"; ;
                 actionTV.Text = "-";
                 statusTV.Text = "-";
+
+                _selectedImageView.Visibility = ViewStates.Visible;
+                _selectedImageView.SetImageResource(_userfieldView.SelectDocIds.Contains(doc.Id) ?
+                   Resource.Drawable.checked_final : Resource.Drawable.unchecked_final);
+
+                loadingBar.Visibility = ViewStates.Gone;
+                attachmentTV.Visibility = doc.Attachments.Any() ? ViewStates.Visible : ViewStates.Invisible;
             }
             else
             {
@@ -129,8 +136,8 @@ namespace LORDAVIO.Client.Android.Views.UserFieldView
                 actionTV.Text = addresseeName;
                 statusTV.Text = doc.PrjDocSettingDocStatus.DocumentStatus.Name;
 
-                // Both the check icon and the loading bar are set only in this branch, so a
-                // recycled "DOC" row can keep the values from its previous use.
+                // The check icon and the loading bar are set in both branches, so a recycled row
+                // always shows the state of its current document.
                 _selectedImageView.Visibility = ViewStates.Visible;
                 _selectedImageView.SetImageResource(_userfieldView.SelectDocIds.Contains(doc.Id) ?
                    Resource.Drawable.checked_final : Resource.Drawable.unchecked_final);
