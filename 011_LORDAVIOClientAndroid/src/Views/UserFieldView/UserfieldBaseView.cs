@@ -501,7 +501,7 @@ namespace LORDAVIO.Client.Android.Views.UserFieldView
             // persists on the view, so reopening move mode keeps an order that is not yet applied.
             if (this._userfieldView.IsMoveRow && !this._userfieldView.EditUFRowIdList.Any())
             {
-                var rowIndex = this._userfieldView.DocGridTabFragment._Activity.DocumentFieldList.Where(x => x.TableName == this._userfieldView.TableName).ToList().OrderByDescending(x => x.RowIndex).FirstOrDefault().RowIndex;
+                var rowIndex = this._userfieldView.DocGridTabFragment._Activity.DocumentFieldList.Where(x => x.TableName == this._userfieldView.TableName).ToList().OrderByDescending(x => x.RowIndex).FirstOrDefault()?.RowIndex ?? 0;
                 for (var index = 1; index <= rowIndex; index++)
                 {
                     this._userfieldView.EditUFRowIdList.Add(index);
