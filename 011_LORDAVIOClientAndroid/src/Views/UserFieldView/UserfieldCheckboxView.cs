@@ -235,7 +235,7 @@ namespace LORDAVIO.Client.Android.Views.UserFieldView
                 }
 
                 //获取子文件夹
-                var SubOption = _userfieldView.SelectedValueList.Where(x => x.Path != null && x.Path.ToUpper().StartsWith(data.Path.ToUpper()) &&
+                var SubOption = _userfieldView.SelectedValueList.Where(x => data.Path != null && x.Path != null && x.Path.ToUpper().StartsWith(data.Path.ToUpper()) &&
                  !(x.Path.ToUpper()).Equals(data.Path.ToUpper())).ToList();
                 if (SubOption.Any())
                 {
