@@ -142,7 +142,7 @@ namespace LORDAVIO.Client.Android.Views.UserFieldView
                     {
                     ContactsModel contactModel = new ContactsModel();
                     contactModel.IndexName = company.GlobalCompany.CompanyName;
-                    contactModel.Users = company.PrjUsers;
+                    contactModel.Users = company.PrjUsers.ToList();
                     contactModel.Users.Insert(0, new PrjUser() { PrjUserCode = company.PrjCompanyCode + "-*", Description = company.GlobalCompany.CompanyName,Id=company.Id,Status= RowStatusType.Saved });
                     ListCompany.Add(contactModel);
                     ListCompany = ListCompany.OrderBy(x => x.IndexName).ToList();
@@ -393,6 +393,8 @@ namespace LORDAVIO.Client.Android.Views.UserFieldView
                 {
                 var itemView = e.View as ContactListItem;
                 var tag = itemView.Tag as IndexTag;
+                if (tag == null)
+                    return;
                 if ((int)this.SelectedSegment == (int)SelectedSegment.Name)
                     {
                     prjUser = ListUser[tag.Section].Users[tag.Row];
@@ -413,6 +415,8 @@ namespace LORDAVIO.Client.Android.Views.UserFieldView
                 {
                 var itemView = e.View as ContactListItem;
                 var tag = itemView.Tag as IndexTag;
+                if (tag == null)
+                    return;
                 if ((int)this.SelectedSegment == (int)SelectedSegment.Name)
                     {
                     prjUser = ListFilterUser[tag.Section].Users[tag.Row];
