@@ -161,7 +161,7 @@ namespace LORDAVIO.Client.Android.Views.UserFieldView
             weekList.Add("Sat");
 
             // set initial display
-            yearPos = DateField.Year - YEAR_START;
+            yearPos = Math.Min(Math.Max(DateField.Year - YEAR_START, 0), YEAR_END - YEAR_START);
             if (yearEnable)
             {
                 yearLoopView.setArrayList((ArrayList)yearList);
