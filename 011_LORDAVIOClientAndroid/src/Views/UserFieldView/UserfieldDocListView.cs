@@ -167,9 +167,9 @@ namespace LORDAVIO.Client.Android.Views.UserFieldView
         {
             if (_isAddDocument)
             {
-                // The child index only matches the adapter position while the list is scrolled to
-                // its top, because GetChildAt counts visible children only.
-                var view = ContentListView.GetChildAt(e.Position);
+                // The clicked row's own view is used, because GetChildAt counts visible children
+                // only and would not match the adapter position once the list is scrolled.
+                var view = e.View;
                 ViewHolder viewHolder = view.Tag as ViewHolder;
                 ImageView selectedImageView = viewHolder.getView<ImageView>(Resource.Id.checkIcon);
                 var selectedDoc = DocumentList[e.Position];
