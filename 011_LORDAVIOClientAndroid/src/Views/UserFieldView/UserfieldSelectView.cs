@@ -68,7 +68,7 @@ namespace LORDAVIO.Client.Android.Views.UserFieldView
                 }
                 if (!string.IsNullOrEmpty(SelectedValue))
                 {
-                    var selectedOptions = DocumentManager.GetSelectedUFOptions(UserFieldOptionList, SelectedValue);
+                    var selectedOptions = DocumentManager.GetSelectedUFOptions(UserfieldValue.FieldOptions, SelectedValue);
                     SelectedValueList = selectedOptions.ToList();
                 }
             }
@@ -139,7 +139,7 @@ namespace LORDAVIO.Client.Android.Views.UserFieldView
                         {
                             for (int i = firstVisiblePosition; i <= lastVisiblePosition; i++)
                             {
-                                CheckBoxListViewItem clvItem = e.Parent.GetChildAt(i) as CheckBoxListViewItem;
+                                CheckBoxListViewItem clvItem = e.Parent.GetChildAt(i - firstVisiblePosition) as CheckBoxListViewItem;
                                 if (clvItem is not null && clvItem.UserInteractionEnabled)
                                 {
                                     clvItem.IsSelectedCheckBox = false;
@@ -200,7 +200,7 @@ namespace LORDAVIO.Client.Android.Views.UserFieldView
                     int lastVisiblePosition = e.Parent.LastVisiblePosition;
                     for (int i = firstVisiblePosition; i <= lastVisiblePosition; i++)
                     {
-                        CheckBoxListViewItem clvItem = e.Parent.GetChildAt(i) as CheckBoxListViewItem;
+                        CheckBoxListViewItem clvItem = e.Parent.GetChildAt(i - firstVisiblePosition) as CheckBoxListViewItem;
                         if (clvItem is not null)
                         {
                             clvItem.IsAccessory = false;
@@ -442,14 +442,19 @@ namespace LORDAVIO.Client.Android.Views.UserFieldView
         public SelectViewAdapter(UserfieldSelectView userfieldView)
         {
             _userfieldView = userfieldView;
-            // Expands every selected value into all options along its path. This lets a parent row
-            // show its checkbox as checked and count how many of its children are selected.
-            _pathsSet = new HashSet<UserFieldOption>();            
+            _pathsSet = new HashSet<UserFieldOption>();
+        }
+
+        // Expands every selected value into all options along its path. This lets a parent row
+        // show its checkbox as checked and count how many of its children are selected.
+        private void RebuildPathsSet()
+        {
+            _pathsSet = new HashSet<UserFieldOption>();
             foreach (UserFieldOption item in _userfieldView.SelectedValueList)
             {
                 var paths = DocumentManager.GetSelectedUFOptions(_userfieldView.AllUserFieldOptionList, item.Path);
                 foreach (UserFieldOption opt in paths)
-                {                    
+                {
                     _pathsSet.Add(opt);
                 }
             }
@@ -507,6 +512,7 @@ namespace LORDAVIO.Client.Android.Views.UserFieldView
                 cell.IsSelectedCheckBox = false;
                 cell.TextLableIsEnable = true;
                 cell.Accessory = ListViewItemAccessory.Arrow;
+                RebuildPathsSet();
                 UserFieldOption data = OptionList[position];
                 cell.Text = data.DisplayText;
                 if (!string.IsNullOrEmpty(_userfieldView.ForSearchString))
@@ -617,7 +623,7 @@ namespace LORDAVIO.Client.Android.Views.UserFieldView
                 {
                     for (int i = firstVisiblePosition; i <= lastVisiblePosition; i++)
                     {
-                        CheckBoxListViewItem clvItem = ListView.GetChildAt(i) as CheckBoxListViewItem;
+                        CheckBoxListViewItem clvItem = ListView.GetChildAt(i - firstVisiblePosition) as CheckBoxListViewItem;
                         if (clvItem is not null && clvItem.UserInteractionEnabled)
                         {
                             clvItem.IsSelectedCheckBox = false;
