@@ -43,9 +43,17 @@ namespace LORDAVIO.Client.Android.UIHelper.BindRepositories
 
         private void Run()
         {
-            // If Load throws, RaiseEvent is skipped and the exception escapes on a pool thread, so
-            // no completion event is raised.
-            var toRaise = Load();
+            // If Load throws, the completion event is still raised, with the default value of T.
+            T toRaise;
+            try
+            {
+                toRaise = Load();
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Debug.WriteLine(ex);
+                toRaise = default(T);
+            }
             RaiseEvent(toRaise);
         }
 
