@@ -95,9 +95,9 @@ namespace LORDAVIO.Client.Android.UIHelper.BindRepositories
         {
             foreach (PrjEntity prjEntity in prjEntityList)
             {
-                // Contains is a substring test on MembersCode, so a code that is part of a longer
-                // code also matches.
-                if (!string.IsNullOrEmpty(prjEntity.MembersCode) && prjEntity.MembersCode.Contains(usercode))
+                // MembersCode is a comma-separated list of codes, so only a whole matching code
+                // counts.
+                if (!string.IsNullOrEmpty(prjEntity.MembersCode) && prjEntity.MembersCode.Split(',').Contains(usercode))
                 {
                     // One "attn" criterion per matching group, with the group code in single
                     // quotes, the same form as the user's own criterion.
