@@ -11,7 +11,7 @@ namespace LORDAVIO.Client.Android.UIHelper.Drawing.ShapeUIView
     {
         public override void Draw(Canvas canvas)
         {
-            var line = Shape as TextDefintion;
+            var line = Shape as ShapeDefinitionBase;
             if (line == null)
             {
                 return;
