@@ -35,7 +35,7 @@ namespace LORDAVIO.Client.Android.UIHelper.PageReloaders
                 SyncManager.Current.Logger.PrintLog($"Hot List check update done: {itemCount} documents ");
             }
 
-            var downloadIds = downloadHotlistRequest.DownloadIds;
+            var downloadIds = downloadHotlistRequest != null ? downloadHotlistRequest.DownloadIds : new List<long>();
 
             notificationListBindRepository.RaiseFinishedDownloadHotlistDoucmentsCompleted(downloadIds);
         }
