@@ -12,6 +12,8 @@ namespace LORDAVIO.Client.Android.UIHelper
     /// </summary>
     public class PrjEntityManager
     {
+        private static readonly System.Threading.ThreadLocal<HashSet<string>> MemberCheckGroups = new System.Threading.ThreadLocal<HashSet<string>>(() => new HashSet<string>());
+        private static readonly System.Threading.ThreadLocal<HashSet<string>> VisibilityCheckGroups = new System.Threading.ThreadLocal<HashSet<string>>(() => new HashSet<string>());
         /// <summary>
         /// 是否是用户组成员
         /// </summary>
@@ -59,11 +61,21 @@ namespace LORDAVIO.Client.Android.UIHelper
                 if (code.StartsWith("(") && code.EndsWith(")"))
                 {
                     var grop = Ioc.Resolve<IUserGroupService>().GetUserGroupByCode(CXApplication.Current.Session.ProjectId, code);
-                    // Group members are checked recursively. A group that contains itself,
-                    // directly or through another group, recurses without end.
-                    if (grop != null && IsPrjUserInUserCodeList(grop.MembersCode.Split(',').ToList()))
+                    // Group members are checked recursively. A group already being checked
+                    // further up the same call chain is skipped.
+                    if (grop != null && MemberCheckGroups.Value.Add(code))
                     {
-                        result = true;
+                        try
+                        {
+                            if (IsPrjUserInUserCodeList(grop.MembersCode.Split(',').ToList()))
+                            {
+                                result = true;
+                            }
+                        }
+                        finally
+                        {
+                            MemberCheckGroups.Value.Remove(code);
+                        }
                     }
                 }
             }
@@ -112,9 +124,19 @@ namespace LORDAVIO.Client.Android.UIHelper
                 if (code.StartsWith("(") && code.EndsWith(")"))
                 {
                     var childGroup = Ioc.Resolve<IUserGroupService>().GetUserGroupByCode(CXApplication.Current.Session.ProjectId, code);
-                    if (childGroup != null && !IsUserGroupVisible(canVisibleUserCode, canVisibleCompanyCode, childGroup))
+                    if (childGroup != null && VisibilityCheckGroups.Value.Add(code))
                     {
-                        return false;
+                        try
+                        {
+                            if (!IsUserGroupVisible(canVisibleUserCode, canVisibleCompanyCode, childGroup))
+                            {
+                                return false;
+                            }
+                        }
+                        finally
+                        {
+                            VisibilityCheckGroups.Value.Remove(code);
+                        }
                     }
                 }
             }
