@@ -278,11 +278,11 @@ namespace LORDAVIO.Client.Android.UIHelper.UIManagers
         /// <returns></returns>
         public bool IsFileExtSupported(string filePath)
         {
-            // The path must have an extension. GetExtension returns an empty string without one,
-            // and Substring(1, -1) then throws.
+            // GetExtension returns an empty string for a path without an extension, which is not
+            // supported.
             string fileExt = System.IO.Path.GetExtension(filePath);
 
-            string formatExt = fileExt.Substring(1, fileExt.Length - 1).ToUpper();
+            string formatExt = fileExt.TrimStart('.').ToUpper();
 
             if (formatExt == "JPG" || formatExt == "JPEG" || formatExt == "BMP" || formatExt == "PNG" || formatExt == "GIF")
             {
@@ -296,7 +296,7 @@ namespace LORDAVIO.Client.Android.UIHelper.UIManagers
         {
             string fileExt = System.IO.Path.GetExtension(filePath);
 
-            if (string.Compare("PDF", fileExt.Substring(1, fileExt.Length - 1).ToUpper(), true) == 0)
+            if (string.Compare("PDF", fileExt.TrimStart('.').ToUpper(), true) == 0)
             {
                 return true;
             }
@@ -313,7 +313,7 @@ namespace LORDAVIO.Client.Android.UIHelper.UIManagers
         {
             string fileExt = System.IO.Path.GetExtension(filePath);
 
-            string formatExt = fileExt.Substring(1, fileExt.Length - 1).ToUpper();
+            string formatExt = fileExt.TrimStart('.').ToUpper();
 
             switch (formatExt)
             {
@@ -338,7 +338,7 @@ namespace LORDAVIO.Client.Android.UIHelper.UIManagers
         public string GetFileTypeImagePath(string filePath)
         {
             string fileExt = System.IO.Path.GetExtension(filePath);
-            string formatExt = fileExt.Substring(1, fileExt.Length - 1).ToUpper();
+            string formatExt = fileExt.TrimStart('.').ToUpper();
 
             switch (formatExt)
             {
@@ -625,7 +625,7 @@ namespace LORDAVIO.Client.Android.UIHelper.UIManagers
                     docUFId--;
                 }
 
-                uf.SetId(docUFId);
+                uf.SetId(uf.Id);
                 uf.DocumentId = businessDocument.Id;
 
                 if (uf.PrjDocSettingUserField != null)
@@ -825,7 +825,7 @@ namespace LORDAVIO.Client.Android.UIHelper.UIManagers
         {
             string fileExt = System.IO.Path.GetExtension(filePath);
 
-            if (string.Compare("GIF", fileExt.Substring(1, fileExt.Length - 1).ToUpper(), true) == 0)
+            if (string.Compare("GIF", fileExt.TrimStart('.').ToUpper(), true) == 0)
             {
                 return true;
             }
@@ -908,7 +908,13 @@ namespace LORDAVIO.Client.Android.UIHelper.UIManagers
 
             uf.SetId(uf.Id);
 
-            // The upload is queued on a pool thread before the local transaction below is
+            using (ITransactionWrapper t = CXDatabaseApplication.Current.TransactionScope.BeginTransaction())
+            {
+                documentService.SaveUserfieldValue(uf);
+                t.Commit();
+            }
+
+            // The upload is queued on a pool thread after the local transaction above is
             // committed.
             if (isSaveOnServer)
             {
@@ -917,12 +923,6 @@ namespace LORDAVIO.Client.Android.UIHelper.UIManagers
                     SyncFactory.UploadUserField(null, uf.Id, isAdd ? 2 : 0, changeValue,
                                      SyncRequestSourceType.UiClick, 7, null, null, 0);
                 });
-            }
-
-            using (ITransactionWrapper t = CXDatabaseApplication.Current.TransactionScope.BeginTransaction())
-            {
-                documentService.SaveUserfieldValue(uf);
-                t.Commit();
             }
         }
 
