@@ -79,11 +79,12 @@ namespace LORDAVIO.Client.Android.UIHelper.UIManagers
         public ModuleItem LoadModuleItem(int folderId)
         {
             Folder folder     = Ioc.Resolve<IFolderService>().GetFolder(folderId);
-            // The result is null when the folder's module is filtered out. That null is then
-            // passed straight to ConvertFolderToModuleItem.
+            // The result is null when the folder's module is filtered out. No module item is
+            // built in that case.
             List<Folder> list = FilterFolders(new List<Folder>() { folder });
 
-            return ConvertFolderToModuleItem(list.FirstOrDefault());
+            Folder filtered = list.FirstOrDefault();
+            return null == filtered ? null : ConvertFolderToModuleItem(filtered);
         }
 
         /// <summary>
