@@ -46,9 +46,9 @@ namespace LORDAVIO.Client.Android.UIHelper
             string preTag = sharePreference.GetString("Database version", "1.0");
 
             double version;
-            // If parsing fails the result is 0, not the default. Parsing uses the current culture,
-            // so a "1.5" written under a comma-decimal culture may not read back as expected.
-            double.TryParse(preTag, out version);
+            // If parsing fails the result is 0, not the default. Parsing uses the invariant culture,
+            // so the dot is always read as the decimal separator.
+            double.TryParse(preTag, NumberStyles.Float, CultureInfo.InvariantCulture, out version);
             return version;
         }
 
@@ -269,11 +269,11 @@ namespace LORDAVIO.Client.Android.UIHelper
             if (methodManager.IsActive)
             {
                 // When the input method is active the keyboard is toggled twice. The second toggle
-                // reverses the first.
+                // only hides a keyboard that was shown implicitly, so an explicit show stays open.
                 methodManager.ToggleSoftInput(0, global::Android.Views.InputMethods.HideSoftInputFlags.NotAlways);
             }
 
-            methodManager.ToggleSoftInput(0, global::Android.Views.InputMethods.HideSoftInputFlags.NotAlways);
+            methodManager.ToggleSoftInput(0, global::Android.Views.InputMethods.HideSoftInputFlags.ImplicitOnly);
         }
 
         public static bool IsSoftInputShowing(Activity context)
@@ -356,9 +356,9 @@ namespace LORDAVIO.Client.Android.UIHelper
             // factors differ.
             Bitmap cropedBitmap = Bitmap.CreateBitmap(orignBitmap, 0, 0, originBitmapWidth, originBitmapHeight, matrix, true);
 
-            // The source bitmap is recycled, so callers must not use the bitmap they passed in
-            // after this call.
-            if (orignBitmap != null && !orignBitmap.IsRecycled)
+            // The source bitmap is recycled unless it is returned as is, so callers must not use
+            // the bitmap they passed in after this call.
+            if (orignBitmap != null && !orignBitmap.IsRecycled && cropedBitmap != orignBitmap)
             {
                 orignBitmap.Recycle();
                 orignBitmap = null;
