@@ -44,4 +44,17 @@ public class ComFilterManagerTests
         Assert.Equal(new[] { "NCR-0101" }, documents.Select(x => x.Reference));
         Assert.Empty(CommonDatabase.Errors);
     }
+
+    [Fact]
+    public void UpdateBussinessFavouriteByTab_ForAUserCodeWithoutHyphen_AddressesTheListToTheUser()
+    {
+        CXApplication.Current.Session.PrjUser = new PrjUser { Id = CommonDatabase.PrjUserId, PrjUserCode = "ABC7", Description = "Abc Seven" };
+        var statuses = Ioc.Resolve<IPrjDocSettingDocStatusService>().GetStatuses(CommonDatabase.PrjDocSettingId, true).ToList();
+        var favourite = new Favourite { PrjUserId = CommonDatabase.PrjUserId, PrjDocSettingId = CommonDatabase.PrjDocSettingId, Criterions = new List<FavouriteCriterion>() };
+
+        ComFilterManager.UpdateBussinessFavouriteByTab(DocListCurrentTab.AllList, favourite, statuses);
+
+        Assert.Equal("ABC7", favourite.Criterions.Single(x => x.PrjDocSettingUfId == (int)FilterTypeId.Address).Value);
+        Assert.Empty(CommonDatabase.Errors);
+    }
 }

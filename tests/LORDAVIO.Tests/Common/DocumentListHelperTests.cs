@@ -40,4 +40,21 @@ public class DocumentListHelperTests
         Assert.Equal(Color.FromArgb("#7ac943"), rows[1].StatusTextColor);
         Assert.Empty(CommonDatabase.Errors);
     }
+
+    [Fact]
+    public void Searching_KeepsTheStatusColourOfDocumentsWithoutAddressees()
+    {
+        var documents = Ioc.Resolve<IDocumentService>().GetDocuments(CommonDatabase.PrjDocSettingId, 0, 50).ToList();
+        var helper = new DocumentListHelper();
+        helper.InitTabView();
+        helper.OnSearching("0103");
+
+        helper.RefreshUI(documents);
+        helper.TabView.SelectedIndex = 1;
+
+        var row = Assert.Single(Rows(helper.TabView.Items[1]));
+        Assert.Equal(103L, row.Id);
+        Assert.Equal(Color.FromArgb("#7ac943"), row.StatusTextColor);
+        Assert.Empty(CommonDatabase.Errors);
+    }
 }
