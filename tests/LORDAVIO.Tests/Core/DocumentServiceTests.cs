@@ -59,6 +59,13 @@ public class DocumentServiceTests
         Assert.Contains("'Inspection date' is a required field in Form", refused.Message.ToString());
 
         Assert.True(Validate(NewDocument("2024-05-01")).isValid);
+
+        // A required column of a table that has no rows is missing too.
+        var withTable = NewDocument("2024-05-01");
+        var column = Field(UserFieldType.TextSingleLine);
+        column.Id = 2; column.TableName = "Findings"; column.UserField.Description = "Finding";
+        withTable.PrjDocSetting.PrjDocSettingUserFieldList.Add(column);
+        Assert.Contains("'Finding' is a required field in Form", Validate(withTable).Message.ToString());
     }
 
     [Fact]
@@ -95,6 +102,19 @@ public class DocumentServiceTests
         UserfieldValueSaverFactory.Create(value, " ").TryAssignValue();
         Assert.Null(value.NumberValue);
         Assert.False(value.HasValue);
+    }
+
+    [Fact]
+    public void ContactSaver_DropsARemovedContact()
+    {
+        var value = new UserfieldValue { Id = 5, PrjDocSettingUserField = Field(UserFieldType.Contact),
+            ContactPrjEntities = new() { new ContactPrjEntityValue { PrjEntityCode = "ANNA" }, new ContactPrjEntityValue { PrjEntityCode = "BEN" } } };
+
+        var saver = UserfieldValueSaverFactory.Create(value, "anna");
+        saver.TryAssignValue();
+
+        Assert.True(saver.HasValueChanged);
+        Assert.Equal(new[] { "ANNA" }, value.ContactPrjEntities.Select(x => x.PrjEntityCode));
     }
 
     [Fact]
