@@ -118,5 +118,18 @@ public class DocumentRepositoryTests : IClassFixture<RepositoryFixture>
         Assert.Equal(new[] { "QA-0201" }, References(Filter(FilterType.UserField, "level 2", RepositoryFixture.LocationFieldId)));
         Assert.Empty(References(Filter(FilterType.UserField, "Basement,Garage", RepositoryFixture.LocationFieldId)));
         Assert.Equal(new[] { "QA-0202" }, References(Filter(FilterType.Reference, "0202")));
+        // Titles are "Crack in slab 201" and "Crack in slab 202"; AND joins the two subject keywords.
+        Assert.Equal(new[] { "QA-0201" }, References(Filter(FilterType.Keyword, "crack AND 201", (int)FilterTypeId.KeyWord)));
+    }
+
+    [Fact]
+    public void RegisterFavourite_WithoutAFolderCriterion_FiltersByItsOtherCriteria()
+    {
+        var fav = new Favourite { Criterions = new() { new FavouriteCriterion { Name = "UPLOADED_BY", Value = "jsmith" } } };
+        var revisions = new List<Revision> { new Revision { Id = 301, UploadedBy = "JSMITH" }, new Revision { Id = 302, UploadedBy = "ABROWN" } };
+
+        var filtered = new RevisionRepository().FilterRegister(fav, revisions, RepositoryFixture.PrjUserId);
+
+        Assert.Equal(new[] { 301 }, filtered.Select(x => x.Id));
     }
 }
