@@ -1,6 +1,8 @@
+using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Threading;
+using System.Threading.Tasks;
 using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Core;
@@ -10,6 +12,7 @@ using LORDAVIO.Client.QueueManager.RunTime;
 using LORDAVIO.Client.Sync;
 using LORDAVIO.Client.Sync.QueueManagers.SyncRequests;
 using LORDAVIO.Client.Sync.QueueManagers.SyncTasks;
+using LORDAVIO.Client.Sync.SyncHelpers;
 using Xunit;
 
 namespace LORDAVIO.Tests.Sync
@@ -45,6 +48,43 @@ namespace LORDAVIO.Tests.Sync
             Assert.All(tasks, t => Assert.Equal(typeof(DownloadCommentTask).AssemblyQualifiedName, t.ExecuterType));
             Assert.Equal(new[] { 5, 25 }, tasks.Select(t => t.SyncItems.Count).OrderBy(n => n));
             Assert.Equal(documents.Select(d => d.Id.ToString()), tasks.SelectMany(t => t.SyncItems).Select(i => i.ObjectId).OrderBy(long.Parse));
+        }
+
+        [Fact]
+        public void A_file_whose_first_name_is_taken_keeps_its_dotted_name_with_a_numbered_suffix()
+        {
+            var root = Path.Combine(LORDAVIO.Tests.Database.TestSqliteManager.Folder, "names");
+            Directory.CreateDirectory(root);
+            File.WriteAllText(Path.Combine(root, "plan.rev2_7.pdf"), "already downloaded");
+            var response = new FileResponse { FileInfo = new CxFileInfo { Id = 7, Name = "plan.rev2.pdf" } };
+
+            var path = FileDownloadHelper.GetFileFullPath(root, response, false);
+
+            Assert.Equal(Path.Combine(root, "plan.rev2_1_7.pdf"), path);
+        }
+
+        [Fact]
+        public async Task An_attachment_of_exactly_one_chunk_downloads_and_the_download_ends()
+        {
+            var server = new LORDAVIO.Tests.Server.CXApiServerFixture();
+            await server.InitializeAsync();
+            try
+            {
+                var (client, request) = server.StandIn();
+                var documentId = client.GetDocumentIds(request, 302).First().Id;
+                var id = client.SaveAttachment(request, new AttachmentInfo { DocumentId = documentId, FileName = "survey.bin", PartNumber = 1, TolatParts = 1, Content = new byte[512000] }, false);
+                CXApplication.ServiceManager.InitializeProxy(new WinsMutiRequestProxyInitializer(server.Url));
+                var attachment = new CxAttachment { Id = id, DocumentId = documentId, Name = "survey.bin" };
+
+                var download = Task.Run(() => new AttachmentSyncHelper(request).InternalDownloadAttachment(attachment, false, false));
+
+                Assert.True(download.Wait(30000));
+                Assert.True(download.Result);
+            }
+            finally
+            {
+                await server.DisposeAsync();
+            }
         }
     }
 }
