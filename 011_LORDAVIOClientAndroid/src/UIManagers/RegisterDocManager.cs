@@ -40,9 +40,9 @@ namespace LORDAVIO.Client.Android.UIManagers
         public static string GetFileTypeImagePath(string filePath)
         {
             var extension = System.IO.Path.GetExtension(filePath);
-            // Expects filePath to have an extension; the leading dot is dropped and the case
-            // ignored.
-            var type = extension.Substring(1, extension.Length - 1).ToUpper();
+            // The leading dot is dropped and the case ignored; a path without an extension gets the
+            // default icon.
+            var type = extension.TrimStart('.').ToUpper();
             switch (type)
             {
                 case "DOC":
