@@ -214,8 +214,9 @@ namespace LORDAVIO.Client.Sqlite.Repositories
             {
                 var prjUserCode = CXApplication.Current.Session.PrjUser.PrjUserCode;
                 // The company code is the part of the user code before the first '-'. For example,
-                // "ABC-0042" gives "ABC". With no '-' IndexOf returns -1 and Substring throws.
-                var companyCode = prjUserCode.Substring(0, prjUserCode.IndexOf('-'));
+                // "ABC-0042" gives "ABC". A code without '-' is taken whole.
+                var hyphenIndex = prjUserCode.IndexOf('-');
+                var companyCode = prjUserCode.Substring(0, hyphenIndex < 0 ? prjUserCode.Length : hyphenIndex);
                 // In this branch an entry stays when it is unsent, or when it has one of the
                 // listed types and is public, or was written by this user, or by this user's
                 // company.
