@@ -95,9 +95,9 @@ namespace LORDAVIO.Client.Android
                     cell.Accessory = ListViewItemAccessory.None;
                 }
                 // Selected options lying strictly under this folder's path, found by a
-                // case-insensitive prefix match; the folder itself is left out. Assumes data.Path
-                // is not null.
-                var otherSelectedOption = fragment.SelectedValueList.Where(x => x.Path != null && x.Path.ToUpper().StartsWith(data.Path.ToUpper()) && !(x.Path.ToUpper().Equals(data.Path.ToUpper()))).ToList();
+                // case-insensitive prefix match; the folder itself is left out. A folder without a
+                // path has none.
+                var otherSelectedOption = fragment.SelectedValueList.Where(x => data.Path != null && x.Path != null && x.Path.ToUpper().StartsWith(data.Path.ToUpper()) && !(x.Path.ToUpper().Equals(data.Path.ToUpper()))).ToList();
                 if (otherSelectedOption.Any())
                 {
                     // More than three matches collapse into a single message, keeping the detail
