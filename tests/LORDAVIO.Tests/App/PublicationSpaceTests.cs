@@ -69,6 +69,11 @@ namespace LORDAVIO.Tests.App
             var device = SessionTests.StartInProject(url, "update");
             device.Tap("moduleTabLayout");
             SessionTests.WaitFor(device, "\"Publication Space\"");
+            device.SetNetwork(false); // an offline pull on the modules list ends at once
+            device.Pull("module_list");
+            device.Wait(1500);
+            Assert.Contains("#xlistview_header_hint_textview TextView \"Refreshed\"", device.Screen());
+            device.SetNetwork(true);
             // Every screen's resume checks the store page over Wi-Fi; unreachable here, it finds no update.
             device.Pick("module_list", 1);
             SessionTests.WaitFor(device, "== PublicationSpaceActivity ==");
@@ -78,6 +83,12 @@ namespace LORDAVIO.Tests.App
             {
                 // The device sends the store page to the stand-in, which shows a newer version than the app's.
                 Environment.SetEnvironmentVariable("LORDAVIO_OUTSIDE_HOST", new Uri(url).GetLeftPart(UriPartial.Authority));
+                versions.StoreApp = "Varies with device"; // a version without numbers: no update, and the app lives on
+                device.Pick("module_list", 1);
+                SessionTests.WaitFor(device, "== PublicationSpaceActivity ==");
+                device.Back();
+                device.Wait(2000); // both screens' checks come back
+                Assert.DoesNotContain("Update Availiable", SessionTests.WaitFor(device, "== MainActivity =="));
                 versions.StoreApp = "1.1";
                 device.Pick("module_list", 1);
                 SessionTests.WaitFor(device, "Update Availiable");
