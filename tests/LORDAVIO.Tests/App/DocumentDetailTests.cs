@@ -192,6 +192,17 @@ namespace LORDAVIO.Tests.App
 
             var (client, request) = server.StandIn();
             Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 502).Addresses.Any(x => x.Code == "A" && x.Sequence == -1 && x.PrjUserCode == "LDV-AFIELD"), 30000));
+
+            device = OpenNotifiedDocument(url, "contacts-info"); // Ben, the Action before, is on Info
+            device.Pick("doc_detail_tab_list", 8); // Action: Ben, picked from Info, moves there alone
+            device.Type("EditText", "Ben");
+            device.Pick("contact_list_view", 1);
+            device.Tap("header_right_tv"); // Done
+            device.Tap("header_right_iv");
+            string sheet = SessionTests.WaitFor(device, "Button \"Save and Close\""); // after the status test's Close out, other buttons come first
+            sheet = sheet.Substring(sheet.IndexOf("== dialog"));
+            device.Tap("Button", sheet.Substring(0, sheet.IndexOf("\"Save and Close\"")).Split("- Button ").Length - 2);
+            Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 502).Addresses.Where(x => x.PrjUserCode == "ACM-BSITE").Select(x => x.Code).SequenceEqual(new[] { "A" }), 30000));
         }
     }
 }

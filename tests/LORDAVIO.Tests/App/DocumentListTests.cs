@@ -148,6 +148,9 @@ namespace LORDAVIO.Tests.App
             device.Wait(3000);
             Assert.DoesNotContain("Door frame out of square", device.Screen());
             Assert.False(notification.DoneDate.HasValue);
+            device.Pull("notificationList_listView"); // offline, the pull ends at once
+            device.Wait(2000);
+            Assert.DoesNotContain("#xlistview_header_hint_textview TextView \"Loading...\"", device.Screen());
 
             device.SetNetwork(true);
             device.Wait(3000);

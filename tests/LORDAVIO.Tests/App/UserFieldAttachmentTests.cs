@@ -112,6 +112,9 @@ namespace LORDAVIO.Tests.App
             device.Type("textInput", "Anchor bolts, torqued");
             device.Tap("header_right_tv");
             device.Tap("add_new_row_btn");
+            device.Tap("add_new_row_btn");
+            device.Tap("CellFrame", 7); // row 2's delete: row 3 moves up, and the next new row copies it alone
+            device.Tap("add_new_row_btn");
             device.Tap("CellFrame", 4); // row 2, the new one, after row 1's cell and its up, down and delete
             device.Type("textInput", "Glass clamps checked");
             device.Tap("header_right_tv");
@@ -124,6 +127,7 @@ namespace LORDAVIO.Tests.App
                 return values.Any(x => x.PrjDocSettingUserFieldId == 245 && x.RowIndex == 1 && x.UFValue == "Anchor bolts, torqued")
                     && values.Any(x => x.PrjDocSettingUserFieldId == 245 && x.RowIndex == 2 && x.UFValue == "Glass clamps checked");
             }, 30000));
+            Assert.Single(client.GetDocument(request, 503).UserFieldValues, x => x.PrjDocSettingUserFieldId == 245 && x.RowIndex == 3);
         }
 
         [Fact]
