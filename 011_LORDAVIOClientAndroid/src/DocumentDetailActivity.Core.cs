@@ -7,7 +7,8 @@ using Fragment = AndroidX.Fragment.App.Fragment;
 namespace LORDAVIO.Client.Android
 {
     /// <summary>
-    /// The document detail screen's core piece (the other pieces are DocumentDetailActivity.cs, .2 to .6):
+    /// The document detail screen's core piece (the other pieces are DocumentDetailActivity.cs, .CreateAndSave,
+    /// .TitleBarAndLocation, .ActionSheets, .StatusActions, .ValidationAndAssociation and .ModernFormSheetAndAdapter):
     /// its manifest entry and how other screens open it.
     /// </summary>
     [Activity(ScreenOrientation = ScreenOrientation.Portrait)]

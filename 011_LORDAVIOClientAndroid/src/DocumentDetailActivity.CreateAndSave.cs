@@ -27,7 +27,8 @@ namespace LORDAVIO.Client.Android
     /// <summary>
     /// The document detail screen's core piece, continued from DocumentDetailActivity.Core.cs (its manifest entry and
     /// StartActivity): its fields and tabs, OnCreate, the IView members the presenter calls and the save, approve and
-    /// reject paths. The other pieces are DocumentDetailActivity.cs and .2 to .6.
+    /// reject paths. The other pieces are DocumentDetailActivity.cs, .TitleBarAndLocation, .ActionSheets,
+    /// .StatusActions, .ValidationAndAssociation and .ModernFormSheetAndAdapter.
     /// </summary>
     public partial class DocumentDetailActivity
     {
