@@ -1288,9 +1288,9 @@ namespace LORDAVIO.Client.Android
         /// The result is read with isAddAttachmentFromCamera, because the fromCamera argument is
         /// not kept.
         /// </summary>
-        private void HandlerPermissionRequestResult(int arg1, string[] arg2, Permission[] arg3, PermissionRequestResultType arg4)
+        private void HandlerPermissionRequestResult(int requestCode, string[] permissions, Permission[] grantResults, PermissionRequestResultType resultType)
         {
-            if (arg4 == PermissionRequestResultType.NoNeedRequest)
+            if (resultType == PermissionRequestResultType.NoNeedRequest)
             {
                 if (isAddAttachmentFromCamera)
                 {
@@ -1301,7 +1301,7 @@ namespace LORDAVIO.Client.Android
                     LoadImages();
                 }
             }
-            else if (arg4 == PermissionRequestResultType.NoPermissionRationale)
+            else if (resultType == PermissionRequestResultType.NoPermissionRationale)
             {
                 // When the system will not show the request again, the user is offered the app's
                 // settings page instead.
@@ -1317,7 +1317,7 @@ namespace LORDAVIO.Client.Android
                 });
                 alter.Show();
             }
-            else if (arg3.All(x => x == Permission.Granted))
+            else if (grantResults.All(x => x == Permission.Granted))
             {
                 if (isAddAttachmentFromCamera)
                 {

@@ -553,10 +553,10 @@ namespace LORDAVIO.Client.Android
              }
         }
 
-        private void HandlerPermissionRequestResult(int arg1, string[] arg2, [GeneratedEnum] Permission[] arg3, PermissionRequestResultType arg4)
+        private void HandlerPermissionRequestResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults, PermissionRequestResultType resultType)
         {
             // NoNeedRequest means the permissions are already held.
-            if (arg4 == PermissionRequestResultType.NoNeedRequest)
+            if (resultType == PermissionRequestResultType.NoNeedRequest)
             {
                 if (_isAddAttachmentFromCamera)
                 {
@@ -567,7 +567,7 @@ namespace LORDAVIO.Client.Android
                     LoadImages();
                 }
             }
-            else if (arg4 == PermissionRequestResultType.NoPermissionRationale)
+            else if (resultType == PermissionRequestResultType.NoPermissionRationale)
             {
                 AlertView alertView = new AlertView("Permissions Required", "Sitebook needs to access your photos and storage to capture and store pictures to this device. \r\n Please go to settings to grant access", null, new string[] { "Cancel", "Go to Settings" }, null, Context,
                                                                                                AlertViewStyle.Alert, (s, e) =>
@@ -584,7 +584,7 @@ namespace LORDAVIO.Client.Android
                                                                                                });
                 alertView.Show();
             }
-            else if (arg3.All(x => x == Permission.Granted))
+            else if (grantResults.All(x => x == Permission.Granted))
             {
                 if (_isAddAttachmentFromCamera){
                     LoadCamera();

@@ -129,9 +129,9 @@ namespace LORDAVIO.Client.Android
 
         private void HandleItemSelected(object sender, AdapterView.ItemClickEventArgs e)
         {
-            // This cast assumes every row view is a RadioListViewItem. Otherwise alerortItem is
+            // This cast assumes every row view is a RadioListViewItem. Otherwise selectedRow is
             // null and setting it below throws.
-            var alerortItem = e.View as RadioListViewItem;
+            var selectedRow = e.View as RadioListViewItem;
 
             var visibleFirstPos = e.Parent.FirstVisiblePosition;
             var visibleLastPos = e.Parent.LastVisiblePosition;
@@ -144,7 +144,7 @@ namespace LORDAVIO.Client.Android
                     currentFileListItem.IsSelectedRadioView = false;
             }
 
-            alerortItem.IsSelectedRadioView = true;
+            selectedRow.IsSelectedRadioView = true;
             // e.Position indexes DisplayUserSignatures directly. This holds only while the
             // adapter's copy keeps the same order as that list.
             SelectSignature = DisplayUserSignatures[e.Position];

@@ -102,7 +102,7 @@ namespace LORDAVIO.Client.Android.Contract
                         if (!documentManager.IsFileDownloaded(filePath))
                         {
 
-                            EnqueueDownloadRevisionThumbli();
+                            EnqueueDownloadRevisionThumb();
                         }
                     }
                     else if (!documentManager.IsFileDownloaded(filePath))
@@ -147,7 +147,7 @@ namespace LORDAVIO.Client.Android.Contract
             EnqueueDownloadFile(false);
         }
 
-        public void EnqueueDownloadRevisionThumbli()
+        public void EnqueueDownloadRevisionThumb()
         {
             EnqueueDownloadFile(true);
         }

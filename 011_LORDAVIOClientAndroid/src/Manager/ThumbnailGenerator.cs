@@ -78,9 +78,9 @@ class ThumbnailGenerator : IDisposable
                     {
                         foreach (var item in tasks)
                         {
-                            item.Priority = ThumbnaliTaskPriority.Normal;
+                            item.Priority = ThumbnailTaskPriority.Normal;
                         }
-                        task.Priority = ThumbnaliTaskPriority.High;
+                        task.Priority = ThumbnailTaskPriority.High;
                     }
                     tasks.Add(task);
                 }
@@ -97,9 +97,9 @@ class ThumbnailGenerator : IDisposable
                     {
                         foreach (var item in tasks)
                         {
-                            item.Priority = ThumbnaliTaskPriority.Normal;
+                            item.Priority = ThumbnailTaskPriority.Normal;
                         }
-                        curTask.Priority = ThumbnaliTaskPriority.High;
+                        curTask.Priority = ThumbnailTaskPriority.High;
                     }
                 }
                 if (!isRunning)
@@ -307,7 +307,7 @@ class ThumbnailGenerator : IDisposable
         NormalSize,
     }
 
-    internal enum ThumbnaliTaskPriority : int
+    internal enum ThumbnailTaskPriority : int
     {
         Normal = 0,
         High
@@ -319,7 +319,7 @@ class ThumbnailGenerator : IDisposable
 
         public ThumbnailTaskType TaskType { get; set; }
 
-        public ThumbnaliTaskPriority Priority { get; set; }
+        public ThumbnailTaskPriority Priority { get; set; }
 
         public bool IsRunning { get; set; }
     }

@@ -352,7 +352,7 @@ namespace LORDAVIO.Client.Android.Views
                     DrawArrow(dobj, canvas);
                     break;
                 case DrawType.Text:
-                    DrawidthrapString(canvas, dobj);
+                    DrawWrappedString(canvas, dobj);
                     break;
                 case DrawType.QRCode:
                     DrawQRCode(dobj, canvas);
@@ -740,7 +740,7 @@ namespace LORDAVIO.Client.Android.Views
             canvas.RestoreToCount(saveCount);
         }
 
-        private void DrawidthrapString(Canvas c, DrawObject dobj)
+        private void DrawWrappedString(Canvas c, DrawObject dobj)
         {
             string drawString = dobj.DrawText;
             var rect = dobj.DrawRect;

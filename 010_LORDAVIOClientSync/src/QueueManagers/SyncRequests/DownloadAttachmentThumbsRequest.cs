@@ -5,7 +5,6 @@ using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.QueueManager;
 using LORDAVIO.Client.Sync.QueueManagers.SyncTasks;
 using LORDAVIO.Client.Core.Document;
-using DBService = LORDAVIO.Client.Core.Ioc;
 
 namespace LORDAVIO.Client.Sync.QueueManagers.SyncRequests
 {

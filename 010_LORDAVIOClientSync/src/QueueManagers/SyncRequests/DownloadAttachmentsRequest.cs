@@ -4,7 +4,7 @@ using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.QueueManager;
 using LORDAVIO.Client.Sync.QueueManagers.SyncTasks;
 using LORDAVIO.Client.Core.Document;
-using DBService = LORDAVIO.Client.Core.Ioc;
+using LORDAVIO.Client.Core;
 using LORDAVIO.Client.Core.File;
 
 namespace LORDAVIO.Client.Sync.QueueManagers.SyncRequests
@@ -18,8 +18,8 @@ namespace LORDAVIO.Client.Sync.QueueManagers.SyncRequests
         /// <summary>
         /// Services are resolved once per instance, when the request is constructed.
         /// </summary>
-        private IDocumentService _documentService = DBService.Resolve<IDocumentService>();
-        private IFileService _fileService = DBService.Resolve<IFileService>();
+        private IDocumentService _documentService = Ioc.Resolve<IDocumentService>();
+        private IFileService _fileService = Ioc.Resolve<IFileService>();
 
         public long DocumentId
         {

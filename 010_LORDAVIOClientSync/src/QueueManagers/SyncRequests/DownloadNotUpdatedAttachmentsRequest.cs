@@ -4,7 +4,7 @@ using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.QueueManager;
 using LORDAVIO.Client.Sync.QueueManagers.SyncTasks;
 using LORDAVIO.Client.Core.Document;
-using DBService = LORDAVIO.Client.Core.Ioc;
+using LORDAVIO.Client.Core;
 using LORDAVIO.Client.Core.File;
 
 namespace LORDAVIO.Client.Sync.QueueManagers.SyncRequests
@@ -15,8 +15,8 @@ namespace LORDAVIO.Client.Sync.QueueManagers.SyncRequests
     /// </summary>
     public class DownloadNotUpdatedAttachmentsRequest : SyncRequestSplitter
     {
-        private IAttachmentService _service = DBService.Resolve<IAttachmentService>();
-        private IFileService _fileService = DBService.Resolve<IFileService>();
+        private IAttachmentService _service = Ioc.Resolve<IAttachmentService>();
+        private IFileService _fileService = Ioc.Resolve<IFileService>();
 
         public override IEnumerable<SyncTaskExecuter> GeneratePositiveTasks()
         {

@@ -138,14 +138,14 @@ namespace LORDAVIO.Client.Android.Views.UserFieldView
                 {
                     refTV.Text = Utility.FixBankString(doc.Reference);
                     dueTV.Text = doc.DueDate.FriendlyDateFormat().ToUpper();
-                    var addFessee = doc.GetAttnList().FirstOrDefault();
+                    var addressee = doc.GetAttnList().FirstOrDefault();
                     string addresseeName = string.Empty;
-                    if (addFessee != default(CxAddressee))
+                    if (addressee != default(CxAddressee))
                     {
-                        addresseeName = addFessee.Description;
+                        addresseeName = addressee.Description;
                         if (string.IsNullOrEmpty(addresseeName))
                         {
-                            addresseeName = documentManager.GetUserNameByUserCode(addFessee.PrjUserCode);
+                            addresseeName = documentManager.GetUserNameByUserCode(addressee.PrjUserCode);
                         }
                     }
                     else
