@@ -395,7 +395,7 @@ namespace LORDAVIO.Client.Android
         }
 
         /// <summary>
-        /// CIR-34014 Take timesstamp on the photo.
+        /// Take timesstamp on the photo.
         /// </summary>
         private Bitmap AddTimestampOnPhoto(Bitmap bitmap)
         {

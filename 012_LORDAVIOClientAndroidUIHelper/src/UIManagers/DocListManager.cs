@@ -63,7 +63,7 @@ namespace LORDAVIO.Client.Android.UIHelper.UIManagers
             var groupings = documents.GroupBy(doc => doc.PrjDocSettingDocStatus.DocumentStatus.Name)
                                      .Select(g => new Group<CxDocument>(g.Key, "", g)).ToList();
 
-            #region Added for VER-9595
+            #region Order groups by status sequence
 
             foreach (var grouping in groupings)
             {
