@@ -59,7 +59,7 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
                 // the last part is a full chunk.
                 if (lastFilePartLength == 0)
                 {
-                    lastFilePartLength = 512000;
+                    lastFilePartLength = Constants.ATTACH_XMIT_BUFFER_SIZE;
                 }
 
                 for (int i = 0; i < filePartCount; i++)
@@ -67,11 +67,11 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
                     byte[] data = null;
                     if (i == filePartCount - 1)
                     {
-                        data = content.Skip(i * 512000).Take(lastFilePartLength).ToArray();
+                        data = content.Skip(i * Constants.ATTACH_XMIT_BUFFER_SIZE).Take(lastFilePartLength).ToArray();
                     }
                     else
                     {
-                        data = content.Skip(i * 512000).Take(512000).ToArray();
+                        data = content.Skip(i * Constants.ATTACH_XMIT_BUFFER_SIZE).Take(Constants.ATTACH_XMIT_BUFFER_SIZE).ToArray();
                     }
                     // Part numbers are 1-based and every part carries the total count.
                     var attachmentInfo = _attachConverter.Convert(attachment, i + 1, filePartCount, data);

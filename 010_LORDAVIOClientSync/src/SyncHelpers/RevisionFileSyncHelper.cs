@@ -211,7 +211,7 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
 
                 // A chunk shorter than 512000 bytes marks the end of the file; a file whose size
                 // is an exact multiple of that needs one extra, shorter response.
-                if (fileResponse.FileData.Length < 512000)
+                if (fileResponse.FileData.Length < FILE_CHUNK_SIZE * 1024)
                 {
                     isFinished = true;
                     break;

@@ -116,7 +116,6 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
         private bool InternalDownloadRevisionThumbFile(int revisionId)
         {
             var saveSucc = false;
-            const int thumbnailChunkSize = 500;
             var currentChunk = 0;
             var fileName = string.Empty;
             string savePath = null;
@@ -155,7 +154,7 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
                 }
 
                 currentChunk++;
-                if (fileReponse.FileData.Length < thumbnailChunkSize * 1024)
+                if (fileReponse.FileData.Length < FILE_CHUNK_SIZE * 1024)
                 {
                     saveSucc = true;
                 }
