@@ -1608,7 +1608,7 @@ namespace LORDAVIO.Client.Android
                             }
                             else
                             {
-                                float p1 = (float)done / (float)total;
+                                float p1 = (float)done / total;
                                 // For example, 3 of 7 done gives 0.428…, shown as 43; at exactly 1
                                 // the dialog closes after 500 ms.
                                 progress.Progress = (int)Math.Ceiling(p1 * 100);

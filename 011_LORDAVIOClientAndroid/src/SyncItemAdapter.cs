@@ -110,7 +110,7 @@ namespace LORDAVIO.Client.Android
                         viewHolder.SyncItemStatu.SetTextColor(Color.Red);
                     }
 
-                    var progess = ((float)syncData.DoneTotal / (float)syncData.TodoTotal) * 100;
+                    var progess = ((float)syncData.DoneTotal / syncData.TodoTotal) * 100;
                     viewHolder.SyncProgress.Progress = (int)progess;
                     
 

@@ -411,7 +411,7 @@ namespace LORDAVIO.Client.Android.UIHelper
                     int screenWidth = point.X;
                     // Target dimensions keep the screen's aspect ratio within the pixel budget. On
                     // a 1080 by 1920 screen, sqrtInt is about 1061 and sqrtFloat about 1886.
-                    double sqrtInt = System.Math.Sqrt(maxPix / ((double)screenHeight / (double)screenWidth));
+                    double sqrtInt = System.Math.Sqrt(maxPix / ((double)screenHeight / screenWidth));
                     double sqrtFloat = (sqrtInt / screenWidth) * (double)screenHeight;
 
                     Bitmap scaledBitmap = null;
@@ -514,8 +514,8 @@ namespace LORDAVIO.Client.Android.UIHelper
             // by 1000 gives 3.
             if (height > reqHeight || width > reqWidth)
             {
-                int heightRatio = (int)System.Math.Round((float)height / (float)reqHeight);
-                int widthRatio = (int)System.Math.Round((float)width / (float)reqWidth);
+                int heightRatio = (int)System.Math.Round((float)height / reqHeight);
+                int widthRatio = (int)System.Math.Round((float)width / reqWidth);
 
                 inSampleSize = heightRatio < widthRatio ? heightRatio : widthRatio;
             }
