@@ -520,6 +520,16 @@ namespace LORDAVIO.Client.Android
         {
             RunOnUiThread(() =>
             {
+                // Opens the project's home in place of this screen.
+                void OpenProjectHome(UserProject project)
+                {
+                    MyApplication.Current.ChangeProjectInfo(project);
+                    StartActivity(new Intent(this, typeof(MainActivity)));
+                    OverridePendingTransition(Resource.Animation.new_form_selector_left,
+                        Resource.Animation.current_fragment_left);
+                    Finish();
+                }
+
                 if (_hasDefaultSessin)
                 {
                     int defautlPrjID = SessionManager.Current.Session.ProjectId;
@@ -543,11 +553,7 @@ namespace LORDAVIO.Client.Android
                                     {
                                         MyApplication.Current.UrlProjectName = string.Empty;
                                         MyApplication.Current.DocumentId = 0;
-                                        MyApplication.Current.ChangeProjectInfo(currentPrj);
-                                        StartActivity(new Intent(this, typeof(MainActivity)));
-                                        OverridePendingTransition(Resource.Animation.new_form_selector_left,
-                                            Resource.Animation.current_fragment_left);
-                                        Finish();
+                                        OpenProjectHome(currentPrj);
                                         return;
                                     }
 
@@ -590,11 +596,7 @@ namespace LORDAVIO.Client.Android
                                             }
                                             else
                                             {
-                                                MyApplication.Current.ChangeProjectInfo(currentPrj);
-                                                StartActivity(new Intent(this, typeof(MainActivity)));
-                                                OverridePendingTransition(Resource.Animation.new_form_selector_left,
-                                                    Resource.Animation.current_fragment_left);
-                                                Finish();
+                                                OpenProjectHome(currentPrj);
                                             }
                                         }, false).Show();
                                     MyApplication.Current.UrlProjectName = string.Empty;
@@ -611,12 +613,7 @@ namespace LORDAVIO.Client.Android
                             }
                         }
 
-                        MyApplication.Current.ChangeProjectInfo(currentPrj);
-                        var intent1 = new Intent(this, typeof(MainActivity));
-                        StartActivity(intent1);
-                        OverridePendingTransition(Resource.Animation.new_form_selector_left,
-                            Resource.Animation.current_fragment_left);
-                        Finish();
+                        OpenProjectHome(currentPrj);
                         return;
                     }
                 }
