@@ -220,7 +220,8 @@ namespace LORDAVIO.Client.Sqlite.Repositories
                 {
                     // Asterisks are removed before splitting, so "pump*" searches for "pump".
                     subjectItem.Value = subjectItem.Value.Replace("*", "");
-                    var keywords = subjectItem.Value.Split(" ").Where(k => !(k.Equals("AND", StringComparison.OrdinalIgnoreCase) && subjectItem.Value.ToUpper().Contains(" AND "))).ToList();
+                    var matchAll = subjectItem.Value.ToUpper().Contains(" AND ");
+                    var keywords = subjectItem.Value.Split(" ").Where(k => !(matchAll && k.Equals("AND", StringComparison.OrdinalIgnoreCase))).ToList();
                     //扩大搜索范围,索引表
                     var fulltextSetItem = filterItems.FirstOrDefault(x => x.PrjDocSettingUfId == -18);
                     // Content search runs only when a criterion with ID -18 exists and its value
@@ -229,7 +230,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
                     ConditionWrapper conditionWrapper;
                     // If the text contains " AND " in any letter case, every keyword condition
                     // must match. Otherwise any one match is enough.
-                    if (subjectItem.Value.ToUpper().Contains(" AND "))
+                    if (matchAll)
                         conditionWrapper = new ConditionWrapper("AND");
                     else
                         conditionWrapper = new ConditionWrapper("OR");

@@ -462,8 +462,9 @@ namespace LORDAVIO.IOS.Common
                 var userDisplay = CXApplication.Current.Session.PrjUser.GlobalUser == null ? CXApplication.Current.Session.PrjUser.Description : CXApplication.Current.Session.PrjUser.GlobalUser.DisplayName;
                 // The unit is the part of the account code before the first '-', or the whole code
                 // when it has none. Example: "ABC-JSMITH" gives the unit pattern "ABC-*".
-                var hyphenIndex = CXApplication.Current.Session.PrjUser.PrjUserCode.IndexOf('-');
-                var unitCode = CXApplication.Current.Session.PrjUser.PrjUserCode.Substring(0, hyphenIndex < 0 ? CXApplication.Current.Session.PrjUser.PrjUserCode.Length : hyphenIndex) + "-*";
+                var prjUserCode = CXApplication.Current.Session.PrjUser.PrjUserCode;
+                var hyphenIndex = prjUserCode.IndexOf('-');
+                var unitCode = prjUserCode.Substring(0, hyphenIndex < 0 ? prjUserCode.Length : hyphenIndex) + "-*";
                 var unitDisplay = unitCode;
 
                 var editPendingCode = outStandingOption.Code;
