@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System;
@@ -27,7 +28,7 @@ namespace LORDAVIO.Client.Connector.CXApi
             Requester<CXApiClient, ICXApi> requester = new Requester<CXApiClient, ICXApi>(new CXApiClient(_binding, _endPoint));
             // The delegate is declared with List<CxAnnotation> while the parameter is an IList, so
             // the value passed must fit the proxy method's parameter.
-            return requester.Invoke<AddAnnotationOnRevisionCompletedEventArgs>(() => new Action<RequestItem, int, List<CxAnnotation>>(requester.Proxy.AddAnnotationOnRevisionAsync), requestItem, revisionId, annotations as List<CxAnnotation> ?? (annotations == null ? null : new List<CxAnnotation>(annotations))).Result;
+            return requester.Invoke<AddAnnotationOnRevisionCompletedEventArgs>(() => new Action<RequestItem, int, List<CxAnnotation>>(requester.Proxy.AddAnnotationOnRevisionAsync), requestItem, revisionId, annotations?.ToList()).Result;
         }
 
         public List<CxAnnotation> GetAnnotationOnRevision(RequestItem requestItem, int revisionId)
@@ -49,7 +50,7 @@ namespace LORDAVIO.Client.Connector.CXApi
         public List<CxAnnotation> GetAnnotationOnRevisions(RequestItem requestItem, IList<int> revisionIds)
         {
             Requester<CXApiClient, ICXApi> requester = new Requester<CXApiClient, ICXApi>(new CXApiClient(_binding, _endPoint));
-            return requester.Invoke<GetAnnotationOnRevisionsCompletedEventArgs>(() => new Action<RequestItem, List<int>>(requester.Proxy.GetAnnotationOnRevisionsAsync), requestItem, revisionIds as List<int> ?? (revisionIds == null ? null : new List<int>(revisionIds))).Result;
+            return requester.Invoke<GetAnnotationOnRevisionsCompletedEventArgs>(() => new Action<RequestItem, List<int>>(requester.Proxy.GetAnnotationOnRevisionsAsync), requestItem, revisionIds?.ToList()).Result;
         }
         #endregion
 

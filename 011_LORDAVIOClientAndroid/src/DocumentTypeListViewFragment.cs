@@ -163,7 +163,7 @@ namespace LORDAVIO.Client.Android
 			// Without a network connection the refresh does nothing except end the drag indicator.
 			if (!SyncConnectionManager.NetworkConnected)
 			{
-				UIHandler.Post(() => EndDragRefreshing(docTypeList));
+				EndDragRefreshing(docTypeList);
 				return;
 			}
 
