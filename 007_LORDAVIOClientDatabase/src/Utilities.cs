@@ -422,11 +422,6 @@ namespace LORDAVIO.Client.Database
 
 
         /// <summary>
-        /// A static buffer; StreamCopy uses its own buffer per call instead.
-        /// </summary>
-        public static byte[] buffer = new byte[1000];
-
-        /// <summary>
         /// Copies the source from offset For length to destination stream
         /// </summary>
         /// <param name="destinationStream">The destination stream.</param>
