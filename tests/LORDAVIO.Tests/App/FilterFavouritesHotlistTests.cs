@@ -23,7 +23,7 @@ namespace LORDAVIO.Tests.App
             device.Tap("Button", 0); // Pin as Favorite
             device.Type("EnterNameText", name);
             device.Tap("saveBtn");
-            SessionTests.WaitFor(device, "#favouriteTabLayout");
+            SessionTests.WaitFor(device, "#refdataFavoritePage"); // the saved favourite restarts the home on its favourites tab
             device.Tap("favouriteTabLayout");
             device.Wait(5000); // the tab loads the device's favourites before a pull can refresh them
             device.Pull("favoriteLists");
