@@ -281,7 +281,7 @@ namespace LORDAVIO.Client.Android
             activityCount--;
             if (activityCount == 0)
             {
-                StopQM();
+                SkipQM(activity);
             }
         }
         public PrjUser CurrentUser
