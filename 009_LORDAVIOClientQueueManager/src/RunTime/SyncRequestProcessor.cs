@@ -43,7 +43,16 @@ namespace LORDAVIO.Client.QueueManager.RunTime
 			// is still counted.
 			Task.Factory.ContinueWhenAll(tasks, (task) =>
 				{
+					// As in the task processor: a request saved while the workers were ending
+					// found the processor running and did not start it.
+					var drained = IsRunning;
 					IsRunning = false;
+					var pending = drained ? SyncManager.Current.SyncService.GetNextRequest() : null;
+					if (pending != null)
+					{
+						SyncManager.Current.SyncService.UnDispatchRequest(pending);
+						Start();
+					}
 				});
 
 			System.Threading.Tasks.Parallel.ForEach(tasks,

@@ -42,6 +42,9 @@ namespace LORDAVIO.Client.QueueManager.RunTime
             Task.Factory.ContinueWhenAll(tasks,
                 _ =>
                 {
+                    // Workers that ended with IsRunning still set found the queue empty; a task
+                    // saved since then saw the processor running and did not start it.
+                    var drained = IsRunning;
                     IsRunning = false;
                     // A throwing checker is routed through TryCatch so the continuation itself
                     // does not fault.
@@ -50,6 +53,12 @@ namespace LORDAVIO.Client.QueueManager.RunTime
                         if (SyncManager.Current.UnsynedTaskChecker != null)
                             SyncManager.Current.UnsynedTaskChecker.DoCheck();
                     });
+                    var pending = drained ? SyncManager.Current.SyncService.GetNextTask() : null;
+                    if (pending != null)
+                    {
+                        SyncManager.Current.SyncService.UnDispatchTask(pending);
+                        Start();
+                    }
                 });
         }
 
