@@ -114,6 +114,7 @@ namespace LORDAVIO.Tests.App
             device.Tap("add_new_row_btn");
             device.Tap("add_new_row_btn");
             device.Tap("CellFrame", 7); // row 2's delete: row 3 moves up, and the next new row copies it alone
+            device.Wait(1000); // the table is rebuilt off the UI thread before the add counts its rows
             device.Tap("add_new_row_btn");
             device.Tap("CellFrame", 4); // row 2, the new one, after row 1's cell and its up, down and delete
             device.Type("textInput", "Glass clamps checked");
