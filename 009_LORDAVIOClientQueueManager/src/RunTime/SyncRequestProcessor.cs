@@ -47,7 +47,7 @@ namespace LORDAVIO.Client.QueueManager.RunTime
 					// found the processor running and did not start it.
 					var drained = IsRunning;
 					IsRunning = false;
-					var pending = drained ? SyncManager.Current.SyncService.GetNextRequest() : null;
+					var pending = drained ? GetNextRequest() : null;
 					if (pending != null)
 					{
 						SyncManager.Current.SyncService.UnDispatchRequest(pending);

@@ -53,7 +53,7 @@ namespace LORDAVIO.Client.QueueManager.RunTime
                         if (SyncManager.Current.UnsynedTaskChecker != null)
                             SyncManager.Current.UnsynedTaskChecker.DoCheck();
                     });
-                    var pending = drained ? SyncManager.Current.SyncService.GetNextTask() : null;
+                    var pending = drained ? GetNextTask() : null;
                     if (pending != null)
                     {
                         SyncManager.Current.SyncService.UnDispatchTask(pending);
