@@ -1,3 +1,4 @@
+using System.Threading;
 using LORDAVIO.Tests.Server;
 using Xunit;
 
@@ -86,7 +87,8 @@ namespace LORDAVIO.Tests.App
             device.Tap("favorites_editionText");
             device.Tap("fav_ItemDeleteIcon");
             device.Tap("fav_ItemDeleteText");
-            Assert.DoesNotContain("My searches", device.Screen());
+            // The list is redrawn once the delete has run off the UI thread.
+            Assert.True(SpinWait.SpinUntil(() => !((string)device.Screen()).Contains("My searches"), 10000));
         }
 
         [Fact]
