@@ -63,10 +63,9 @@ namespace LORDAVIO.Client.Android
 
 				var param = new AbsListView.LayoutParams (AbsListView.LayoutParams.MatchParent, AbsListView.LayoutParams.WrapContent);
 				valueList_textview.LayoutParameters = param;
-				// The colour is set only when the view is first created. A recycled view keeps the
-				// colour it was created with, even if the flag changes later.
-				valueList_textview.SetTextColor (disableForceServer ? global::Android.Graphics.Color.Gray : global::Android.Graphics.Color.Black);
 			}
+			// Set on every bind, so a recycled row takes the current grey flag.
+			valueList_textview.SetTextColor (disableForceServer ? global::Android.Graphics.Color.Gray : global::Android.Graphics.Color.Black);
 			valueList_textview.Text = dataList[position];
 			return valueList_textview;
 		}
