@@ -934,14 +934,15 @@ namespace LORDAVIO.Client.Android
                 SetLockedFieldValue(MyKeyword);
             }
 
-            // Form type has already added its criterion above, so it is not added twice.
+            // Form type has already added its criterion above, so it is not added twice, and its
+            // worker regroups the filters it rebuilds, so they are not regrouped here meanwhile.
             if (e.PropertyName != PROPERTY_CHANGED_MYFORM_TYPE)
             {
                 presenter.AddItemToFavoriteCriterions(SelectedValue, BizFavourite);
+                ListGroupFilterValue = FilterHelper.Current.Filters
+                .GroupBy(x => x.FilterType)
+                .ToList();
             }
-            ListGroupFilterValue = FilterHelper.Current.Filters
-            .GroupBy(x => x.FilterType)
-            .ToList();
 
             UpdateUI();
             SetBtnEditEnable();
