@@ -144,7 +144,7 @@ namespace LORDAVIO.Client.Android
         }
 
         /// <summary>
-        /// Handles a successful login by marking the project list as fetched.
+        /// Handles the end of the login, successful or not, by marking the project list as fetched.
         /// </summary>
         /// <param name="sender">Sender.</param>
         /// <param name="e">E.</param>
@@ -173,6 +173,14 @@ namespace LORDAVIO.Client.Android
                     // The success handler must be registered before the login starts, or a fast
                     // success could be missed.
                     _sessionManger.AddLoginEvent(loginEvent);
+                    // A failed or broken login ends the wait too, so the list opens with the
+                    // projects already on the device.
+                    LoginEvent loginFailedEvent = new LoginEvent(LoggedEventType.LoggedInFailed);
+                    loginFailedEvent.Event += HandleLoggedInSucceeded;
+                    _sessionManger.AddLoginEvent(loginFailedEvent);
+                    LoginEvent loginErrorEvent = new LoginEvent(LoggedEventType.LoggedInError);
+                    loginErrorEvent.Event += HandleLoggedInSucceeded;
+                    _sessionManger.AddLoginEvent(loginErrorEvent);
                     ThreadPool.QueueUserWorkItem(asy =>
                     {
                         _sessionManger.LoginAsync(userEmail, LORDAVIO.Mobile.Common.SessionManager.Current.PassWord, UIHelper.Utility.GetClientType(), NetWorkIsConnected(), isFromSignInPage: true, projectName: projectName);

@@ -37,6 +37,12 @@ namespace LORDAVIO.Tests.App
                 Assert.Contains("== LoginActivity ==", screen);
                 Assert.DoesNotContain("(disabled)", screen);
 
+                // A wrong password first: the loading screen's own login with it fails, and the projects open all the same.
+                device.Type("userEmail", "ben.site@site.example");
+                device.Type("userPassword", "Wrong#2026");
+                device.Tap("login_button");
+                SessionTests.WaitFor(device, "LOGIN FAILED");
+
                 Environment.SetEnvironmentVariable("LORDAVIO_SSO_ACCOUNT", "ben.site@site.example");
                 device.Tap("login_company_button");
                 screen = SessionTests.WaitFor(device, "#project_list_view ListView (1 rows)"); // the screen shows before its rows load
