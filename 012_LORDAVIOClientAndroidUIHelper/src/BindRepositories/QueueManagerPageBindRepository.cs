@@ -10,7 +10,7 @@ namespace LORDAVIO.Client.Android.UIHelper.BindRepositories
     /// <summary>
     /// Subscribes to SyncManager.Current's processor events when constructed, which means
     /// SyncManager must be initialised before any instance is created. The subscriptions are never
-    /// removed, so the processor keeps every instance alive.
+    /// removed, so the processor keeps every instance alive; the factory makes only one.
     /// </summary>
     public abstract class QueueManagerPageBindRepository
     {

@@ -78,13 +78,17 @@ namespace LORDAVIO.Client.Android.UIHelper.BindRepositories
             }
         }
         /// <summary>
-        /// Built afresh on every read; keep the returned instance if its events are needed.
+        /// Cached after the first read: each instance subscribes to the sync processor for good, so
+        /// every queue page shares one.
         /// </summary>
         public QueueManagerPageBindRepository QueueManagerPageBindRepository
         {
             get
             {
-                _queueManagerPageRunTimeBindRepository=new QueueManagerPageRunTimeBindRepository();
+                if (_queueManagerPageRunTimeBindRepository == null)
+                {
+                    _queueManagerPageRunTimeBindRepository=new QueueManagerPageRunTimeBindRepository();
+                }
                 return _queueManagerPageRunTimeBindRepository;
             }
         }

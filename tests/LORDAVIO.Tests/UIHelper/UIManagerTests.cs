@@ -1,4 +1,5 @@
 using System.Threading;
+using LORDAVIO.Client.Android.UIHelper.BindRepositories;
 using LORDAVIO.Client.Android.UIHelper.UIManagers;
 using LORDAVIO.Client.Connector;
 using LORDAVIO.Client.Connector.ClientObjects;
@@ -19,9 +20,9 @@ using Xunit;
 namespace LORDAVIO.Tests.UIHelper;
 
 /// <summary>
-/// 012's UI managers on the shared test database, over the services that AndroidIOC builds on 006's repositories
-/// (the shared ones and the folder and sync services), for a project and user of their own; the sync queue is
-/// started as MyApplication starts it, offline.
+/// 012's UI managers (and the queue page's bind repository) on the shared test database, over the services that
+/// AndroidIOC builds on 006's repositories (the shared ones and the folder and sync services), for a project and user
+/// of their own; the sync queue is started as MyApplication starts it, offline.
 /// </summary>
 [Collection("Database")]
 public class UIManagerTests : IDisposable
@@ -96,6 +97,19 @@ public class UIManagerTests : IDisposable
         SyncRequest request = null;
         Assert.True(SpinWait.SpinUntil(() => (request = sync.GetRequestByTypeAndObjId(typeof(UploadUserFieldRequest).AssemblyQualifiedName, value.Id)) != null
             && request.Status == SyncRequestStatusType.TasksGenerated && !SyncManager.Current.RequestProcessor.IsRunning && !SyncManager.Current.TaskProcessor.IsRunning, 10000));
+    }
+
+    [Fact]
+    public void QueueManagerPage_OpenedAgain_AddsNoHandlerToTheSyncProcessor()
+    {
+        var taskBegin = typeof(SyncTaskProcessor).GetField("TaskBegin", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        int Handlers() => ((Delegate)taskBegin.GetValue(SyncManager.Current.TaskProcessor))?.GetInvocationList().Length ?? 0;
+        _ = RunTimeBindRepositoryFactory.Currnet.QueueManagerPageBindRepository;
+        int handlers = Handlers();
+
+        _ = RunTimeBindRepositoryFactory.Currnet.QueueManagerPageBindRepository;
+
+        Assert.Equal(handlers, Handlers());
     }
 
     public void Dispose() => DatabaseFixture.UseAppServices();
