@@ -36,7 +36,7 @@ namespace LORDAVIO.Client.Core.DB.Script
             MigrationItems.Add(new TableScriptItem()
             {
                 Version = 4.72,
-                Script = $"update TblReg_Revision set DownloadFileType=0 where Id in " + $"(select RevisionId from TblReg_Revision where DownloadFileType=2) and " + $"exists (select * from tbldb_version where version < 4.72)",
+                Script = $"update TblReg_Revision set DownloadFileType=0 where Id in " + $"(select Id from TblReg_Revision where DownloadFileType=2) and " + $"exists (select * from tbldb_version where version < 4.72)",
                 Name = "TblReg_Revision"
             });
             // Sets IsDLAnnotation to 0 on all revision permissions when the database is older than

@@ -45,4 +45,19 @@ public class SchemaUpgradeTests
         }
         Assert.Empty(recorder.Executed);
     }
+
+    [Fact]
+    public void AnnotationStep472_OnADatabaseBelow472_ResetsRevisionsOfDownloadFileType2()
+    {
+        var step = new TblReg_CxAnnotation_Script().MigrationItems.First(x => x.Name == "TblReg_Revision");
+        // Not committed, so the shared database keeps its version and rows.
+        using (SqliteClient.Current.BeginTransaction())
+        {
+            SqliteClient.Current.ExecuteNonQuery("INSERT INTO TblReg_Revision (Id, DownloadFileType) VALUES (9001, 2)");
+            SqliteClient.Current.ExecuteNonQuery("UPDATE TblDb_Version SET Version = 4.71");
+            SqliteClient.Current.ExecuteNonQuery(step.Script);
+            // Reads go to another connection, outside this transaction: the update counts the row only if it was reset.
+            Assert.Equal(1, SqliteClient.Current.ExecuteNonQuery("UPDATE TblReg_Revision SET DownloadFileType = 0 WHERE Id = 9001 AND DownloadFileType = 0"));
+        }
+    }
 }
