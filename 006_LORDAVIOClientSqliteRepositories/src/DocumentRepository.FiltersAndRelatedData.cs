@@ -300,7 +300,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
                 {
                     // DisplayUserName holds a comma-separated list of user ids. If the current
                     // user is missing, their id is appended: "12,7" with user 9 becomes "12,7,9".
-                    // If the user is already listed, the field is reset to just this user's id.
+                    // If the user is already listed, the list is kept as it is.
                     if (!existingDocumentLog.DisplayUserName
                             .Split(',')
                             .ToList()
@@ -310,7 +310,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
                     }
                     else
                     {
-                        documentLog.DisplayUserName = CXApplication.Current.Session.PrjUserId.ToString();
+                        documentLog.DisplayUserName = existingDocumentLog.DisplayUserName;
                     }
                 }
                 else

@@ -82,7 +82,19 @@ namespace LORDAVIO.Client.Sqlite.Repositories
         }
         public IList<Folder> GetRegisterDocFolders(int projectId, int prjUserId)
         {
-            return SqliteSession.Query<Folder>(x => x.FolderType == FolderType.RegisterDoc).ToList();
+            return SqliteSession.Query(SqliteSession.CreateQuery<FolderSecurity>()
+                .LoadOther(x =>
+                {
+                    x.CreateQueryPart(y => y.Folder);
+                })
+                .Where(y => y.Folder.ProjectId == projectId
+                    && y.PrjUserId == prjUserId
+                    && y.Folder.FolderType == FolderType.RegisterDoc
+                    && y.IsViewable == true)
+                ).Select(x =>
+                {
+                    return x.Folder;
+                }).ToList();
         }
         public string GetTransmittalPath(int projectId, int prjUserId)
         {
@@ -265,9 +277,15 @@ namespace LORDAVIO.Client.Sqlite.Repositories
         }
         public IList<int> GetAllFolderIds(int projectId, bool onlyRegisterFolders)
         {
+            // onlyRegisterFolders keeps the register folders of the project only.
             return SqliteSession.Query(SqliteSession.CreateQuery<FolderSecurity>()
-                .Where(y => y.PrjUserId == (CXApplication.Current.Session == null ? 0 : CXApplication.Current.Session.PrjUserId))
-                ).Select(x => x.FolderId).ToList();
+                .LoadOther(x =>
+                {
+                    x.CreateQueryPart(y => y.Folder);
+                })
+                .Where(y => y.PrjUserId == (CXApplication.Current.Session == null ? 0 : CXApplication.Current.Session.PrjUserId)
+                    && y.Folder.ProjectId == projectId)
+                ).Where(x => !onlyRegisterFolders || x.Folder.FolderType == FolderType.RegisterDoc).Select(x => x.FolderId).ToList();
         }
         public void SaveFolder(Folder folder)
         {

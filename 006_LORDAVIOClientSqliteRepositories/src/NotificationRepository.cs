@@ -85,18 +85,17 @@ namespace LORDAVIO.Client.Sqlite.Repositories
         {
             var documentMappingConfig = CXMappings.Get<Notification>().Table as TblDoc_Notification;
             var unableDocs = GetUnableDocIds(prjUserId);
-            // The limit is widened by the number of hidden documents so that, after they are
-            // filtered out below, up to limit rows can remain. Example: limit 20 with 3 hidden
-            // documents fetches 23 rows and keeps at most 20.
+            // Notifications of hidden documents are left out by the query itself, so offset and
+            // limit count only the rows that are shown.
             var query = SqliteSession.CreateQuery<Notification>()
                 .Where(x => x.PrjUserId == prjUserId)
-                .Offset(offset).Limit(limit + unableDocs.Count)
+                .Offset(offset).Limit(limit)
                 .OrderBy(documentMappingConfig.ColTimestamp, true);
             // Only open notifications, those with a NULL done date, are listed here, unlike the
             // status filter above, which also treats MinValue as open.
             query.Where(new CustomCondition(documentMappingConfig.ColDoneDate, "", "{0} IS NULL"));
+            query.Where(new CustomCondition(documentMappingConfig.ColDocumentId, "", "{0} NOT IN (" + string.Join(", ", unableDocs.Select((x, i) => "{" + (i + 1) + "}")) + ")", unableDocs.Select(x => (object)x.Id).ToArray()));
             List<Notification> tmpNotList = SqliteSession.Query(query).ToList();
-            // Filtering happens after paging, so offset counts hidden rows as well.
             tmpNotList = tmpNotList.Where(x => unableDocs.All(y => y.Id != x.DocumentId)).Take(limit).ToList();
             var docList = Ioc.Resolve<IDocumentService>().GetDocuments(tmpNotList.Select(x=>x.DocumentId).ToList());
             foreach (var notify in tmpNotList)

@@ -944,7 +944,7 @@ namespace LORDAVIO.Client.Sqlite.Repositories
                 return new List<DocListUserField>();
             }
             QueryPart<DocListUserField> part = SqliteSession.CreateQuery<DocListUserField>();
-            TblDs_SignatureUF tblBaseUF = (TblDs_SignatureUF)CXMappings.Get<SignatureUserField>().Table;
+            TblDs_DocListUF tblBaseUF = (TblDs_DocListUF)CXMappings.Get<DocListUserField>().Table;
             InCondition condition = new InCondition(tblBaseUF.ColUserFieldBaseId, "", baseUserfieldIds.Select(x => (object)x).ToArray());
             part.Where(condition);
             return SqliteSession.Query<DocListUserField>(part).ToList();

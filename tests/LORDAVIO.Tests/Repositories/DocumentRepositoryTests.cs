@@ -7,6 +7,7 @@ using LORDAVIO.Client.Core;
 using LORDAVIO.Client.Core.Contact;
 using LORDAVIO.Client.Core.Document;
 using LORDAVIO.Client.Core.DocumentConfig;
+using LORDAVIO.Client.Core.Folders;
 using LORDAVIO.Client.Core.ToDo;
 using LORDAVIO.Client.Database;
 using LORDAVIO.Client.Database.Sqlite;
@@ -120,6 +121,63 @@ public class DocumentRepositoryTests : IClassFixture<RepositoryFixture>
         Assert.Equal(new[] { "QA-0202" }, References(Filter(FilterType.Reference, "0202")));
         // Titles are "Crack in slab 201" and "Crack in slab 202"; AND joins the two subject keywords.
         Assert.Equal(new[] { "QA-0201" }, References(Filter(FilterType.Keyword, "crack AND 201", (int)FilterTypeId.KeyWord)));
+    }
+
+    [Fact]
+    public void DocumentLog_SavedAgainForAListedUser_KeepsTheOtherViewers()
+    {
+        var session = CXApplication.Current.Session;
+        foreach (var prjUserId in new[] { 12, RepositoryFixture.PrjUserId, 12 })
+        {
+            session.PrjUserId = prjUserId;
+            using var transaction = CXDatabaseApplication.Current.TransactionScope.BeginTransaction();
+            Ioc.Resolve<IDocumentService>().SaveDocumentLog(new CxDocumentLog { Id = 401, DocumentId = 201, Note = "Checked" });
+            transaction.Commit();
+        }
+        session.PrjUserId = RepositoryFixture.PrjUserId;
+
+        Assert.Equal("12,7", SqliteSession.Query<CxDocumentLog>(x => x.Id == 401).Single().DisplayUserName);
+    }
+
+    [Fact]
+    public void Notifications_PagedPastOneOfAHiddenForm_ComeOnceEach()
+    {
+        // User 17 may not view the fixture's form, so the notification on its document 201 is hidden.
+        const int prjUserId = 17;
+        using (var transaction = CXDatabaseApplication.Current.TransactionScope.BeginTransaction())
+        {
+            Ioc.Resolve<IDocumentSettingService>().SavePrjDocSettingSecurity(new PrjDocSettingSecurity { PrjDocSettingId = RepositoryFixture.PrjDocSettingId, PrjUserId = prjUserId, IsViewable = false });
+            foreach (var (id, documentId) in new[] { (601, 901L), (602, 201L), (603, 902L), (604, 903L) })
+                Ioc.Resolve<INotificationService>().SaveNotification(new Notification { Id = id, PrjUserId = prjUserId, DocumentId = documentId, Timestamp = 700 - id, DueDate = DateTime.UtcNow });
+            transaction.Commit();
+        }
+
+        var notifications = Ioc.Resolve<INotificationService>();
+        var pages = notifications.GetNotifications(prjUserId, 0, 2).Concat(notifications.GetNotifications(prjUserId, 2, 2));
+
+        Assert.Equal(new[] { 601, 603, 604 }, pages.Select(x => x.Id));
+    }
+
+    [Fact]
+    public void RegisterFoldersAndFolderIds_AreThoseOfTheProjectAndUser()
+    {
+        var folders = Ioc.Resolve<IFolderService>();
+        using (var transaction = CXDatabaseApplication.Current.TransactionScope.BeginTransaction())
+        {
+            // A register and a plain folder of the project, a register folder of another project, and one of another user.
+            foreach (var (id, projectId, type, prjUserId) in new[] { (9501, RepositoryFixture.ProjectId, FolderType.RegisterDoc, RepositoryFixture.PrjUserId),
+                (9502, RepositoryFixture.ProjectId, FolderType.Folder, RepositoryFixture.PrjUserId), (9503, 93, FolderType.RegisterDoc, RepositoryFixture.PrjUserId),
+                (9504, RepositoryFixture.ProjectId, FolderType.RegisterDoc, 18) })
+            {
+                folders.SaveFolder(new Folder { Id = id, ProjectId = projectId, FolderType = type, Status = RowStatusType.Active });
+                folders.SaveFolderSecurity(new FolderSecurity { Id = id, FolderId = id, PrjUserId = prjUserId, IsViewable = true });
+            }
+            transaction.Commit();
+        }
+
+        Assert.Equal(new[] { 9501 }, folders.GetRegisterDocFolders(RepositoryFixture.ProjectId, RepositoryFixture.PrjUserId).Select(x => x.Id));
+        Assert.Equal(new[] { 9501 }, folders.GetAllRegisterFolderIds(RepositoryFixture.ProjectId));
+        Assert.Equal(new[] { 9501, 9502 }, folders.GetAllFolderIds(RepositoryFixture.ProjectId).OrderBy(x => x));
     }
 
     [Fact]
