@@ -125,7 +125,8 @@ namespace LORDAVIO.Client.Database.Sqlite.Mapping
         {
             MemberExpression memberExpr = expression as MemberExpression;
 
-            var prefix = memberExpr.Expression.ToString();
+            // A static member, such as DateTime.Now, has no instance expression and so no prefix.
+            var prefix = memberExpr.Expression?.ToString();
             return prefix;
         }
 
@@ -163,11 +164,16 @@ namespace LORDAVIO.Client.Database.Sqlite.Mapping
             }
             else
             {
-                // The right side is evaluated once into a constant; a null value throws at GetType
-                // below.
+                // The right side is evaluated once into a constant.
                 object val = Expression.Lambda(expression.Right).Compile().DynamicInvoke();
 
-                if (val.GetType().IsEnum)
+                if (val == null)
+                {
+                    // In SQL = and != never match NULL, so a null value is compared with IS and IS NOT.
+                    conditionOp = conditionOp == "=" ? "IS" : conditionOp == "!=" ? "IS NOT" : conditionOp;
+                    val = DBNull.Value;
+                }
+                else if (val.GetType().IsEnum)
                 {
                     // Enum values are compared by their integer value.
                     val = (int)val;

@@ -193,7 +193,7 @@ namespace LORDAVIO.Client.Database.Sqlite.Mapping
             foreach (var relation in oneOrManyReferenceRelationList)
             {
                 var inner = relation.ForeignProperty.GetValue(obj, null);
-                if (inner == null && relation.IsNullable) continue;
+                if (inner == null) continue;
                 SaveOrUpdate(inner, isSaveLocal, relation.IsReferenceIdIsLong);
                 obj.GetType().GetProperty(relation.ForeignKey.Name).SetValue(
                     obj, relation.ClassMap.PrimaryKeyMap.PropertyInfo.GetValue(inner, null), null);
@@ -323,7 +323,7 @@ namespace LORDAVIO.Client.Database.Sqlite.Mapping
                 foreach (var relation in oneOrManyReferenceRelationList)
                 {
                     var inner = relation.ForeignProperty.GetValue(obj, null);
-                    if (inner == null && relation.IsNullable) continue;
+                    if (inner == null) continue;
                     SaveOrUpdate(inner, isSaveLocal, relation.IsReferenceIdIsLong);
                     obj.GetType().GetProperty(relation.ForeignKey.Name).SetValue(
                         obj, relation.ClassMap.PrimaryKeyMap.PropertyInfo.GetValue(inner, null), null);

@@ -88,6 +88,8 @@ namespace LORDAVIO.Client.Database.Sqlite.OperationHelpers {
         /// </summary>
         public SelectHelper Having(Condition condition)
         {
+            // Its parameters are named from this helper's counter, as Where names its conditions.
+            new List<Condition>().Add(false, ParameterCounter, condition);
             _havingCondition = condition;
 
             return this;
@@ -206,9 +208,7 @@ namespace LORDAVIO.Client.Database.Sqlite.OperationHelpers {
 
             if (_havingCondition != null)
             {
-                // The having condition's SQL is appended exactly as ToSql returns it, with no
-                // keyword or spacing added here.
-                sb.AppendFormat(_havingCondition.ToSql());
+                sb.AppendFormat(" HAVING {0} ", _havingCondition.ToSql());
             }
 
             if (_orderByItems.Count > 0)

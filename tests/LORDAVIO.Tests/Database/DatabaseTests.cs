@@ -1,6 +1,8 @@
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
+using LORDAVIO.Client.Connector.CXApi;
 using LORDAVIO.Client.Database;
 using LORDAVIO.Client.Database.Sqlite;
 using LORDAVIO.Client.Database.Sqlite.Mapping;
@@ -109,6 +111,19 @@ namespace LORDAVIO.Tests.Database
         }
 
         [Fact]
+        public void Saving_objects_whose_saved_reference_is_unset_skips_the_reference()
+        {
+            using (var tran = CXDatabaseApplication.Current.TransactionScope.BeginTransaction())
+            {
+                SqliteSession.SaveOrUpdate(new GlobalCompany { Id = 9101, CompanyName = "no-contact" });
+                SqliteSession.SaveOrUpdate(new[] { new GlobalCompany { Id = 9102, CompanyName = "no-contact" } });
+                tran.Commit();
+            }
+
+            Assert.Equal(2, SqliteSession.Query<GlobalCompany>(x => x.CompanyName == "no-contact").Count);
+        }
+
+        [Fact]
         public void Where_clauses_bind_each_value_to_its_own_parameter()
         {
             var tbl = (TblTest_Order)CXMappings.Get<Order>().Table;
@@ -128,6 +143,16 @@ namespace LORDAVIO.Tests.Database
 
             var lambda = SqliteSession.Query<Order>(x => x.Amount >= 20 && x.Amount < 40 && x.Name != "w-c");
             Assert.Equal("w-b", lambda.Single().Name);
+
+            // A null is compared with IS; a static member is a value, not a column.
+            Save(null, 77); Save("", 77);
+            Assert.Single(SqliteSession.Query<Order>(x => x.Amount == 77 && x.Name == null));
+            Assert.Single(SqliteSession.Query<Order>(x => x.Amount == 77 && x.Name == string.Empty));
+
+            var grouped = new SelectHelper(tbl).Select(tbl.ColName).GroupBy(tbl.ColName).Having(new CustomCondition(tbl.ColAmount, "sum(Amount)", "{0} > {1}", 15.0));
+            grouped.Where(false, new LikeCondition(tbl.ColName, "", "w-"));
+            var names = SqliteClient.Current.ExecuteReader(grouped, ColumnDef<Order>.Build(new ColumnDef<Order>(DbType.String, (o, v) => o.Name = (string)v)));
+            Assert.Equal(new[] { "w-b", "w-c" }, names.Select(o => o.Name).OrderBy(n => n));
         }
 
         [Fact]
