@@ -94,12 +94,20 @@ namespace LORDAVIO.Client.Core
                 // id passed to Send must be the one the save committed.
                 ThreadPool.QueueUserWorkItem(@async =>
                 {
-                    using (var transaction = CXDatabaseApplication.Current.TransactionScope.BeginTransaction())
+                    try
                     {
-                        _clientErrorService.SaveClientError(clientError);
-                        transaction.Commit();
+                        using (var transaction = CXDatabaseApplication.Current.TransactionScope.BeginTransaction())
+                        {
+                            _clientErrorService.SaveClientError(clientError);
+                            transaction.Commit();
+                        }
+                        CXApplication.Current.ErrorRequest.Send(clientError.Id);
                     }
-                    CXApplication.Current.ErrorRequest.Send(clientError.Id);
+                    catch (Exception)
+                    {
+                        // A failing save or send is dropped: reporting it would come back here, and an
+                        // exception left on a pool thread would end the process.
+                    }
                 });
             }
 
