@@ -37,11 +37,12 @@ namespace LORDAVIO.Client.QueueManager.RunTime
 
 		private void SetMeOffline()
 		{
-			// The flag is set before the lock, so readers see offline before the processors have
-			// finished stopping.
-			_isOffline = true;
+			// The flag is set under the lock that SetMeOnline clears it under, so a restart running
+			// at the same time cannot leave it false once the processors are stopped; it is still set
+			// before they stop.
 			lock (_lockObject)
 			{
+				_isOffline = true;
 				SyncManager.Current.RequestProcessor.Stop();
 				SyncManager.Current.TaskProcessor.Stop();
 			}
