@@ -15,7 +15,7 @@ namespace LORDAVIO.Client.QueueManager
 	/// </summary>
 	public static class QueueManagerUtilities
 	{
-		private static object _syncRoot = new object();
+		internal static object _syncRoot = new object();
 
 		/// <summary>
 		/// Cache keyed by request id so every task of a request shares one splitter and its
@@ -25,10 +25,13 @@ namespace LORDAVIO.Client.QueueManager
 
 		public static SyncRequestSplitter BuildRequest(SyncRequest request, bool isRequestSplitterCached = true)
 		{
-			// This lookup is not locked, while additions and removals are.
-			if (RequestSplittersDictionary.ContainsKey(request.Id))
+			// The lookup takes the lock that additions and removals take.
+			lock (_syncRoot)
 			{
-				return RequestSplittersDictionary[request.Id];
+				if (RequestSplittersDictionary.ContainsKey(request.Id))
+				{
+					return RequestSplittersDictionary[request.Id];
+				}
 			}
 
 			// A request with no splitter type returns null, and nothing is cached for it.

@@ -42,12 +42,16 @@ namespace LORDAVIO.Client.QueueManager.RunTime
 				SyncManager.Current.SyncService.AuthorizeRequestSyncTimes(requestId, times, priority,
 					() =>
 					{
-						if (!QueueManagerUtilities.RequestSplittersDictionary.ContainsKey(requestId))
+						// Read under the cache's own lock, as BuildRequest and RequestFinished change it.
+						lock (QueueManagerUtilities._syncRoot)
 						{
-							return;
+							if (!QueueManagerUtilities.RequestSplittersDictionary.ContainsKey(requestId))
+							{
+								return;
+							}
+							var requestSplitter = QueueManagerUtilities.RequestSplittersDictionary[requestId];
+							requestSplitter.SyncRequest.Status = SyncRequestStatusType.TasksGenerated;
 						}
-						var requestSplitter = QueueManagerUtilities.RequestSplittersDictionary[requestId];
-						requestSplitter.SyncRequest.Status = SyncRequestStatusType.TasksGenerated;
 					});
 				trans.Commit();
 			}
