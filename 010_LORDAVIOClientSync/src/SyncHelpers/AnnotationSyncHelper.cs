@@ -26,8 +26,8 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
 	    private static object _lockObject = new object();
         /// <summary>
         /// Pulls the annotations of one revision changed since the newest local annotation
-        /// timestamp and replaces the local set with them. Progress is always reported as one item,
-        /// even when the server returns nothing.
+        /// timestamp and saves them in place of the device's sent copies. Progress is always
+        /// reported as one item, even when the server returns nothing.
         /// </summary>
         public SyncResultItem GetAnnotation(int revisionId)
         {
@@ -46,10 +46,11 @@ namespace LORDAVIO.Client.Sync.SyncHelpers
 	            {
 	                using (var tran = CXDatabaseApplication.Current.TransactionScope.BeginTransaction())
 	                {
-	                    // The local annotations of the revision are deleted before the server
-	                    // copies are saved. If the server list is empty, this step is skipped and
-	                    // local data stays as it is.
-	                    userfieldService.DeleteAnnonationsByCondition(revisionId);
+	                    // The device's annotations of the revision that were sent (positive ids),
+	                    // which the server gives back, are deleted before the server copies are
+	                    // saved; unsent ones and unchanged server ones stay. If the server list is
+	                    // empty, this step is skipped and local data stays as it is.
+	                    userfieldService.DeletePinAnnotations(userfieldService.GetAnnotations(revisionId).Where(x => x.Id > 0 && x.CreatedType == AnnotationCreatedType.Local).ToList());
 	                    foreach (var annotation in annotationList)
 	                    {
 	                        docList.Add(annotation.DocumentId);

@@ -117,5 +117,21 @@ namespace LORDAVIO.Tests.Server
             Assert.True(SpinWait.SpinUntil(() => !SyncManager.Current.RequestProcessor.IsRunning && !SyncManager.Current.TaskProcessor.IsRunning, 30000));
             Assert.Equal(photo, files.GetAttachment(PrjUserId, document.Id, local.Name, false));
         }
+
+        [Fact]
+        public void AnAnnotationDownloadKeepsAMarkupNotYetSent()
+        {
+            // The server holds a markup on revision 911; one drawn on the device is not sent yet.
+            var rectangle = new List<PointF> { new PointF { x = 2, y = 2 }, new PointF { x = 4, y = 4 } };
+            CXApplication.ServiceManager.AddAnnotationOnRevision(Request(), 911, new List<CxAnnotation> { new CxAnnotation { Type = AnnotationType.RECTANGLE, Points = rectangle, ContainerSize = new SizeF { height = 12, width = 16 } } });
+            new DocumentManager().SaveAnnotation(new List<CxAnnotation> { new CxAnnotation { RevisionId = 911, Type = AnnotationType.RECTANGLE, Points = rectangle, CreatedType = AnnotationCreatedType.Mobile } });
+
+            // As the drawing screen asks for its revision's annotations when it opens.
+            SyncFactory.DownloadAnnotationByRevIds(null, new[] { new ItemSync { Id = 911 } });
+
+            var annotations = Ioc.Resolve<IUserfieldService>();
+            Assert.True(SpinWait.SpinUntil(() => annotations.GetAnnotations(911).Any(x => x.Id > 0), 30000));
+            Assert.Contains(annotations.GetAnnotations(911), x => x.Id < 0);
+        }
     }
 }
