@@ -7,6 +7,7 @@ using LORDAVIO.Client.Core.Document;
 using LORDAVIO.Client.Core.Document.UserfieldValueSavers;
 using LORDAVIO.Client.Core.DocumentConfig;
 using LORDAVIO.IOS.Common;
+using LORDAVIO.Mobile.Common.Manager;
 using Xunit;
 
 namespace LORDAVIO.Tests.Common;
@@ -56,5 +57,17 @@ public class ComFilterManagerTests
 
         Assert.Equal("ABC7", favourite.Criterions.Single(x => x.PrjDocSettingUfId == (int)FilterTypeId.Address).Value);
         Assert.Empty(CommonDatabase.Errors);
+    }
+
+    [Fact]
+    public void ARadioFieldSavedByUFValueSave_ShowsThePickedOption()
+    {
+        var options = new List<UserFieldOption> { new() { Code = "RED", Path = "/RED", DisplayText = "Red" }, new() { Code = "BLUE", Path = "/BLUE", DisplayText = "Blue" } };
+        var value = new UserfieldValue { PrjDocSettingUserField = new PrjDocSettingUserField { UserField = new UserFieldBase { Type = UserFieldType.RadioButton } }, FieldOptions = options };
+
+        ComUserFieldManager.UFValueSave(value, new[] { options[1] });
+        ComUserFieldManager.SetUFDisplayText(value, options);
+
+        Assert.Equal("Blue", value.DisplayText);
     }
 }

@@ -146,8 +146,8 @@ namespace LORDAVIO.Mobile.Common.Manager
                 }
 
                 // The flags are changed in place on the objects passed in. A status with null
-                // security would make this filter throw.
-                listPrjDocStatus = listPrjDocStatus.Where(x => x.PrjDocSettingDocStatusSecurity.IsViewable).ToList();
+                // security is left out, as it has no viewable flag.
+                listPrjDocStatus = listPrjDocStatus.Where(x => x.PrjDocSettingDocStatusSecurity != null && x.PrjDocSettingDocStatusSecurity.IsViewable).ToList();
             }
             return listPrjDocStatus;
         }

@@ -630,7 +630,7 @@ namespace LORDAVIO.Mobile.Common.Manager
                             else
                             {
                                 var option =
-                                    optionList.SingleOrDefault(x => x.Path.ToLower() == fieldValue.Value.ToLower());
+                                    optionList.SingleOrDefault(x => x.Code.ToLower() == fieldValue.Value.ToLower());
                                 fieldValue.DisplayText = option != null ? option.DisplayText : string.Empty;
                             }
                         }
