@@ -96,7 +96,6 @@ namespace LORDAVIO.Client.Sqlite.Repositories
             query.Where(new CustomCondition(documentMappingConfig.ColDoneDate, "", "{0} IS NULL"));
             query.Where(new CustomCondition(documentMappingConfig.ColDocumentId, "", "{0} NOT IN (" + string.Join(", ", unableDocs.Select((x, i) => "{" + (i + 1) + "}")) + ")", unableDocs.Select(x => (object)x.Id).ToArray()));
             List<Notification> tmpNotList = SqliteSession.Query(query).ToList();
-            tmpNotList = tmpNotList.Where(x => unableDocs.All(y => y.Id != x.DocumentId)).Take(limit).ToList();
             var docList = Ioc.Resolve<IDocumentService>().GetDocuments(tmpNotList.Select(x=>x.DocumentId).ToList());
             foreach (var notify in tmpNotList)
             {
