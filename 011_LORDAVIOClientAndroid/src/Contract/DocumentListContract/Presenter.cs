@@ -469,8 +469,12 @@ namespace LORDAVIO.Client.Android.Contract.DocumentListContract
                 this.LoadLatestFlag = true;
 
                 // Sends the timestamps of the loaded documents with their ids, so only the current
-                // page's documents are refreshed.
-                var items = documents.Select(x => new ItemSync { Id = x.Id, Timestamp = x.Timestamp }).ToArray();
+                // page's documents are refreshed. Read under the lock that a page load fills them under.
+                ItemSync[] items;
+                lock (_lockObject)
+                {
+                    items = documents.Select(x => new ItemSync { Id = x.Id, Timestamp = x.Timestamp }).ToArray();
+                }
 
                 var task = Task.Run(()
                     => SyncFactory.DownloadDoucmentByIds(this, items, SyncRequestSourceType.Manual, 1, null,
