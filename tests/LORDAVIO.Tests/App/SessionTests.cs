@@ -51,6 +51,7 @@ namespace LORDAVIO.Tests.App
 
         internal static void LogIn(dynamic device, string url, string email, string password)
         {
+            WaitFor(device, "#login_button"); // a cold start can take longer than StartApp's wait
             if (!device.Screen().Contains("#edit_spinner_edit_text"))
             {
                 device.Tap("api_other_btn");

@@ -86,5 +86,25 @@ namespace LORDAVIO.Tests.Sync
                 await server.DisposeAsync();
             }
         }
+
+        /// <summary>Two requests saving their own timestamps of one user at once: neither writes back the other's old value.</summary>
+        [Fact]
+        public void Timestamps_saved_by_two_requests_at_once_each_keep_their_value()
+        {
+            var stamps = Ioc.Resolve<LORDAVIO.Client.Core.TimeStamp.ITimeStampService>();
+            var splitter = (UserTimestampSyncRequestSplitter)QueueManagerUtilities.BuildRequest(new SyncRequest { PrjUserId = 9, SplitterObjectType = typeof(SyncNotificationRequest).AssemblyQualifiedName }, false);
+            int lost = 0;
+            Parallel.ForEach(new[] { "LatestNotification", "PrjUser" }, name =>
+            {
+                var property = typeof(LORDAVIO.Client.Connector.ClientObjects.UserTimestamp).GetProperty(name);
+                for (long value = 2; value < 300; value++)
+                {
+                    splitter.SaveTimestamp(name, TimestampDirectionType.Up, value);
+                    if ((long)property.GetValue(stamps.GetTimeStamp(9)) != value)
+                        Interlocked.Increment(ref lost);
+                }
+            });
+            Assert.Equal(0, lost);
+        }
     }
 }

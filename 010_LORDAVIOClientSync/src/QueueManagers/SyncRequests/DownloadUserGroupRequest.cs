@@ -83,48 +83,53 @@ public abstract class UserTimestampSyncRequestSplitter : SyncRequestSplitter
             return;
         }
         
-        var timeStamp = _timeStampService.GetTimeStamp(SyncRequest.PrjUserId);
-        var property = typeof(UserTimestamp).GetProperty(stampName);
-        if (property == null)
+        // Every request writes the whole row, so the row is read, changed and saved under one lock;
+        // else two requests saving at once each write back the other's old value.
+        lock (_timestampRowLock)
         {
-            return;
-        }
-
-        // The cast assumes the named property is a long.
-        var saveValue = (long)property.GetValue(timeStamp, null);
-
-        if (direction == TimestampDirectionType.Up)
-        {
-            // Up only moves forward, e.g. stored 100 and new 90 keeps 100. A value of 1 is always
-            // written, even when it is lower.
-            if (saveValue < timestamp || timestamp == 1)
+            var timeStamp = _timeStampService.GetTimeStamp(SyncRequest.PrjUserId);
+            var property = typeof(UserTimestamp).GetProperty(stampName);
+            if (property == null)
             {
-                property.SetValue(timeStamp, timestamp, null);
-                // The write runs inside the lock and a transaction, so concurrent syncs don't
-                // interleave their saves.
-                using (new SingleGlobalInstance(5000, singleInstanceName: "UserTimestamp"))
+                return;
+            }
+
+            // The cast assumes the named property is a long.
+            var saveValue = (long)property.GetValue(timeStamp, null);
+
+            if (direction == TimestampDirectionType.Up)
+            {
+                // Up only moves forward, e.g. stored 100 and new 90 keeps 100. A value of 1 is always
+                // written, even when it is lower.
+                if (saveValue < timestamp || timestamp == 1)
                 {
-                    using (var trans = CXDatabaseApplication.Current.TransactionScope.BeginTransaction())
+                    property.SetValue(timeStamp, timestamp, null);
+                    // The write runs inside the lock and a transaction, so concurrent syncs don't
+                    // interleave their saves.
+                    using (new SingleGlobalInstance(5000, singleInstanceName: "UserTimestamp"))
                     {
-                        _timeStampService.SaveTimeStamp(timeStamp);
-                        trans.Commit();
+                        using (var trans = CXDatabaseApplication.Current.TransactionScope.BeginTransaction())
+                        {
+                            _timeStampService.SaveTimeStamp(timeStamp);
+                            trans.Commit();
+                        }
                     }
                 }
             }
-        }
-        else if (direction == TimestampDirectionType.Down)
-        {
-            // Down only moves backward, e.g. stored 100 and new 90 saves 90. A stored 0 is always
-            // replaced.
-            if (saveValue > timestamp || saveValue == 0)
+            else if (direction == TimestampDirectionType.Down)
             {
-                property.SetValue(timeStamp, timestamp, null);
-                using (new SingleGlobalInstance(5000, singleInstanceName: "UserTimestamp"))
+                // Down only moves backward, e.g. stored 100 and new 90 saves 90. A stored 0 is always
+                // replaced.
+                if (saveValue > timestamp || saveValue == 0)
                 {
-                    using (var trans = CXDatabaseApplication.Current.TransactionScope.BeginTransaction())
+                    property.SetValue(timeStamp, timestamp, null);
+                    using (new SingleGlobalInstance(5000, singleInstanceName: "UserTimestamp"))
                     {
-                        _timeStampService.SaveTimeStamp(timeStamp);
-                        trans.Commit();
+                        using (var trans = CXDatabaseApplication.Current.TransactionScope.BeginTransaction())
+                        {
+                            _timeStampService.SaveTimeStamp(timeStamp);
+                            trans.Commit();
+                        }
                     }
                 }
             }
@@ -132,6 +137,8 @@ public abstract class UserTimestampSyncRequestSplitter : SyncRequestSplitter
     }
 
     private readonly ITimeStampService _timeStampService = Ioc.Resolve<ITimeStampService>();
+
+    private static readonly object _timestampRowLock = new object();
 }
 
 public class DownloadUserGroupRequest : UserTimestampSyncRequestSplitter
