@@ -61,6 +61,7 @@ namespace LORDAVIO.Tests.App
             var device = SessionTests.StartInProject(url, "tickoff");
             device.Tap("BtnRight");
             SessionTests.WaitFor(device, "#detailItemTitle TextView \"Door frame out of square\"");
+            device.Wait(5000); // the row's document downloads after it and reloads the list: a reload landing after the tick-off brings the row back
 
             device.Tap("ProHead_rightText");
             device.Pick("notificationList_listView", 2);
