@@ -329,9 +329,8 @@ namespace LORDAVIO.Client.Sqlite.Repositories
 
         public long GetMaxTimestamp(int projectId)
         {
-            // Max over an empty sequence of a non-nullable type throws, so a project with no
-            // stored folders raises an exception rather than returning zero.
-            return SqliteSession.Query(SqliteSession.CreateQuery<Folder>().Where(x => x.ProjectId == projectId)).Max(x => x.Timestamp);
+            // A project with no stored folders yet gives 0.
+            return SqliteSession.Query(SqliteSession.CreateQuery<Folder>().Where(x => x.ProjectId == projectId)).Select(x => x.Timestamp).DefaultIfEmpty().Max();
         }
     }
 }

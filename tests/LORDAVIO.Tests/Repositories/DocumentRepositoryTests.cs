@@ -178,6 +178,8 @@ public class DocumentRepositoryTests : IClassFixture<RepositoryFixture>
         Assert.Equal(new[] { 9501 }, folders.GetRegisterDocFolders(RepositoryFixture.ProjectId, RepositoryFixture.PrjUserId).Select(x => x.Id));
         Assert.Equal(new[] { 9501 }, folders.GetAllRegisterFolderIds(RepositoryFixture.ProjectId));
         Assert.Equal(new[] { 9501, 9502 }, folders.GetAllFolderIds(RepositoryFixture.ProjectId).OrderBy(x => x));
+        // A project with no stored folders yet, as on its first folder sync, has a maximum timestamp of 0.
+        Assert.Equal(0, folders.GetMaxTimestamp(94));
     }
 
     [Fact]
