@@ -70,4 +70,27 @@ public class ComFilterManagerTests
 
         Assert.Equal("Blue", value.DisplayText);
     }
+
+    [Fact]
+    public void ValidateUserField_ARequiredCascadingField_IsEmptyUntilALeafOfAnExistingOptionIsPicked()
+    {
+        var settings = new SelectableUserField { RequiredLevelType = RequiredLevelType.Level };
+        var options = new List<UserFieldOption>
+        {
+            new() { Id = 1, Level = 0, Code = "A", Path = "/A", DisplayText = "A", SelectableUserField = settings },
+            new() { Id = 2, Level = 1, ParentId = 1, Code = "B", Path = "/A/B", DisplayText = "B", SelectableUserField = settings },
+            new() { Id = 3, Level = 1, ParentId = 1, Code = "BC", Path = "/A/BC", DisplayText = "BC", SelectableUserField = settings },
+        };
+        UserfieldValue Field(string value) => new()
+        {
+            Value = value, FieldOptions = options, UserfieldOptionValues = new List<UserfieldOptionValue> { new() },
+            PrjDocSettingUserField = new PrjDocSettingUserField { IsUsedInUserForm = true, UserField = new UserFieldBase { Type = UserFieldType.Cascading, Status = RowStatusType.Active, IsRequired = true } }
+        };
+
+        Assert.True(ComUserFieldManager.ValidateUserField(Field("/A")));
+        // "/A/BC" is a sibling of the leaf "/A/B", not a child of it.
+        Assert.False(ComUserFieldManager.ValidateUserField(Field("/A/B")));
+        // The stored option "/X" was removed from the field: nothing existing is picked.
+        Assert.True(ComUserFieldManager.ValidateUserField(Field("/X/B")));
+    }
 }

@@ -80,16 +80,20 @@ namespace LORDAVIO.Mobile.Common.Manager
                             userfield.UserfieldOptionValues.Any() && userfield.UserfieldOptionValues.Count > 0)
                         {
                             // With Level mode, the field counts as empty while the deepest
-                            // selected option still has descendants. The count includes the option
-                            // itself, so a count above 1 means it has children and is not a leaf.
+                            // selected option still has descendants, the options whose path
+                            // starts with its path and "/".
                             var loadOptions = GetSelectedUFOptions(userfield.FieldOptions, userfield.Value);
                             if (loadOptions.Any())
                             {
-                                var fieldOptionCas = loadOptions.FirstOrDefault().SelectableUserField;
-                                if (fieldOptionCas.RequiredLevelType == RequiredLevelType.Level)
+                                var fieldOptionCas = loadOptions.FirstOrDefault(x => x.SelectableUserField != null)?.SelectableUserField;
+                                // Only the Id 0 placeholder came back: no path of the value names an
+                                // existing option, so nothing is selected.
+                                if (fieldOptionCas == null)
+                                    isEmpty = true;
+                                else if (fieldOptionCas.RequiredLevelType == RequiredLevelType.Level)
                                 {
                                     isEmpty = userfield.FieldOptions.Count(x =>
-                                        x.Path.StartsWith(loadOptions.LastOrDefault().Path)) > 1;
+                                        x.Path.StartsWith(loadOptions.LastOrDefault().Path + "/")) > 0;
                                 }
                                 else if (fieldOptionCas.RequiredLevelType == RequiredLevelType.Count)
                                 {
