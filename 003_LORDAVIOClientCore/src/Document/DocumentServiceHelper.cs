@@ -232,14 +232,13 @@ namespace LORDAVIO.Client.Core.Document
 
                                                         if (userfield.RequiredLevelType == RequiredLevelType.All)
                                                         {
-                                                            // This counts the options whose path starts with the
-                                                            // deepest selected path, and that includes the
-                                                            // selected option itself. A count above 1 means
-                                                            // child options exist, so the last level was not
+                                                            // This counts the child options of the deepest
+                                                            // selected path, those whose path starts with it and
+                                                            // "/". Any child means the last level was not
                                                             // reached. For example, "/A/B" with options "/A/B"
-                                                            // and "/A/B/C" gives 2, so it is missing.
-                                                            int leafNodeCount = fieldValue.FieldOptions.Count(x => x.Path.StartsWith(loadOptions.LastOrDefault().Path));
-                                                            isMissAllLevelSelection = leafNodeCount > 1;
+                                                            // and "/A/B/C" gives 1, so it is missing.
+                                                            int leafNodeCount = fieldValue.FieldOptions.Count(x => x.Path.StartsWith(loadOptions.LastOrDefault().Path + "/"));
+                                                            isMissAllLevelSelection = leafNodeCount > 0;
                                                             IsMissRequirement = isMissAllLevelSelection;
                                                         }
                                                         else if (userfield.RequiredLevelType == RequiredLevelType.Level)

@@ -60,6 +60,15 @@ public class DocumentServiceTests
 
         Assert.True(Validate(NewDocument("2024-05-01")).isValid);
 
+        // A required cascading pick of the leaf "/A/B" is complete, though the sibling "/A/BC" starts alike.
+        var cascading = NewDocument("/A/B");
+        var pick = cascading.UserFieldValues[0];
+        pick.PrjDocSettingUserField.UserField.Type = UserFieldType.CascadingOption;
+        pick.UserfieldOptionValues = new() { new UserfieldOptionValue() };
+        var levels = new SelectableUserField { RequiredLevelType = RequiredLevelType.All };
+        pick.FieldOptions = new[] { "/A", "/A/B", "/A/BC" }.Select(p => new UserFieldOption { Path = p, SelectableUserField = levels }).ToList();
+        Assert.True(Validate(cascading).isValid);
+
         // A required column of a table that has no rows is missing too.
         var withTable = NewDocument("2024-05-01");
         var column = Field(UserFieldType.TextSingleLine);
