@@ -1,5 +1,6 @@
 using LORDAVIO.Client.Database.Sqlite.OperationHelpers;
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
@@ -12,7 +13,7 @@ namespace LORDAVIO.Client.Database.Sqlite.Mapping
     /// </summary>
     public class ExpressionTreeParser
     {
-        private BinaryExpression _predicate;
+        private Expression _predicate;
         private IList<ClassMapTable> _classMapTableList;
         private IList<Condition> _conditionList = new List<Condition>();
 
@@ -21,7 +22,7 @@ namespace LORDAVIO.Client.Database.Sqlite.Mapping
         /// </summary>
         static string[] SupportMethod = new string[] { "Contains" };
 
-        public ExpressionTreeParser(BinaryExpression predicate, IList<ClassMapTable> classMapTableList)
+        public ExpressionTreeParser(Expression predicate, IList<ClassMapTable> classMapTableList)
         {
             _predicate = predicate;
             _classMapTableList = classMapTableList;
@@ -72,17 +73,24 @@ namespace LORDAVIO.Client.Database.Sqlite.Mapping
 
         private ClassMapTable GetClassMapTable(PropertyInfo property)
         {
-            // Finds the joined table by the property's declaring type, so a property inherited
-            // from a base class looks for the base type, not the mapped type.
-            var classMapTable = _classMapTableList.FirstOrDefault(x => x.ClassMap.CXObjectType == property.DeclaringType);
+            // Finds the joined table by the property's declaring type; a property inherited from a
+            // base class finds the joined table of the mapped type that derives from it.
+            var classMapTable = _classMapTableList.FirstOrDefault(x => x.ClassMap.CXObjectType == property.DeclaringType)
+                ?? _classMapTableList.FirstOrDefault(x => property.DeclaringType.IsAssignableFrom(x.ClassMap.CXObjectType));
             return classMapTable;
         }
 
         private void ToInCondition(MethodCallExpression expression)
         {
-            // Expects a form like values.Contains(x.Prop): the collection is the call's target and
-            // the property its first argument.
-            PropertyInfo propertyInfo = (expression.Arguments[0] as MemberExpression).Member as PropertyInfo;
+            // For values.Contains(x.Prop) on a list the collection is the call's target and the
+            // property its first argument; an array's Contains is a static call (Enumerable, or
+            // MemoryExtensions over the array turned into a span) taking the collection, then the property.
+            Expression values = expression.Object ?? expression.Arguments[0];
+            if (values is MethodCallExpression conversion && conversion.Method.Name == "op_Implicit")
+            {
+                values = conversion.Arguments[0];
+            }
+            PropertyInfo propertyInfo = (expression.Arguments[expression.Object == null ? 1 : 0] as MemberExpression).Member as PropertyInfo;
             ClassMapTable classMapTable = GetClassMapTable(propertyInfo);
             if (classMapTable == null)
             {
@@ -90,15 +98,14 @@ namespace LORDAVIO.Client.Database.Sqlite.Mapping
             }
 
             CXPropertyMap propertyMap = classMapTable.ClassMap.PropertyMapList.FirstOrDefault(x => x.PropertyInfo.Name == propertyInfo.Name);
-            // The collection is evaluated now; only an object[] survives the cast below, and any
-            // other collection type becomes null.
-            object val = Expression.Lambda(expression.Object).Compile().DynamicInvoke();
+            // The collection is evaluated now, and its items become the IN values.
+            object val = Expression.Lambda(values).Compile().DynamicInvoke();
 
             Condition condition = null;
             var column = classMapTable.Table.GetColumn(propertyMap.Column.Name);
             condition = new InCondition(column,
                 column.GetColumnExpression(),
-                val as object[]);
+                ((IEnumerable)val).Cast<object>().ToArray());
 
             _conditionList.Add(condition);
         }

@@ -304,13 +304,9 @@ namespace LORDAVIO.Client.Database.Sqlite.Mapping
             return this;
         }
 
-        /// <summary>
-        /// Only a BinaryExpression body is accepted; any other predicate shape throws an
-        /// InvalidCastException at the cast.
-        /// </summary>
         public QueryPart<T> Where(Expression<Func<T, bool>> predicate)
         {
-            var parser = new ExpressionTreeParser((BinaryExpression)predicate.Body, GetClassMapTable());
+            var parser = new ExpressionTreeParser(predicate.Body, GetClassMapTable());
             Where(parser.ToConditions());
             return this;
         }

@@ -127,7 +127,7 @@ namespace LORDAVIO.Tests.Database
         public void Where_clauses_bind_each_value_to_its_own_parameter()
         {
             var tbl = (TblTest_Order)CXMappings.Get<Order>().Table;
-            Save("w-a", 10); Save("w-b", 20); Save("w-c", 30); Save("O'Neil", 40);
+            var a = Save("w-a", 10); Save("w-b", 20); var c = Save("w-c", 30); Save("O'Neil", 40);
 
             // The same column twice: @Amount and @Amount_1 must carry 15 and 35.
             var between = QueryWithLines(SimpleCondition.GreatThan(tbl.ColAmount, 15), SimpleCondition.LessThan(tbl.ColAmount, 35),
@@ -143,6 +143,20 @@ namespace LORDAVIO.Tests.Database
 
             var lambda = SqliteSession.Query<Order>(x => x.Amount >= 20 && x.Amount < 40 && x.Name != "w-c");
             Assert.Equal("w-b", lambda.Single().Name);
+
+            // Contains over a list or an array of ids is an IN over their values, alone or with another condition.
+            var ids = new List<int> { a.Id, c.Id };
+            Assert.Equal(new[] { "w-a", "w-c" }, SqliteSession.Query<Order>(x => ids.Contains(x.Id)).Select(o => o.Name).OrderBy(n => n));
+            var idArray = ids.ToArray();
+            Assert.Equal("w-c", SqliteSession.Query<Order>(x => x.Amount > 15 && idArray.Contains(x.Id)).Single().Name);
+
+            // A property that a mapped subclass inherits, as DateUserField's Id from UserFieldBase, is its own table's column.
+            using (var tran = CXDatabaseApplication.Current.TransactionScope.BeginTransaction())
+            {
+                SqliteSession.SaveOrUpdate(new DateUserField { Id = 9201, UserFieldBaseId = 9201, DateFormat = "dd/MM" });
+                tran.Commit();
+            }
+            Assert.Equal("dd/MM", SqliteSession.Query<DateUserField>(x => x.Id == 9201 && x.UserFieldBaseId == 9201).Single().DateFormat);
 
             // A null is compared with IS; a static member is a value, not a column.
             Save(null, 77); Save("", 77);
