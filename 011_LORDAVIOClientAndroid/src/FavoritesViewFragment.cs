@@ -308,6 +308,13 @@ namespace LORDAVIO.Client.Android
             // so user-triggered refreshes and per-row syncs queue alike.
             SyncFactory.DownloadSavedSearches(null, SyncRequestSourceType.UserActionSync, 7,typeof(FavoritesPageReloader), new SyncRequestComparable());
 
+            // Before the first load has completed there are no rows to queue or mark; that load
+            // ends the pull.
+            if (this.FilteredFavoriteList == null)
+            {
+                return;
+            }
+
             // Workflow entries are not downloaded here, only saved searches and document settings,
             // yet every visible row is marked Checking below.
             var itemList = this.FilteredFavoriteList.Where(x => x.Type == FavouriteType.SavedSearch || x.Type == FavouriteType.DocSetting);

@@ -519,13 +519,7 @@ namespace LORDAVIO.Client.Android
 		public void EnqueueApprovalDocumentStatus(CxDocument doc, ApprovalStatus status)
 		{
 			System.Threading.Tasks.Task.Run(() =>{
-				// When the network is offline the approval is dropped and the list is left
-				// unchanged.
-				if (!SyncConnectionManager.NetworkConnected)
-				{
-					return;	
-				}
-
+				// Saved on the device; offline, the first sync run once the network returns uploads it.
 				docManager.SaveApprovalDoucment(doc, status);
 
 				UpdateHotlist(doc);

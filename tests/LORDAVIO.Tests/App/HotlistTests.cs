@@ -62,5 +62,36 @@ namespace LORDAVIO.Tests.App
                 Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 502).PrjDocSettingDocStatusId == 404, 30000)); // Rejected, the quick-cancel status
             }
         }
+
+        /// <summary>DEF-0002 approved from the hotlist with the network off, on a stand-in of its own: the approval waits on
+        /// the device and reaches the stand-in once the network returns.</summary>
+        public class Offline : IClassFixture<CXApiServerFixture>
+        {
+            private readonly CXApiServerFixture server;
+
+            public Offline(CXApiServerFixture server)
+            {
+                this.server = server;
+            }
+
+            [Fact]
+            public void ADocumentApprovedOfflineFromTheHotlistReachesTheStandInOnceTheNetworkReturns()
+            {
+                var device = OpenForApproval(server.Url, "hotoffline");
+                device.SetNetwork(false);
+                device.Tap("approve_edit_button");
+                device.Wait(3000);
+                Assert.DoesNotContain("DEF-0002", device.Screen());
+                var (client, request) = server.StandIn();
+                Assert.NotEqual(401, client.GetDocument(request, 502).PrjDocSettingDocStatusId);
+
+                device.SetNetwork(true);
+                device.Wait(3000);
+                device.Tap("favouriteTabLayout");
+                device.Wait(5000); // the tab loads the device's favourites before a pull can refresh them
+                device.Pull("favoriteLists"); // the sync's tasks, once run, upload the documents saved offline
+                Assert.True(SpinWait.SpinUntil(() => client.GetDocument(request, 502).PrjDocSettingDocStatusId == 401, 60000)); // Open
+            }
+        }
     }
 }
