@@ -111,7 +111,11 @@ namespace LORDAVIO.Tests.App
             next.Wait(2000);
             next.Tap("drawingViewTabLayout");
             SessionTests.WaitFor(next, "#Tv_Name TextView \"Uncategorised\"");
-            next.Pick("plans_list_view", 1);
+            // A plan reload that read the list before the tap folds the category again; it is tapped once more then.
+            for (int i = 0; i < 4 && !((string)next.Screen()).Contains("#Tv_Total"); i++, next.Wait(3000))
+            {
+                next.Pick("plans_list_view", 1);
+            }
             SessionTests.WaitFor(next, "#Tv_Total TextView \"1 Total\"");
         }
     }
