@@ -84,6 +84,7 @@ namespace LORDAVIO.Tests.App
             device.Wait(5000); // the tab loads the device's favourites before a pull can refresh them
             device.Pull("favoriteLists");
             SessionTests.WaitFor(device, "#fav_ItemTitle TextView \"My searches\"");
+            device.Wait(5000); // the pull's downloads end and reload the list
 
             device.Tap("favorites_editionText");
             device.Tap("fav_ItemDeleteIcon");
